@@ -1,0 +1,1145 @@
+using koutenII_V1.Properties;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Windows.Forms;
+
+namespace koutenII_V1
+{
+    public partial class Form1 : Form
+    {
+        private void PrintFigList(List<Figure> fList, Color color, float Pensize, float shiftX, float shiftY, PrintPageEventArgs e)
+        {
+            float num = 0.8f / dScale;
+            Pen pen = new Pen(color, Pensize);
+            g = e.Graphics;
+            foreach (Figure item in fList)
+            {
+                if (item.T == 1)
+                {
+                    Figure figure = new Figure
+                    {
+                        X = item.X,
+                        Y = item.Y
+                    };
+                    float num2 = 20f / 7f * dScale;
+                    PointF pointF = ConvRealToFormf(figure);
+                    pointF.X = pointF.X * num + shiftX;
+                    pointF.Y = pointF.Y * num + shiftY;
+                    try
+                    {
+                        g.DrawArc(pen, pointF.X - num2, pointF.Y - num2, 2f * num2, 2f * num2, 0f, 360f);
+                        g.FillRectangle(Brushes.Aqua, pointF.X - num2 + 2f, pointF.Y - num2 + 2f, 2f * num2 - 3f, 2f * num2 - 3f);
+                    }
+                    catch
+                    {
+                    }
+                }
+                if (item.T == 2)
+                {
+                    Figure pOLSt = GetPoLSt(item);
+                    Figure pOLEn = GetPoLEn(item);
+                    PointF pointF = ConvRealToFormf(pOLSt);
+                    pointF.X = pointF.X * num + shiftX;
+                    pointF.Y = pointF.Y * num + shiftY;
+                    PointF pointF2 = ConvRealToFormf(pOLEn);
+                    pointF2.X = pointF2.X * num + shiftX;
+                    pointF2.Y = pointF2.Y * num + shiftY;
+                    if (pointF == pointF2)
+                    {
+                        continue;
+                    }
+                    try
+                    {
+                        g.DrawLine(pen, pointF.X, pointF.Y, pointF2.X, pointF2.Y);
+                    }
+                    catch
+                    {
+                    }
+                }
+                if (item.T != 3)
+                {
+                    continue;
+                }
+                Figure figure2 = new Figure
+                {
+                    X = item.X - item.R,
+                    Y = item.Y + item.R
+                };
+                Figure figure3 = new Figure
+                {
+                    X = item.X + item.R,
+                    Y = item.Y - item.R
+                };
+                PointF pointF3 = ConvRealToFormf(figure2);
+                pointF3.X = pointF3.X * num + shiftX;
+                pointF3.Y = pointF3.Y * num + shiftY;
+                PointF pointF4 = ConvRealToFormf(figure3);
+                pointF4.X = pointF4.X * num + shiftX;
+                pointF4.Y = pointF4.Y * num + shiftY;
+                if (!(pointF3 == pointF4))
+                {
+                    try
+                    {
+                        g.DrawArc(pen, pointF3.X, pointF3.Y, pointF4.X - pointF3.X, pointF4.Y - pointF3.Y, 0f - (float)item.A, 0f - (float)item.B);
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+        }
+
+        private double GetAngFP(Figure f, Figure p, bool AngleToOutside)
+        {
+            double num = 9999.0;
+            if (f.T == 2)
+            {
+                if (isSamePP(p, GetPoLEn(f)))
+                {
+                    num = f.A;
+                }
+                else if (isSamePP(p, GetPoLSt(f)))
+                {
+                    num = f.A + 180.0;
+                }
+            }
+            else if (f.T == 3)
+            {
+                if (isSamePP(p, GetPoCEn(f)))
+                {
+                    num = GetAngPP(GetPoCCtr(f), GetPoCEn(f)) + 90.0;
+                }
+                else if (isSamePP(p, GetPoCSt(f)))
+                {
+                    num = GetAngPP(GetPoCCtr(f), GetPoCSt(f)) - 90.0;
+                }
+                if (num < minValue)
+                {
+                    num += 360.0;
+                }
+                if (num > 359.99999999)
+                {
+                    num -= 360.0;
+                }
+            }
+            if (!AngleToOutside)
+            {
+                num += 180.0;
+                if (num > 359.99999999)
+                {
+                    num -= 360.0;
+                }
+            }
+            return num;
+        }
+
+        private double GetAngleDifference(double a, double b)
+        {
+            double num = Math.Abs(a - b);
+            if (num > 180.0)
+            {
+                num -= 360.0;
+            }
+            return Math.Abs(num);
+        }
+
+        private string getScaleBar()
+        {
+            double num = 54.857142857142854 * (double)dScale / DrawPara.Magnitude;
+            double[] array = new double[22]
+            {
+                0.001, 0.002, 0.005, 0.01, 0.02, 0.05, 0.1, 0.2, 0.5, 1.0,
+                2.0, 5.0, 10.0, 20.0, 50.0, 100.0, 200.0, 500.0, 1000.0, 2000.0,
+                5000.0, 10000.0
+            };
+            double num2 = 1.0;
+            int num3 = array.Length - 1;
+            for (int i = 0; i <= num3; i++)
+            {
+                if (array[i] > num)
+                {
+                    num2 = array[i];
+                    break;
+                }
+            }
+            double num4 = 0.5714285714285714 * (double)dScale / DrawPara.Magnitude;
+            int num5 = array.Length - 1;
+            for (int i2 = 0; i2 <= num5; i2++)
+            {
+                if (array[i2] > num4)
+                {
+                    minDisoUnit = array[i2];
+                    break;
+                }
+            }
+            Figure figure = ConvFormToRealf(base.Width - (int)(217.14285714285714 * (double)dScale), base.Height - (int)(68.57142857142857 * (double)dScale), false);
+            Figure figure2 = new Figure
+            {
+                T = 2,
+                X = figure.X,
+                Y = figure.Y,
+                R = num2,
+                A = 0.0
+            };
+            Figure figure3 = new Figure();
+            CopyFig(figure2, figure3);
+            figure3.A = 90.0;
+            figure3.R = num / 8.0;
+            Figure liPP = GetLiPP(GetPoLEn(figure2), GetPoLSt(figure2));
+            liPP.A = 90.0;
+            liPP.R = num / 8.0;
+            ScaleBar.Clear();
+            ScaleBar.Add(figure2);
+            ScaleBar.Add(figure3);
+            ScaleBar.Add(liPP);
+            return num2 + " mm";
+        }
+
+        private Figure Fcopy(Figure f)
+        {
+            return new Figure
+            {
+                T = f.T,
+                X = f.X,
+                Y = f.Y,
+                A = f.A,
+                B = f.B,
+                R = f.R,
+                D = f.D,
+                G = f.G,
+                Layer = f.Layer
+            };
+        }
+
+        private void tLL_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '\r')
+            {
+                string[] array = pStr(tLL.Text).Split(',');
+                if (array.Length == 2)
+                {
+                    bool s = double.TryParse(array[0], out double result);
+                    FtLL.V = result;
+                    FtLL.S = s;
+                    tLL.Text = FtLL.V.ToString("0.000");
+
+                    s = double.TryParse(array[1], out result);
+                    FtLA.V = result;
+                    FtLA.S = s;
+                    tLA.Text = FtLA.V.ToString("0.000");
+                    tLL.SelectAll();
+
+                    if (DrawStatus == 0 & FtLL.S)
+                    {
+                        Figure figure = new Figure
+                        {
+                            X = pMouse.X + FtLL.V,
+                            Y = pMouse.Y
+                        };
+                        Figure liPP = GetLiPP(pMouse, figure);
+                        if (FtLA.S)
+                        {
+                            liPP.A = FtLA.V;
+                        }
+                        FigPreviewList.Clear();
+                        FigPreviewList.Add(liPP);
+                    }
+                }
+                else if (array.Length > 2)
+                {
+                    Fprm fprm = new Fprm();
+                    Fprm fprm2 = new Fprm();
+                    Fprm fprm3 = new Fprm();
+                    Fprm fprm4 = new Fprm();
+                    Fprm fprm5 = new Fprm();
+
+                    // 値をセット
+                    bool s = double.TryParse(array[0], out double result2);
+                    // 直線始点座標
+                    fprm.V = result2;
+                    fprm.S = s;
+                    s = double.TryParse(array[1], out result2);
+                    fprm2.V = result2;
+                    fprm2.S = s;
+                    s = double.TryParse(array[2], out result2);
+                    // 長さ
+                    fprm3.V = result2;
+                    fprm3.S = s;
+                    fprm4.V = 0.0;
+                    fprm4.S = true;
+
+                    if (array.Length > 3)
+                    {
+                        s = double.TryParse(array[3], out result2);
+                        fprm4.V = result2;
+                        fprm4.S = s;
+                    }
+                    
+                    if (fprm.S & fprm2.S & fprm4.S & fprm3.S)
+                    {
+                        Figure figure2 = new Figure();
+                        figure2.T = 2;
+                        figure2.X = fprm.V;
+                        figure2.Y = fprm2.V;
+                        figure2.R = fprm3.V;
+                        figure2.A = fprm4.V;
+                        ChkAndStoreFig(figure2);
+                        PushFigureList();
+                        timer2.Enabled = true;
+                    }
+                    tLL.Text = "0.000";
+                    tLL.SelectAll();
+                }
+                else
+                {
+                    bool s = double.TryParse(tLL.Text, out double result);
+                    FtLL.V = result;
+                    FtLL.S = s;
+                    tLL.Text = FtLL.V.ToString("0.000");
+
+                    if (FtLL.S)
+                    {
+                        if (DrawStatus == 0)
+                        {
+                            Figure figure3 = new Figure
+                            {
+                                X = pMouse.X + FtLL.V,
+                                Y = pMouse.Y
+                            };
+                            Figure liPP2 = GetLiPP(pMouse, figure3);
+                            if (FtLA.S)
+                            {
+                                liPP2.A = FtLA.V;
+                            }
+                            FigPreviewList.Clear();
+                            FigPreviewList.Add(liPP2);
+                        }
+                        else if (DrawStatus == PLC100)
+                        {
+                            FigPreviewList[0].R = FtLL.V;
+                        }
+                    }
+                    tLA.Focus();
+                    tLA.SelectAll();
+                }
+                Invalidate();
+                e.Handled = true;
+            }
+            else if (e.KeyChar == '\u001b')
+            {
+                tLL.Text = "0.000";
+                FtLL.V = 0.0;
+                FtLL.S = false;
+                e.Handled = true;
+            }
+        }
+
+        private void tLA_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '\r')
+            {
+                bool s = double.TryParse(pStr(tLA.Text), out double result);
+                FtLA.V = result;
+                FtLA.S = s;
+                tLA.Text = FtLA.V.ToString("0.000");
+
+                if (DrawStatus == 0)
+                {
+                    if (FtLL.S)
+                    {
+                        Figure figure = new Figure
+                        {
+                            X = pMouse.X + FtLL.V,
+                            Y = pMouse.Y
+                        };
+                        Figure liPP = GetLiPP(pMouse, figure);
+                        if (FtLA.S)
+                        {
+                            liPP.A = FtLA.V;
+                        }
+
+                        FigPreviewList.Clear();
+                        FigPreviewList.Add(liPP);
+                    }
+                }
+                else if (DrawStatus == PLC100)
+                {
+                    FigPreviewList[0].A = FtLA.V;
+                }
+                tLL.Focus();
+                tLL.SelectAll();
+                e.Handled = true;
+                Invalidate();
+            }
+            else if (e.KeyChar == '\r' || e.KeyChar == '\u001b')
+            {
+                tLA.Text = "0.000";
+                FtLA.V = 0.0;
+                FtLA.S = false;
+                e.Handled = true;
+            }
+        }
+
+        private void tCR_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '\r')
+            {
+                string[] array = pStr(tCR.Text).Split(',');
+                Fprm fprm = new Fprm();
+                Fprm fprm2 = new Fprm();
+                Fprm fprm3 = new Fprm();
+                Fprm fprm4 = new Fprm();
+                Fprm fprm5 = new Fprm();
+
+                if (array.Length > 1)
+                {
+                    bool s = double.TryParse(array[0], out double result);
+                    fprm.V = result;
+                    fprm.S = s;
+                    s = double.TryParse(array[1], out result);
+                    fprm2.V = result;
+                    fprm2.S = s;
+                    fprm3.V = 50.0;
+                    fprm3.S = true;
+                    fprm4.V = 0.0;
+                    fprm4.S = true;
+                    fprm5.V = 360.0;
+                    fprm5.S = true;
+                    if (array.Length > 2)
+                    {
+                        s = double.TryParse(array[2], out result);
+                        fprm3.V = result;
+                        fprm3.S = s;
+                        if (array.Length > 3)
+                        {
+                            s = double.TryParse(array[3], out result);
+                            fprm4.V = result;
+                            fprm4.S = s;
+                            if (array.Length > 4)
+                            {
+                                s = double.TryParse(array[4], out result);
+                                fprm5.V = result;
+                                fprm5.S = s;
+                            }
+                        }
+                        if (fprm.S & fprm2.S & fprm4.S & fprm5.S & fprm3.S)
+                        {
+                            Figure figure = new Figure();
+                            figure.T = 3;
+                            figure.X = fprm.V;
+                            figure.Y = fprm2.V;
+                            figure.R = fprm3.V;
+                            figure.A = fprm4.V;
+                            figure.B = fprm5.V;
+                            ChkAndStoreFig(figure);
+                            PushFigureList();
+                        }
+                    }
+                    tCR.Text = "0.000";
+                    tCR.SelectAll();
+                    timer2.Enabled = true;
+                }
+                else
+                {
+                    bool s = double.TryParse(tCR.Text, out double result);
+                    FtCR.V = result;
+                    FtCR.S = s;
+                    tCR.Text = FtCR.V.ToString("0.000");
+                    if (FtCR.S & Drawmode == 3)
+                    {
+                        Figure figure2 = new Figure
+                        {
+                            T = 3,
+                            X = pMouse.X,
+                            Y = pMouse.Y,
+                            R = FtCR.V,
+                            A = 0.0,
+                            B = 360.0
+                        };
+                        FigPreviewList.Clear();
+                        FigPreviewList.Add(figure2);
+                    }
+                }
+                tCR.Focus();
+                tCR.SelectAll();
+                Invalidate();
+                e.Handled = true;
+            }
+            else if (e.KeyChar == '\u001b')
+            {
+                tCR.Text = "0.000";
+                FtCR.V = 0.0;
+                FtCR.S = false;
+                e.Handled = true;
+            }
+        }
+
+        private void tRH_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '\r')
+            {
+                bool s = double.TryParse(pStr(tRH.Text), out double result);
+                FtRH.V = result;
+                FtRH.S = s;
+                tRH.Text = FtRH.V.ToString("0.000");
+                tRW.Focus();
+                tRW.SelectAll();
+                Invalidate();
+                e.Handled = true;
+            }
+            else if (e.KeyChar == '\r' || e.KeyChar == '\u001b')
+            {
+                tRH.Text = "0.000";
+                FtRH.V = 0.0;
+                FtRH.S = false;
+                e.Handled = true;
+            }
+        }
+
+        private void tRW_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '\r')
+            {
+                bool s = double.TryParse(pStr(tRW.Text), out double result);
+                FtRW.V = result;
+                FtRW.S = s;
+                tRW.Text = FtRW.V.ToString("0.000");
+                tRH.Focus();
+                tRH.SelectAll();
+                Invalidate();
+                e.Handled = true;
+            }
+            else if (e.KeyChar == '\r' || e.KeyChar == '\u001b')
+            {
+                tRW.Text = "0.000";
+                FtRW.V = 0.0;
+                FtRW.S = false;
+                e.Handled = true;
+            }
+        }
+
+        private void tCC_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '\r')
+            {
+                bool s = double.TryParse(pStr(tCC.Text), out double result);
+                FtCC.V = result;
+                FtCC.S = s;
+                tCC.Text = FtCC.V.ToString("0.00");
+                tCC.Focus();
+                tCC.SelectAll();
+                e.Handled = true;
+            }
+            else if (e.KeyChar == '\u001b')
+            {
+                FtCC.V = 0.0;
+                FtCC.S = false;
+                tCC.Text = FtCC.V.ToString("0.00");
+                e.Handled = true;
+            }
+        }
+
+        private void tRF_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '\r')
+            {
+                bool s = double.TryParse(pStr(tRF.Text), out double result);
+                FtRF.V = result;
+                FtRF.S = s;
+                tRF.Text = FtRF.V.ToString("0.00");
+                tRF.Focus();
+                tRF.SelectAll();
+                e.Handled = true;
+            }
+            else if (e.KeyChar == '\r' || e.KeyChar == '\u001b')
+            {
+                tRF.Text = "0.00 mm";
+                FtRF.V = 0.0;
+                FtRF.S = false;
+                e.Handled = true;
+            }
+        }
+
+        private void tOff_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '\r')
+            {
+                bool s = double.TryParse(pStr(tOff.Text), out double result);
+                FtOff.V = result;
+                FtOff.S = s;
+                tOff.Text = FtOff.V.ToString("0.000");
+                tOff.Focus();
+                tOff.SelectAll();
+                e.Handled = true;
+            }
+            else if (e.KeyChar == '\r' || e.KeyChar == '\u001b')
+            {
+                tOff.Text = "0.000";
+                FtOff.V = 0.0;
+                FtOff.S = false;
+                e.Handled = true;
+            }
+        }
+
+        private void tXMulti_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '\r')
+            {
+                bool s = double.TryParse(pStr(tXMulti.Text), out double result);
+                if (s)
+                {
+                    FtXMulti.V = result;
+                    FtXMulti.S = s;
+                }
+                PcopyPreview();
+                tXMulti.Text = FtXMulti.V.ToString("0");
+                tXPitch.Focus();
+                tXPitch.SelectAll();
+                Invalidate();
+                e.Handled = true;
+            }
+            else if (e.KeyChar == '\u001b')
+            {
+                tXMulti.Text = FtXMulti.V.ToString("0");
+                e.Handled = true;
+            }
+        }
+
+        private void tXPitch_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '\r')
+            {
+                bool s = double.TryParse(pStr(tXPitch.Text), out double result);
+                if (s)
+                {
+                    FtXPitch.V = result;
+                    FtXPitch.S = s;
+                }
+                PcopyPreview();
+                tXPitch.Text = FtXPitch.V.ToString("0.00");
+                tYMulti.Focus();
+                tYMulti.SelectAll();
+                Invalidate();
+                e.Handled = true;
+            }
+            else if (e.KeyChar == '\u001b')
+            {
+                tXPitch.Text = FtXPitch.V.ToString("0.00");
+                e.Handled = true;
+            }
+        }
+
+        private void tYMulti_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '\r')
+            {
+                bool s = double.TryParse(pStr(tYMulti.Text), out double result);
+                if (s)
+                {
+                    FtYMulti.V = result;
+                    FtYMulti.S = s;
+                }
+                PcopyPreview();
+                tYMulti.Text = FtYMulti.V.ToString("0");
+                tYPitch.Focus();
+                tYPitch.SelectAll();
+                Invalidate();
+                e.Handled = true;
+            }
+            else if (e.KeyChar == '\u001b')
+            {
+                tYMulti.Text = FtYMulti.V.ToString("0");
+                e.Handled = true;
+            }
+        }
+
+        private void tYPitch_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '\r')
+            {
+                bool s = double.TryParse(pStr(tYPitch.Text), out double result);
+                if (s)
+                {
+                    FtYPitch.V = result;
+                    FtYPitch.S = s;
+                }
+                tYPitch.Text = FtYPitch.V.ToString("0.00");
+                PcopyPreview();
+                tXMulti.Focus();
+                tXMulti.SelectAll();
+                Invalidate();
+                e.Handled = true;
+            }
+            else if (e.KeyChar == '\u001b')
+            {
+                tYPitch.Text = FtYPitch.V.ToString("0.00");
+                e.Handled = true;
+            }
+        }
+
+        private void tRMulti_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '\r')
+            {
+                bool s = double.TryParse(pStr(tRMulti.Text), out double result);
+                if (s)
+                {
+                    FtRMulti.V = result;
+                    FtRMulti.S = s;
+                }
+                tRMulti.Text = FtRMulti.V.ToString("0");
+                tRPitch.Focus();
+                tRPitch.SelectAll();
+                e.Handled = true;
+            }
+            else if (e.KeyChar == '\u001b')
+            {
+                tRMulti.Text = FtRMulti.V.ToString("0");
+                e.Handled = true;
+            }
+        }
+
+        private void tRPitch_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '\r')
+            {
+                pStr(tRPitch.Text);
+                bool s = double.TryParse(tRPitch.Text, out double result);
+                if (s)
+                {
+                    FtRPitch.V = result;
+                    FtRPitch.S = s;
+                }
+                tRPitch.Text = FtRPitch.V.ToString("0.00");
+                tRMulti.Focus();
+                tRMulti.SelectAll();
+                e.Handled = true;
+            }
+            else if (e.KeyChar == '\u001b')
+            {
+                tRPitch.Text = FtRPitch.V.ToString("0.00");
+                e.Handled = true;
+            }
+        }
+
+        private void tRot_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '\r')
+            {
+                bool s = double.TryParse(pStr(tRot.Text), out double result);
+                if (s)
+                {
+                    FtRotate.V = result;
+                    FtRotate.S = s;
+                }
+                tRot.Text = FtRotate.V.ToString("0.000");
+                tRot.Focus();
+                tRot.SelectAll();
+                e.Handled = true;
+            }
+            else if (e.KeyChar == '\u001b')
+            {
+                tRot.Text = FtRotate.V.ToString("0.000");
+                e.Handled = true;
+            }
+        }
+
+        private void tMag_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '\r')
+            {
+                bool s = double.TryParse(pStr(tMag.Text), out double result);
+                if (s)
+                {
+                    FtMag.V = result;
+                    FtMag.S = s;
+                }
+                tMag.Text = FtMag.V.ToString("0.000");
+                tMag.Focus();
+                tMag.SelectAll();
+                e.Handled = true;
+            }
+            else if (e.KeyChar == '\u001b')
+            {
+                tMag.Text = FtMag.V.ToString("0.000");
+                e.Handled = true;
+            }
+        }
+
+        private void ContextMenuStrip1_Opening(object sender, CancelEventArgs e)
+        {
+        }
+        
+        private void contextMenuStrip1_Closing(object sender, ToolStripDropDownClosingEventArgs e)
+        {
+            contextMenuOpened = true;
+        }
+
+        private void 編集戻るToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            PopFigure();
+        }
+
+        private void PopFigure()
+        {
+            if (FigureListIndex > 1)
+            {
+                FigureListIndex--;
+                CopyFigList(FListMem1, FListMemTemp);
+                CopyFigList(FListMem2, FListMem1);
+                CopyFigList(FListMem3, FListMem2);
+                CopyFigList(FListMem4, FListMem3);
+                CopyFigList(FListMem5, FListMem4);
+                CopyFigList(FListMem6, FListMem5);
+                CopyFigList(FListMem7, FListMem6);
+                CopyFigList(FListMem8, FListMem7);
+                CopyFigList(FListMem9, FListMem8);
+                CopyFigList(FListMem10, FListMem9);
+                CopyFigList(FListMem11, FListMem10);
+                CopyFigList(FListMem12, FListMem11);
+                CopyFigList(FListMemTemp, FListMem12);
+                CopyFigList(FListMem1, FigureList);
+                FListMemTemp.Clear();
+                string text = CoOrdeMem[1];
+                for (int i = 1; i < 12; i++)
+                {
+                    CoOrdeMem[i] = CoOrdeMem[i + 1];
+                }
+                CoOrdeMem[12] = text;
+                string[] array = CoOrdeMem[1].Split(',');
+                if (array[0].Trim() == "D")
+                {
+                    string[] array2 = array;
+                    foreach (string text2 in array2)
+                    {
+                        string text3 = text2.Trim();
+                        string text4 = text3.Substring(0, 1);
+                        string s = text3.Substring(1);
+                        switch (text4)
+                        {
+                            case "X":
+                                DrawPara.CenterX = double.Parse(s);
+                                break;
+                            case "Y":
+                                DrawPara.CenterY = double.Parse(s);
+                                break;
+                            case "C":
+                                DrawPara.Magnitude = double.Parse(s);
+                                break;
+                            case "F":
+                                DrawPara.MagIndex = int.Parse(s);
+                                break;
+                        }
+                    }
+                }
+                ScaleBarS = getScaleBar();
+                AuxLine.Clear();
+                PointOnMouse.Clear();
+                Invalidate();
+            }
+        }
+
+        private void 編集進むToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            PushFigure();
+        }
+
+        private void PushFigure()
+        {
+            if (CoOrdeMem[12] != null)
+            {
+                string text = CoOrdeMem[12];
+                for (int num = 12; num > 1; num += -1)
+                {
+                    CoOrdeMem[num] = CoOrdeMem[num - 1];
+                }
+                CoOrdeMem[1] = text;
+                string[] array = text.Split(',');
+                if (array[0].Trim() == "D")
+                {
+                    string[] array2 = array;
+                    foreach (string text2 in array2)
+                    {
+                        string text3 = text2.Trim();
+                        string text4 = text3.Substring(0, 1);
+                        string s = text3.Substring(1);
+                        switch (text4)
+                        {
+                            case "X":
+                                DrawPara.CenterX = double.Parse(s);
+                                break;
+                            case "Y":
+                                DrawPara.CenterY = double.Parse(s);
+                                break;
+                            case "C":
+                                DrawPara.Magnitude = double.Parse(s);
+                                break;
+                            case "F":
+                                DrawPara.MagIndex = int.Parse(s);
+                                break;
+                        }
+                    }
+                }
+                FigureList.Sort((Figure a, Figure b) => a.T - b.T);
+                if (FigureListIndex < 12)
+                {
+                    FigureListIndex++;
+                }
+                CopyFigList(FListMem12, FListMemTemp);
+                CopyFigList(FListMem11, FListMem12);
+                CopyFigList(FListMem10, FListMem11);
+                CopyFigList(FListMem9, FListMem10);
+                CopyFigList(FListMem8, FListMem9);
+                CopyFigList(FListMem7, FListMem8);
+                CopyFigList(FListMem6, FListMem7);
+                CopyFigList(FListMem5, FListMem6);
+                CopyFigList(FListMem4, FListMem5);
+                CopyFigList(FListMem3, FListMem4);
+                CopyFigList(FListMem2, FListMem3);
+                CopyFigList(FListMem1, FListMem2);
+                CopyFigList(FListMemTemp, FListMem1);
+                CopyFigList(FListMem1, FigureList);
+            }
+            ScaleBarS = getScaleBar();
+            AuxLine.Clear();
+            PointOnMouse.Clear();
+            Invalidate();
+        }
+
+        private void ファイル保存ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SaveDataToFile(OpenDialog: true);
+        }
+
+        private void SaveDataToFile(bool OpenDialog)
+        {
+            string text = "";
+            if (OpenDialog)
+            {
+                SaveFileDialog saveFileDialog = new SaveFileDialog();
+                saveFileDialog.Title = "書込むファイルを設定してください";
+                saveFileDialog.Filter = "txt files (*.txt)|*.txt|All files (*.*)|*.*";
+                saveFileDialog.FilterIndex = 1;
+                saveFileDialog.RestoreDirectory = true;
+                if (saveFileDialog.ShowDialog() == DialogResult.OK)
+                {
+                    text = saveFileDialog.FileName;
+                }
+            }
+            else
+            {
+                text = AutoSaveFilePath + ".txt";
+            }
+            if (text != "")
+            {
+                DateTime now = DateTime.Now;
+                DrawParameter drawPara = DrawPara;
+                string text2 = "";
+                text2 = text2 + "  Kouten Keisan II v1.0.0 " + now.ToString("yyyy/MM/dd HH:mm:ss") + Environment.NewLine;
+                text2 = text2 + "D, X" + drawPara.CenterX + ", Y" + drawPara.CenterY + ", C" + drawPara.Magnitude + ", F" + drawPara.MagIndex + Environment.NewLine;
+                FigureList.Sort((Figure a, Figure b) => a.T - b.T);
+                foreach (Figure figure in FigureList)
+                {
+                    if (figure.Layer == 1 || figure.Layer == 2)
+                    {
+                        text2 = text2 + "F"
+                            + ", T" + figure.T
+                            + ", X" + figure.X
+                            + ", Y" + figure.Y
+                            + ", R" + figure.R
+                            + ", A" + figure.A
+                            + ", B" + figure.B
+                            + ", G" + figure.G
+                            + ", D" + figure.D
+                            + ", L" + figure.Layer
+                            + Environment.NewLine;
+                    }
+                }                
+                try
+                {
+                    File.WriteAllText(text, text2);
+                }
+                catch
+                {
+                }
+                DataSaveOK = true;
+            }
+        }
+
+        private void ファイル呼出ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            LoadDataFromFile(OpenDialog: true);
+        }
+
+        private void LoadDataFromFile(bool OpenDialog)
+        {
+            string text;
+            if (OpenDialog)
+            {
+                OpenFileDialog openFileDialog = new OpenFileDialog();
+                openFileDialog.Filter = "txt files (*.txt)|*.txt|All files (*.*)|*.*";
+                openFileDialog.FilterIndex = 1;
+                openFileDialog.Title = "読込むファイルを選択してください";
+                openFileDialog.RestoreDirectory = true;
+                openFileDialog.RestoreDirectory = true;
+                if (openFileDialog.ShowDialog() == DialogResult.OK)
+                {
+                    text = openFileDialog.FileName;
+                }
+                else
+                {
+                    text = "";
+                }
+            }
+            else
+            {
+                text = AutoSaveFilePath + ".txt";
+            }
+            if (text != "")
+            {
+                FigureList.Clear();
+                try
+                {
+                    List<Figure> list = new List<Figure>();
+                    string text2 = File.ReadAllText(text);
+                    char[] separator = new char[2]
+                    {
+                        '\r',
+                        '\n'
+                    };
+                    string[] array = text2.Split(separator, StringSplitOptions.RemoveEmptyEntries);
+                    bool flag = false;
+                    int num = 0;
+                    string[] array2 = array;
+                    foreach (string text3 in array2)
+                    {
+                        num++;
+                        if (flag)
+                        {
+                            text3.Substring(0, 1);
+                            string[] array3 = text3.Split(',');
+                            Figure figure;
+                            switch (array3[0].Trim())
+                            {
+                                case "F":
+                                    {
+                                        figure = new Figure();
+                                        string[] array5 = array3;
+                                        foreach (string text5 in array5)
+                                        {
+                                            string text6 = text5.Trim();
+                                            string text7 = text6.Substring(0, 1);
+                                            string s = text6.Substring(1);
+                                            switch (text7)
+                                            {
+                                                case "T":
+                                                    figure.T = int.Parse(s);
+                                                    break;
+                                                case "X":
+                                                    figure.X = double.Parse(s);
+                                                    break;
+                                                case "Y":
+                                                    figure.Y = double.Parse(s);
+                                                    break;
+                                                case "R":
+                                                    figure.R = double.Parse(s);
+                                                    break;
+                                                case "A":
+                                                    figure.A = double.Parse(s);
+                                                    break;
+                                                case "B":
+                                                    figure.B = double.Parse(s);
+                                                    break;                                                
+                                                case "G":
+                                                    figure.G = int.Parse(s);
+                                                    break;
+                                                case "L":
+                                                    figure.Layer = int.Parse(s);
+                                                    break;
+                                            }
+                                        }
+                                        FigureList.Add(figure);
+                                        break;
+                                    }
+                                case "D":
+                                    {
+                                        string[] array4 = array3;
+                                        foreach (string text4 in array4)
+                                        {
+                                            string text6 = text4.Trim();
+                                            string text7 = text6.Substring(0, 1);
+                                            string s2 = text6.Substring(1);
+                                            switch (text7)
+                                            {
+                                                case "X":
+                                                    DrawPara.CenterX = double.Parse(s2);
+                                                    break;
+                                                case "Y":
+                                                    DrawPara.CenterY = double.Parse(s2);
+                                                    break;
+                                                case "C":
+                                                    DrawPara.Magnitude = double.Parse(s2);
+                                                    break;
+                                                case "F":
+                                                    DrawPara.MagIndex = int.Parse(s2);
+                                                    break;
+                                            }
+                                        }
+                                        break;
+                                    }
+                            }
+                        }
+                        else if (text3.IndexOf("Kouten Keisan II") > 0)
+                        {
+                            flag = true;
+                        }
+                    }
+                    FigureList.Sort((Figure a, Figure b) => a.T - b.T);
+                    PushFigureList();
+                    int count = NcData.Count;
+                }
+                catch
+                {
+                }
+            }
+            ScaleBarS = getScaleBar();
+        }
+
+        private void 選択取消ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            FigSelectList.Clear();
+            PointSelectList.Clear();
+            DrawStatus = 0;
+            Invalidate();
+        }
+
+        private void 選択削除ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            List<Figure>.Enumerator enumerator = FigSelectList.GetEnumerator();
+            while (enumerator.MoveNext())
+            {
+                Figure current = enumerator.Current;
+                FigureList.Remove(current);
+            }
+            FigSelectList.Clear();
+            PointSelectList.Clear();
+            DrawStatus = 0;
+            PushFigureList();
+            Invalidate();
+        }
+
+        private void 新規作成ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            contextMenuOpened = false;
+            draw_InitialClear();
+            PushFigureList();
+            NcData.Clear();
+            ScaleBarS = getScaleBar();
+        }
+
+    }
+}
