@@ -64,7 +64,7 @@ namespace koutenII_V1
                 }
                 Figure fLpp = GetLiPP(p1, p2);
                 Figure fCppc2 = new Figure();
-                fCppc2.T = Figure.CIRCLE;
+                fCppc2.T = tCircle;
                 fCppc2.X = c2.X - c1.X;
                 fCppc2.Y = c2.Y - c1.Y;
                 fCppc2.R = c2.R;

@@ -48,7 +48,7 @@ namespace koutenII_V1
                     p1.T = 1;
                     p1.X = (-a * d + b * Math.Sqrt(disc)) / aabb + c0.X;
                     p1.Y = (-b * d - a * Math.Sqrt(disc)) / aabb + c0.Y;
-                    p1.G = Figure.CrossPointCode;
+                    p1.G = pCrossPoint;
                     double dx = p1.X - l0.X;
                     double dy = p1.Y - l0.Y;
                     double nr = dx * Math.Cos((-l0.A) * PiDev180) - dy * Math.Sin((-l0.A) * PiDev180);
@@ -63,7 +63,7 @@ namespace koutenII_V1
                         p2.T = 1;
                         p2.X = (-a * d - b * Math.Sqrt(disc)) / aabb + c0.X;
                         p2.Y = (-b * d + a * Math.Sqrt(disc)) / aabb + c0.Y;
-                        p2.G = Figure.CrossPointCode;
+                        p2.G = pCrossPoint;
                         dx = p2.X - l0.X;
                         dy = p2.Y - l0.Y;
                         nr = dx * Math.Cos((-l0.A) * PiDev180) - dy * Math.Sin((-l0.A) * PiDev180);

@@ -15,7 +15,7 @@ namespace koutenII_V1
         List<Figure> GetPoLL(Figure Li1, Figure Li2, bool real)
         {
             List<Figure> rtnVal = new List<Figure>();
-            if (Li1.T == Figure.LINE && Li2.T == Figure.LINE)
+            if (Li1.T == tLine && Li2.T == tLine)
             {
                 Figure p1 = GetPoLSt(Li1);
                 Figure p2 = GetPoLEn(Li1);

@@ -11,7 +11,7 @@ namespace koutenII_V1
             minimumPoint.Clear();
             minimumPoint.Add(lastCentetPointMem);
 
-            if (f1.T == Figure.LINE)
+            if (f1.T == tLine)
             {
                 Figure TrgLineStPnt = new Figure
                 {
@@ -42,11 +42,11 @@ namespace koutenII_V1
                     if (APen[f.Layer].active)
                     {
                         listPoCr = new List<Figure>();
-                        if (f.T == Figure.LINE)
+                        if (f.T == tLine)
                         {
                             listPoCr = GetPoLL(f1, f, true);
                         }
-                        else if (f.T == Figure.CIRCLE)
+                        else if (f.T == tCircle)
                         {
                             listPoCr = GetPoLC(f1, f, true);
                         }
@@ -69,7 +69,7 @@ namespace koutenII_V1
 
                             fP.T = 1;
                             fP.D = mazwari;
-                            fP.G = Figure.CrossPointCode;
+                            fP.G = pCrossPoint;
                             minimumPoint.Add(fP);
                         }
                     }
@@ -80,7 +80,7 @@ namespace koutenII_V1
                     fPTn = GetPoLL(AuxLine[0], f1, false);
                     if (fPTn.Count > 0)
                     {
-                        fPTn[0].G = Figure.CrossPointCode;
+                        fPTn[0].G = pCrossPoint;
                         minimumPoint.Add(fPTn[0]);
                     }
                 }
@@ -181,7 +181,7 @@ namespace koutenII_V1
                 minimumPoint.Sort((a, b) => a.D - b.D);
             }
 
-            if (f1.T == Figure.CIRCLE)
+            if (f1.T == tCircle)
             {
                 Figure TrgCircCenter = new Figure
                 {
@@ -261,11 +261,11 @@ namespace koutenII_V1
                     if (APen[f.Layer].active)
                     {
                         pPointList = new List<Figure>();
-                        if (f.T == Figure.LINE)
+                        if (f.T == tLine)
                         {
                             pPointList = GetPoLC(f, f1, true);
                         }
-                        else if (f.T == Figure.CIRCLE)
+                        else if (f.T == tCircle)
                         {
                             pPointList = GetPoCC(f1, f);
                         }
@@ -286,7 +286,7 @@ namespace koutenII_V1
                             {
                                 f2.D = (int)(mazwari * 100000 + 0.5);
                             }
-                            f2.G = Figure.CrossPointCode;
+                            f2.G = pCrossPoint;
                             f2.T = 1;
                             minimumPoint.Add(f2);
                         }
@@ -308,7 +308,7 @@ namespace koutenII_V1
                     fPTn = GetPoLC(AuxLine[0], f1, false);
                     if (fPTn.Count > 0)
                     {
-                        fPTn[0].G = Figure.CrossPointCode;
+                        fPTn[0].G = pCrossPoint;
                         minimumPoint.Add(fPTn[0]);
                     }
                 }
@@ -499,7 +499,7 @@ namespace koutenII_V1
                 i++;
                 if (GetDistPP(f, pmouse) < minD)
                 {
-                    if (f.G == Figure.CrossPointCode) rtnPno2 = i;
+                    if (f.G == pCrossPoint) rtnPno2 = i;
                     else rtnPno = i;
                 }
             }

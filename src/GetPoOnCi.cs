@@ -12,7 +12,7 @@ namespace koutenII_V1
         {
             Figure l0 = new Figure
             {
-                T = Figure.LINE,
+                T = tLine,
                 X = c.X,
                 Y = c.Y,
                 R = c.R,

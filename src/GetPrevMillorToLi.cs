@@ -19,14 +19,14 @@ namespace koutenII_V1
             foreach (Figure f0 in ListF)
             {
                 Figure f = new Figure();
-                if (f0.T == Figure.LINE)
+                if (f0.T == tLine)
                 {
                     Figure fStart = GetPoMillorLi(GetPoLSt(f0), MillorLine);
                     Figure fEnd = GetPoMillorLi(GetPoLEn(f0), MillorLine);
                     f = GetLiPP(fStart, fEnd);
                     f.G = f0.G;
                 }
-                else if (f0.T == Figure.CIRCLE)
+                else if (f0.T == tCircle)
                 {
                     Figure fCtr = GetPoMillorLi(GetPoCCtr(f0), MillorLine);
                     Figure fEnd = GetPoMillorLi(GetPoCEn(f0), MillorLine);

@@ -129,13 +129,6 @@ namespace koutenII_V1
         const int flatCut = 2;
         const int HoleCut = 3;
 
-        struct DrawParameter {    //draw parameter     
-            public double CenterX, CenterY;
-            public int FormCenterX, FormCenterY;
-            public double MagBase;
-            public int MagIndex;
-            public double Magnitude;
-        };
 
         DrawParameter DrawPara = new DrawParameter();
 
@@ -219,10 +212,6 @@ namespace koutenII_V1
         Fprm FtMag = new Fprm { V = 1, S = true };
         Fprm FtRotate = new Fprm { V = 0, S = true };
 
-        public struct Fprm {
-            public double V;
-            public bool S;
-        }
 
         Point[] destPara1 = {  new Point(0, 0),
                             new Point(0, 0),
@@ -263,10 +252,6 @@ namespace koutenII_V1
         Figure NcLastPoint = new Figure();
         List<ToolPath> NcData = new List<ToolPath>();
 
-        struct LayerPen {
-            public Pen LPen;
-            public SolidBrush LBrush;
-        };
         #endregion
 
         LayerPen[] APen = new LayerPen[ 17 ];

@@ -10,32 +10,6 @@ namespace koutenII_V1
 {
     public partial class Form1 : Form
     {
-        private const double PiDev180 = 0.017453292519943295;
-        private const double minValue = 1e-08;
-        private const double maxValue = 10000000000;
-        public float dScale;
-        private int NearFig;
-        private double minD;
-        private double minDisoUnit;
-        private string ScaleBarS;
-        private Graphics g;
-        private Panel p2;
-        private Panel p1;
-        public double[] numSet;
-        int Drawmode;
-        DrawParameter DrawPara = new DrawParameter { MagBase = 1e-09, GridOn = true, MouseGrid = true, GridDensity = 10 };
-        FigList FigureList = new FigList();
-        FigList FigCandList = new FigList();
-        Figure figureOnMouse;
-        Figure LastCircleOnMouse;
-        bool DataSaveOK;
-        LPen[] APen = {
-            new LPen{active = true,draw=true,LPen=new Pen(Color.White,1 ) },
-            new LPen{active = true,draw=true,LPen=new Pen(Color.Blue,1) },
-            new LPen{active = true,draw=true,LPen=new Pen(Color.Cyan,1 ) },
-            new LPen{active = true,draw=true,LPen=new Pen(Color.HotPink,1 ) },
-            new LPen{active = true,draw=true,LPen=new Pen(Color.Red,1 ) }
-        };
         private void CopyFig(Figure fFrom, Figure fTo)
         {
             fTo.T = fFrom.T;

@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using IOFile;
 
 namespace koutenII_V1
 {

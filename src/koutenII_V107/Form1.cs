@@ -8,7 +8,6 @@ namespace koutenII_V1
 {
     public partial class Form1 : Form
     {
-        bool contextMenuOpened = false;
         private void Form1_MouseClick(object sender, MouseEventArgs e)
         {
             #region mouse click
@@ -41,11 +40,11 @@ namespace koutenII_V1
                     }
                 }
 
-                else if (Drawmode == dPGroup || Drawmode == dMV)
+                else if (Drawmode == dMove || Drawmode == dFCopy)
                 {
                     if (FigPreviewList.Count > 0)
                     {
-                        if (Drawmode == dPGroup)　  //図形移動     
+                        if (Drawmode == dMove)　  //図形移動     
                         {
                             //移動するため移動する図形を元の図形リストから削除する
                             foreach (var fig in FigSelectList)
@@ -64,7 +63,7 @@ namespace koutenII_V1
                                 ChkAndStoreFigG(fig, fig.G);
                             }
                         }
-                        if (chkBox[(int)cbNo.図形移動後選択を続ける] && Drawmode == dMV)
+                        if (chkBox[cCopyConOpe] && Drawmode == dFCopy)
                         {
                             FigPreviewList.Clear();    //複写の場合はFigSelectListはそのまま
                         }
@@ -178,7 +177,7 @@ namespace koutenII_V1
                     subMouse_Click_dNcPGM();
                 }
 
-                else if (Drawmode == dLineMouse)　// mouse
+                else if (Drawmode == dLine)　// mouse
                 {
                     if ((DrawStatus == PLC100) && FigPreviewList.Count > 0)
                     {
@@ -186,7 +185,7 @@ namespace koutenII_V1
                         List<Figure> marge = GetMargedLineLL(line1);
                         if (marge.Count > 2)
                         {
-                            if (chkBox[(int)cbNo.ポリゴン連結時につなげる])
+                            if (chkBox[cConectLine])
                             {
                                 FigureList.Remove(marge[1]);
                                 ChkAndStoreFig(marge[0]);
@@ -202,7 +201,7 @@ namespace koutenII_V1
                         {
                             ChkAndStoreFig(FigPreviewList[0]);
                         }
-                        if (!chkBox[(int)cbNo.モード終了])
+                        if (!chkBox[cLineConOpe])
                         {
                             FigPreviewList.Clear();
                             DrawStatus = 0;
@@ -226,7 +225,7 @@ namespace koutenII_V1
                             FigPreviewList.Clear();
                             PushFigureList();
                             timer2.Enabled = true;
-                            if (!chkBox[(int)cbNo.モード終了])
+                            if (!chkBox[cLineConOpe])
                             {
                                 FigPreviewList.Clear();
                                 DrawStatus = 0;
@@ -365,7 +364,7 @@ namespace koutenII_V1
                             PushFigureList();
                             timer2.Enabled = true;
                         }
-                        if (!chkBox[(int)cbNo.モード終了])
+                        if (!chkBox[cLineConOpe])
                         {
                             FigPreviewList.Clear();
                             DrawStatus = 0;
@@ -386,7 +385,7 @@ namespace koutenII_V1
                     }
                 }
 
-                else if (Drawmode == 5 || Drawmode == dCL)  // ２点直線
+                else if (Drawmode == 5 || Drawmode == dCircle3P)  // ２点直線
                 {
                     if (DrawStatus == PLC200)
                     {
@@ -441,7 +440,7 @@ namespace koutenII_V1
                     }
                 }
 
-                else if (Drawmode == dPG || Drawmode == dLC || Drawmode == dCirP) //dPG:点の削除　dLC:直線の切断 dCirP:円のおから
+                else if (Drawmode == dChamfer || Drawmode == dFillet || Drawmode == dEdge) //dPG:点の削除　dLC:直線の切断 dCirP:円のおから
                 {
                     if (NearFig > 0)
                     {
@@ -485,7 +484,7 @@ namespace koutenII_V1
                     }
                 }
 
-                else if (Drawmode == dLar)  // 大小を求める
+                else if (Drawmode == dTrim)  // 大小を求める
                 {
                     if (FigCandList.Count == 1)
                     {
@@ -567,7 +566,7 @@ namespace koutenII_V1
                     }
                 }
 
-                else if (Drawmode == dLt)  // 分割
+                else if (Drawmode == dOffset)  // 分割
                 {
                     if (DrawStatus != 0)
                     {
@@ -627,13 +626,13 @@ namespace koutenII_V1
                         ScaleBarS = getScaleBar();
                         PushFigureList();
 
-                        PaintMenu(Drawmode, colors[(int)colorList.menuBackColor]);
+                        PaintMenu(Drawmode, colors[cMenuFloor]);
                         Drawmode = DrawmodeMem;
-                        PaintMenu(Drawmode, colors[(int)colorList.menuUnselected]);
+                        PaintMenu(Drawmode, colors[cMenuSel]);
                     }
                 }
 
-                else if (Drawmode == dLlc && FigPreviewList.Count > 0)  //直線間隙変更
+                else if (Drawmode == dMillor && FigPreviewList.Count > 0)  //直線間隙変更
                 {
                     foreach (var fig in FigSelectList)
                     {
@@ -655,7 +654,7 @@ namespace koutenII_V1
                     FigSelectList.Clear();
                 }
 
-                else if (Drawmode == dFigXY)  //X方向ﾒｸﾞﾗ複写
+                else if (Drawmode == dPcopy)  //X方向ﾒｸﾞﾗ複写
                 {
                     if (FigPreviewList.Count > 0)
                     {
@@ -710,7 +709,7 @@ namespace koutenII_V1
                     }
                 }
 
-                else if (Drawmode == dFigC && FigPreviewList.Count > 0)　//回転複写
+                else if (Drawmode == dRotate && FigPreviewList.Count > 0)　//回転複写
                 {
                     foreach (var fig in FigSelectList)
                     {
@@ -764,7 +763,7 @@ namespace koutenII_V1
                     FigSelectList.Clear();
                 }
 
-                else if (Drawmode == dFigR)　//角度方向複写
+                else if (Drawmode == dRcopy)　//角度方向複写
                 {
                     if (NearPoint > 0)
                     {
@@ -828,7 +827,7 @@ namespace koutenII_V1
                     }
                 }
 
-                else if (Drawmode == dGrp && FigPreviewList.Count > 0)  //　グループ取消
+                else if (Drawmode == dMagnify && FigPreviewList.Count > 0)  //　グループ取消
                 {
                     if (FigSelectList.Count == FigPreviewList.Count)
                     {
@@ -844,8 +843,8 @@ namespace koutenII_V1
                     FigSelectList.Clear();
                     FigPreviewList.Clear();
                     Drawmode = DrawmodeMem;
-                    PaintMenu(dGrp, colors[(int)colorList.menuBackColor]);
-                    PaintMenu(Drawmode, colors[(int)colorList.menuUnselected]);
+                    PaintMenu(dMagnify, colors[cMenuFloor]);
+                    PaintMenu(Drawmode, colors[cMenuSel]);
                     PushFigureList();
                 }
 
@@ -905,7 +904,7 @@ namespace koutenII_V1
                 {
                     if (cutOperation == 1) //1行毎
                     {
-                        if (!chkBox[(int)cbNo.教示操作])
+                        if (!chkBox[cNcDataAllClear])
                         {
                             if (NcData.Count > 0)           //1行削除
                             {
@@ -940,10 +939,10 @@ namespace koutenII_V1
                             else if (NcData.Count == 0 && DrawStatus == 0)           //すべての行を削除　＝（終了）
                             {
                                 CutterTrace.Clear();
-                                PaintMenu(Drawmode, colors[(int)colorList.menuBackColor]);
+                                PaintMenu(Drawmode, colors[cMenuFloor]);
                                 Drawmode = DrawmodeMem;
                                 fNC.Hide();
-                                PaintMenu(Drawmode, colors[(int)colorList.menuUnselected]);
+                                PaintMenu(Drawmode, colors[cMenuSel]);
                             }
                         }
                         else if (DrawStatus == PLC100 || DrawStatus == PLC111)
@@ -970,10 +969,10 @@ namespace koutenII_V1
                             NcText1 = "";
                             FigSelectList.Clear();
                             CutterTrace.Clear();
-                            PaintMenu(Drawmode, colors[(int)colorList.menuBackColor]);
+                            PaintMenu(Drawmode, colors[cMenuFloor]);
                             Drawmode = DrawmodeMem;
                             fNC.Hide();
-                            PaintMenu(Drawmode, colors[(int)colorList.menuUnselected]);
+                            PaintMenu(Drawmode, colors[cMenuSel]);
                         }
                     }
                     else if (DrawStatus == PLC100 || DrawStatus == PLC111)
@@ -1002,10 +1001,10 @@ namespace koutenII_V1
                         NcText1 = "";
                         FigSelectList.Clear();
                         CutterTrace.Clear();
-                        PaintMenu(Drawmode, colors[(int)colorList.menuBackColor]);
+                        PaintMenu(Drawmode, colors[cMenuFloor]);
                         Drawmode = DrawmodeMem;
                         fNC.Hide();
-                        PaintMenu(Drawmode, colors[(int)colorList.menuUnselected]);
+                        PaintMenu(Drawmode, colors[cMenuSel]);
                     }
                 }
                 else
@@ -1130,7 +1129,7 @@ namespace koutenII_V1
                     double mem = DrawPara.Magnitude;
                     Figure pMouse = ConvFormToRealf(e.X, e.Y, true);
                     int offset = e.Delta * SystemInformation.MouseWheelScrollLines / 120;
-                    if (chkBox[(int)cbNo.拡大縮小反転])
+                    if (chkBox[cMouseWheelReverse])
                     {
                         offset *= -1;
                     }

@@ -115,7 +115,6 @@ namespace koutenII_V1
 
         }
 
-        private const int dNcPGM = 23;
 
         private void buNcSave_Click(object sender, EventArgs e)
         {
@@ -135,7 +134,6 @@ namespace koutenII_V1
                 catch{}
             }
         }
-        public string NcProgramEXT = "NC";
 
         private void timer4_Tick(object sender, EventArgs e)
         {
@@ -145,28 +143,18 @@ namespace koutenII_V1
 
 
 
-        public bool[] chkBox;         //レイヤーチェック全結果
-        public Color[] colors;
-
-
-        private List<Figure> FigureList = new List<Figure>();
 
 
 
-        private List<Figure> FigSelectList = new List<Figure>();
-        private List<Figure> FigPreviewList = new List<Figure>();
-        private List<Figure> CutterTrace = new List<Figure>();
 
 
 
-        private LayerPen[] APen;
 
 
-        private string NcText1;
 
-        private int PrintPage;
 
-        public int cutOperation;
+
+
 
 
         private void buNcAuto_Click(object sender, EventArgs e)
@@ -466,7 +454,6 @@ namespace koutenII_V1
         }
 
 
-        private int ActivePenNum;
 
         public void showLayerBoxAll()
         {
@@ -479,7 +466,6 @@ namespace koutenII_V1
             p24.BackColor = colors[2];
         }
 
-        public bool[] layer = new bool[9];
 
         private void showLayerBox(int LayNum)
         {
@@ -514,26 +500,12 @@ namespace koutenII_V1
 
 
         #region WinFormDesign
-        private System.Windows.Forms.Panel p13;
-        private System.Windows.Forms.Panel p14;
-        private System.Windows.Forms.Panel p12;
-        private System.Windows.Forms.Panel p11;
-        private System.Windows.Forms.Panel p3;
-        private System.Windows.Forms.Panel p4;
-        private System.Windows.Forms.Panel p2;
-        private System.Windows.Forms.Panel p1;
-
-        private System.Windows.Forms.Panel p24;
-        private System.Windows.Forms.Panel p23;
-        private System.Windows.Forms.Panel p22;
-        private System.Windows.Forms.Panel p21;
 
 
-        System.Drawing.Graphics g;
+
         /// <summary>
         /// 必要なデザイナー変数です。
         /// </summary>
-        private System.ComponentModel.IContainer components = null;
 
         /// <summary> 
         /// 使用中のリソースをすべてクリーンアップします。

@@ -14,7 +14,7 @@ namespace koutenII_V1
         /// <summary>
         /// Layer,描画周りの情報
         /// </summary>
-        class LayerPen
+        internal class LayerPen
         {
             public Pen LPen { get; set; }
             public bool draw { get; set; }
@@ -38,7 +38,7 @@ namespace koutenII_V1
         /// <summary>
         /// DXFパース関連
         /// </summary>
-        class Figure
+        internal class Figure
         {
             public int T { get; set; }
             public Double X { get; set; }
@@ -62,7 +62,7 @@ namespace koutenII_V1
         /// <summary>
         /// 描画系パラメータ
         /// </summary>
-        class DrawParameter
+        internal class DrawParameter
         {
             public double CenterX { get; set; }
             public double CenterY { get; set; }
