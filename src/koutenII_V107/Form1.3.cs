@@ -345,8 +345,8 @@ namespace koutenII_V1
             {
                 Figure nFig = new Figure();
                 nFig.T = f.T;
-                nFig.X = (f.X - Mc.X) * k;
-                nFig.Y = (f.Y - Mc.Y) * k;
+                nFig.X = Mc.X + (f.X - Mc.X) * k;
+                nFig.Y = Mc.Y + (f.Y - Mc.Y) * k;
                 nFig.R = f.R * k;
                 nFig.A = f.A; nFig.B = f.B;
                 nFig.G = f.G; nFig.D = f.D;
