@@ -707,8 +707,7 @@ namespace koutenII_V1
         {
             if (e.KeyChar == '\r')
             {
-                pStr(tRPitch.Text);
-                bool s = double.TryParse(tRPitch.Text, out double result);
+                bool s = double.TryParse(pStr(tRPitch.Text), out double result);
                 if (s)
                 {
                     FtRPitch.V = result;

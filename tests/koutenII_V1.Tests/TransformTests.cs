@@ -123,7 +123,7 @@ namespace koutenII_V1.Tests
                 Select(app, 10, 0);
                 app.Mode("panelRcopy");
                 app.Type("tRMulti", "4");
-                app.Type("tRPitch", "90");
+                app.Type("tRPitch", "45*2");
                 app.ClickAt(0, 0);
                 Assert.Equal(new[] { "2 -20 0 20 0 0", "2 0 -20 20 90 0", "2 0 0 20 0 0", "2 0 0 20 90 0" }, app.Descs().OrderBy(s => s, StringComparer.Ordinal).ToArray());
             }
