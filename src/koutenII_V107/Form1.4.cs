@@ -296,7 +296,7 @@ namespace koutenII_V1
                 }
                 else
                 {
-                    bool s = double.TryParse(tLL.Text, out double result);
+                    bool s = double.TryParse(array[0], out double result);
                     FtLL.V = result;
                     FtLL.S = s;
                     tLL.Text = FtLL.V.ToString("0.000");
@@ -445,7 +445,7 @@ namespace koutenII_V1
                 }
                 else
                 {
-                    bool s = double.TryParse(tCR.Text, out double result);
+                    bool s = double.TryParse(array[0], out double result);
                     FtCR.V = result;
                     FtCR.S = s;
                     tCR.Text = FtCR.V.ToString("0.000");
