@@ -78,7 +78,7 @@ namespace koutenII_V1
             Form1.Form1Instance.showLayerBoxAll();
             updateChkBox();
 
-            this.Hide();
+            this.Close();
         }
 
         private void Form3_Load(object sender, EventArgs e)
