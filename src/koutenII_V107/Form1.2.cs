@@ -430,7 +430,13 @@ namespace koutenII_V1
                 else
                 {
                     double mD = minD * 3;
-                    if (GetDistPP(item.LastPo, item.StartPo) < mD && NcData[Ls - 1].CutPath == false)
+                    if (cutOperation == 3)
+                    {
+                        if (Ls == 2) { S = S + (P.sG80 + " X" + NCString(item.LastPo.X) + " Y" + NCString(item.LastPo.Y) + " Z" + NCString(P.sZAproach2) + P.sR10 + P.sQ20 + P.sP200 + P.sZApFeed2).Trim() + Environment.NewLine; }
+                        else { S = S + "X" + NCString(item.LastPo.X) + " Y" + NCString(item.LastPo.Y) + Environment.NewLine; }
+                        if (Ls == NcData.Count) { S = S + "G80" + Environment.NewLine; }
+                    }
+                    if (GetDistPP(item.LastPo, item.StartPo) < mD && NcData[Ls - 1].CutPath == false && (cutOperation != 3 || Ls == NcData.Count))
                     {
                         if (P.sZSafe != 9999)
                         {
@@ -480,7 +486,7 @@ namespace koutenII_V1
                         }
 
                     }
-                    else
+                    else if (cutOperation != 3)
                     {
                         if (item.CutPath)
                         {

@@ -1114,6 +1114,19 @@ namespace koutenII_V1
                     NcData.Add(dNc2);
                     NCConvert();
                 }
+                else if (DrawStatus == PLC100 && cutOperation == 3)
+                {
+                    ToolPath dNc = new ToolPath();
+                    dNc.SelFig = pMouse;
+                    dNc.StartPo = pMouse;
+                    dNc.LastPo = pMouse;
+                    dNc.sG01 = "G00";
+                    dNc.sG41 = "G40";
+                    dNc.CutPath = false;
+                    NcData.Add(dNc);
+                    NCConvert();
+                    NCCuttingStage = 0;
+                }
             }
             #endregion
 
