@@ -1,0 +1,202 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace koutenII_V1.Tests
+{
+    public class NcTests
+    {
+        static readonly string[] Start =
+        {
+            "O0001 ", "G54 G90 G00 X-20.0 Y-20.0", "G43 G00 Z100.0 H01", "G01 Z10.0 F1000 S100 M03", "Z-10.0 F100 M08"
+        };
+        static readonly string[] End = { "Z10.0 F1000 M09", "G91 G28 G49 Z0.0 M05", "M30" };
+
+        static string[] Program(params string[] body)
+        {
+            string[] p = new string[Start.Length + body.Length + End.Length];
+            Start.CopyTo(p, 0);
+            body.CopyTo(p, Start.Length);
+            End.CopyTo(p, Start.Length + body.Length);
+            return p;
+        }
+
+        // Rectangle (0,0)-(40,30), the option 'NCプログラムを作成する' set as Form3 does, mode 23, a cut operation.
+        static App NcApp(string button)
+        {
+            var app = new App();
+            app.Mode("panelRectangle");
+            app.ClickAt(0, 0);
+            app.ClickAt(40, 30);
+            ((bool[])app.Get("chkBox"))[11] = true;
+            app.Call("PenSet");
+            app.Mode("panelNcPGM");
+            object f = app.Get("fNC");
+            App.CallOn(f, button, f, EventArgs.Empty);
+            return app;
+        }
+
+        static string[] Clicks(App app, params double[] xy)
+        {
+            for (int i = 0; i < xy.Length; i += 2)
+            {
+                app.ClickAt(xy[i], xy[i + 1]);
+            }
+            return ((string)app.Get("NcText1")).Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+        }
+
+        static readonly string[] Contour =
+        {
+            "G41 G01 X0.0 Y0.0 D01 F100", "X40.0 Y0.0", "X40.0 Y30.0", "X0.0 Y30.0", "X0.0 Y0.0", "G40 X-20.0 Y-20.0"
+        };
+
+        [Fact]
+        public void SideContinuous_PickedEdgeGivesWholeContour()
+        {
+            using (var app = NcApp("bConti_Click"))
+            {
+                Assert.Equal(23, app.Get("Drawmode"));
+                Assert.Equal(Program(Contour), Clicks(app, -20, -20, 20, 0, -20, -20));
+            }
+        }
+
+        [Fact]
+        public void SideOneByOne_EachPickedEdgeIsCut()
+        {
+            using (var app = NcApp("bSingle_Click"))
+            {
+                Assert.Equal(1, app.Get("cutOperation"));
+                Assert.Equal(Program(Contour), Clicks(app, -20, -20, 10, 0, 40, 10, 30, 30, 0, 20, -20, -20, -20, -20));
+            }
+        }
+
+        [Fact]
+        public void FlatCut_ClickedPointsWithoutCompensation()
+        {
+            using (var app = NcApp("bCutFlat_Click"))
+            {
+                string[] p = Clicks(app, -20, -20, 50, -5, 50, 5, -10, 5, -10, 5);
+                Assert.Equal(Program("G01 X50.0 Y-5.0 F100", "X50.0 Y5.0", "X-10.0 Y5.0"), p);
+            }
+        }
+
+        [Fact]
+        public void HoleOperation_CannedCycleForClickedPoints()
+        {
+            using (var app = NcApp("bHoleOpe_Click"))
+            {
+                ((ComboBox)App.Get(app.Get("fNC"), "comG80")).SelectedItem = " G 81";
+                string[] p = Clicks(app, -20, -20, 10, 10, 30, 10);
+                Assert.Equal(Program("G81 X10.0 Y10.0 Z-10.0 R10.0 Q20.0 P200 F100", "X30.0 Y10.0", "G80"), p);
+                p = Clicks(app, 39.3, 29.4);
+                Assert.Equal(new[] { "X30.0 Y10.0", "X40.0 Y30.0", "G80" }, new[] { p[6], p[7], p[8] });
+            }
+        }
+
+        // Types the file name into the save dialog and accepts it.
+        static void AnswerSave(string file)
+        {
+            var t = new Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.Text == "プログラム保存ファイルを設定してください")
+                    {
+                        t.Stop();
+                        foreach (Control c in f.Controls)
+                        {
+                            if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown) c.Text = file;
+                        }
+                        ((Button)f.AcceptButton).PerformClick();
+                        return;
+                    }
+                }
+            };
+            t.Start();
+        }
+
+        [Fact]
+        public void NcSave_WritesTheProgramToTheChosenFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".NCD");
+            string recent = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".recently-used");
+            bool hadRecent = File.Exists(recent);
+            try
+            {
+                using (var app = NcApp("bConti_Click"))
+                {
+                    Clicks(app, -20, -20, 20, 0, -20, -20);
+                    AnswerSave(file);
+                    app.Call("buNcSave_Click", app.F, EventArgs.Empty);
+                    Assert.Equal((string)app.Get("NcText1"), File.ReadAllText(file));
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+                if (!hadRecent) File.Delete(recent);
+            }
+        }
+
+        // The preview dialog needs a printer under Mono, so the page handler draws into a bitmap.
+        [Fact]
+        public void PrintPage_LaysOutTheProgramLinesOnOnePage()
+        {
+            using (var app = NcApp("bConti_Click"))
+            using (var bmp = new Bitmap(850, 1100))
+            using (var g = Graphics.FromImage(bmp))
+            {
+                int n = Clicks(app, -20, -20, 20, 0, -20, -20).Length;
+                g.Clear(Color.White);
+                var e = new PrintPageEventArgs(g, new Rectangle(50, 50, 750, 1000), new Rectangle(0, 0, 850, 1100), null);
+                app.Set("PrintPage", 1);
+                app.Call("pd_PrintPage", null, e);
+                Assert.False(e.HasMorePages);
+                Func<int, bool> ink = row =>
+                {
+                    for (int y = 90 + row * 23; y < 90 + row * 23 + 18; y++)
+                        for (int x = 80; x < 440; x++)
+                            if (bmp.GetPixel(x, y).R < 128) return true;
+                    return false;
+                };
+                for (int i = 0; i < n; i++) Assert.True(ink(i), "line " + i);
+                Assert.False(ink(n));
+            }
+        }
+
+        [Fact]
+        public void NcParameters_KeptInNcPrmFile()
+        {
+            try
+            {
+                using (var app = NcApp("bHoleOpe_Click"))
+                {
+                    object f = app.Get("fNC");
+                    ((ComboBox)App.Get(f, "comG80")).SelectedItem = " G 83";
+                    ((ComboBox)App.Get(f, "comR16")).Text = "8";
+                    App.CallOn(f, "comR16_KeyPress", f, new KeyPressEventArgs('\r'));
+                    ((ComboBox)App.Get(f, "comZpos2")).Text = "-5";
+                    App.CallOn(f, "comZpos2_KeyPress", f, new KeyPressEventArgs('\r'));
+                    App.CallOn(f, "SaveNCPRM");
+                }
+                using (var app = NcApp("buInitializePPRM_Click"))
+                {
+                    object f = app.Get("fNC");
+                    App.CallOn(f, "loadNcPRM");
+                    Assert.Equal(83, App.Get(f, "cG80"));
+                    Assert.Equal(8.0, App.Get(f, "cToolD"));
+                    Assert.Equal(-5.0, App.Get(f, "cZaproach2"));
+                    Assert.Equal(3, app.Get("cutOperation"));
+                }
+            }
+            finally
+            {
+                File.Delete(App.Home("NcPRM.dat"));
+            }
+        }
+    }
+}
