@@ -413,18 +413,18 @@ namespace koutenII_V1
                         {
                             S = S + P.sG43.Trim() + sG11 + " Z" + NCString(P.sZSafe) + P.sH01 + Environment.NewLine;    //“_ŠÔŒ^–ˆ‚ÉŽå’Ç‰Á‚·‚é
                             S = S + ("G01 Z" + NCString(P.sZAproach1) + P.sZApFeed1 + P.sSCode + P.sM03).Trim() + Environment.NewLine;
-                            S = S + ("Z" + NCString(P.sZAproach2) + P.sZApFeed2 + P.sM08).Trim() + Environment.NewLine;
+                            if (cutOperation != 3) { S = S + ("Z" + NCString(P.sZAproach2) + P.sZApFeed2 + P.sM08).Trim() + Environment.NewLine; } else if (P.sM08 != "") { S = S + P.sM08.Trim() + Environment.NewLine; }
                         }
                         else
                         {
                             S = S + P.sG43.Trim() + sG11 + " Z" + NCString(P.sZSafe) + P.sH01 + P.sSCode + P.sM03 + Environment.NewLine; //“_ŠÔŒ^–ˆ‚ÉŽå’Ç‰Á‚·‚é
-                            S = S + ("G01 Z" + NCString(P.sZAproach2) + P.sZApFeed2 + P.sM08).Trim() + Environment.NewLine;
+                            if (cutOperation != 3) { S = S + ("G01 Z" + NCString(P.sZAproach2) + P.sZApFeed2 + P.sM08).Trim() + Environment.NewLine; } else if (P.sM08 != "") { S = S + P.sM08.Trim() + Environment.NewLine; }
                         }
                     }
                     else
                     {
                         S = S + P.sG43.Trim() + " G01 Z" + NCString(P.sZAproach1) + P.sH01 + P.sZApFeed1 + P.sSCode + P.sM03 + Environment.NewLine; //“_ŠÔŒ^–ˆ‚ÉŽå’Ç‰Á‚·‚é
-                        S = S + ("Z" + NCString(P.sZAproach2) + P.sZApFeed2 + P.sM08).Trim() + Environment.NewLine;
+                        if (cutOperation != 3) { S = S + ("Z" + NCString(P.sZAproach2) + P.sZApFeed2 + P.sM08).Trim() + Environment.NewLine; } else if (P.sM08 != "") { S = S + P.sM08.Trim() + Environment.NewLine; }
                     }
                 }
                 else

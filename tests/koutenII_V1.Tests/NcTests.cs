@@ -90,7 +90,9 @@ namespace koutenII_V1.Tests
             {
                 ((ComboBox)App.Get(app.Get("fNC"), "comG80")).SelectedItem = " G 81";
                 string[] p = Clicks(app, -20, -20, 10, 10, 30, 10);
-                Assert.Equal(Program("G81 X10.0 Y10.0 Z-10.0 R10.0 Q20.0 P200 F100", "X30.0 Y10.0", "G80"), p);
+                string[] expected = Program("G81 X10.0 Y10.0 Z-10.0 R10.0 Q20.0 P200 F100", "X30.0 Y10.0", "G80");
+                expected[4] = "M08";    // the canned cycle goes down, not the program start
+                Assert.Equal(expected, p);
                 p = Clicks(app, 39.3, 29.4);
                 Assert.Equal(new[] { "X30.0 Y10.0", "X40.0 Y30.0", "G80" }, new[] { p[6], p[7], p[8] });
             }
