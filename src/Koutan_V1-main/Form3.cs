@@ -344,6 +344,7 @@ namespace koutenII_V1
                     tFigure.Text = Form1.Form1Instance.PenSize[cFigure].ToString();
                 }
                 
+                tFigure.SelectAll();
                 e.Handled = true;
 
             }
@@ -352,7 +353,6 @@ namespace koutenII_V1
                 tFigure.Text = Form1.Form1Instance.PenSize[cFigure].ToString();
                 e.Handled = true;
             }
-            tFigure.SelectAll();
         }
 
 
@@ -370,6 +370,7 @@ namespace koutenII_V1
                     tFigure2.Text = Form1.Form1Instance.PenSize[cFigure2].ToString();
                 }
 
+                tFigure2.SelectAll();
                 e.Handled = true;
 
             }
@@ -378,7 +379,6 @@ namespace koutenII_V1
                 tFigure2.Text = Form1.Form1Instance.PenSize[cFigure2].ToString();
                 e.Handled = true;
             }
-            tFigure2.SelectAll();
         }
 
         private void tFigure3_KeyPress(object sender, KeyPressEventArgs e)
@@ -395,6 +395,7 @@ namespace koutenII_V1
                     tFigure3.Text = Form1.Form1Instance.PenSize[cFigure3].ToString();
                 }
 
+                tFigure3.SelectAll();
                 e.Handled = true;
 
             }
@@ -403,7 +404,6 @@ namespace koutenII_V1
                 tFigure3.Text = Form1.Form1Instance.PenSize[cFigure3].ToString();
                 e.Handled = true;
             }
-            tFigure3.SelectAll();
         }
 
 
@@ -421,6 +421,7 @@ namespace koutenII_V1
                     tMaterial.Text = Form1.Form1Instance.PenSize[cMaterial].ToString();
                 }
 
+                tMaterial.SelectAll();
                 e.Handled = true;
 
             }
@@ -429,7 +430,6 @@ namespace koutenII_V1
                 tMaterial.Text = Form1.Form1Instance.PenSize[cMaterial].ToString();
                 e.Handled = true;
             }
-            tMaterial.SelectAll();
         }
 
 
@@ -447,6 +447,7 @@ namespace koutenII_V1
                     tSelect.Text = Form1.Form1Instance.PenSize[cSelect].ToString();
                 }
 
+                tSelect.SelectAll();
                 e.Handled = true;
 
             }
@@ -455,7 +456,6 @@ namespace koutenII_V1
                 tSelect.Text = Form1.Form1Instance.PenSize[cSelect].ToString();
                 e.Handled = true;
             }
-            tSelect.SelectAll();
         }
 
 
@@ -473,6 +473,7 @@ namespace koutenII_V1
                     tCand.Text = Form1.Form1Instance.PenSize[cCandCol].ToString();
                 }
 
+                tCand.SelectAll();
                 e.Handled = true;
 
             }
@@ -481,7 +482,6 @@ namespace koutenII_V1
                 tCand.Text = Form1.Form1Instance.PenSize[cCandCol].ToString();
                 e.Handled = true;
             }
-            tCand.SelectAll();
         }
 
         private void tCross_KeyPress(object sender, KeyPressEventArgs e)
@@ -498,6 +498,7 @@ namespace koutenII_V1
                     tCross.Text = Form1.Form1Instance.PenSize[cCrossL].ToString();
                 }
 
+                tCross.SelectAll();
                 e.Handled = true;
 
             }
@@ -506,7 +507,6 @@ namespace koutenII_V1
                 tCross.Text = Form1.Form1Instance.PenSize[cCrossL].ToString();
                 e.Handled = true;
             }
-            tCross.SelectAll();
         }
 
         private void tPreview_KeyPress(object sender, KeyPressEventArgs e)
@@ -523,6 +523,7 @@ namespace koutenII_V1
                     tPreview.Text = Form1.Form1Instance.PenSize[cPreview].ToString();
                 }
 
+                tPreview.SelectAll();
                 e.Handled = true;
 
             }
@@ -531,7 +532,6 @@ namespace koutenII_V1
                 tPreview.Text = Form1.Form1Instance.PenSize[cPreview].ToString();
                 e.Handled = true;
             }
-            tPreview.SelectAll();
         }
 
 

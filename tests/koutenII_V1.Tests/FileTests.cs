@@ -175,6 +175,33 @@ namespace koutenII_V1.Tests
         }
 
         [Fact]
+        public void Settings_PenWidthTakesSeveralTypedCharacters()
+        {
+            using (var app = new App())
+            {
+                string typed = null;
+                When("Form3", f =>
+                {
+                    var box = (TextBox)App.Get(f, "tFigure");
+                    box.Focus();
+                    box.SelectAll();
+                    var wndProc = typeof(TextBox).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                    foreach (char c in "1.5")
+                    {
+                        var m = Message.Create(box.Handle, 0x0102, (IntPtr)c, IntPtr.Zero);
+                        wndProc.Invoke(box, new object[] { m });
+                    }
+                    typed = box.Text;
+                    App.CallOn(f, "tFigure_KeyPress", f, new KeyPressEventArgs('\r'));
+                    ((Button)App.Get(f, "button1")).PerformClick();
+                });
+                app.Mode("panelSetting");
+                Assert.Equal("1.5", typed);
+                Assert.Equal(1.5f, ((float[])app.Get("PenSize"))[1]);
+            }
+        }
+
+        [Fact]
         public void LoadPRM_NeedsHeader_LoadData_ReadsFAndDAfterHeader()
         {
             File.WriteAllText(App.Home("PrmSave.dat"), "allowance, 0.0, 99.0\r\n");
