@@ -202,6 +202,20 @@ namespace koutenII_V1.Tests
         }
 
         [Fact]
+        public void Calculator_ParenthesesAfterAnError()
+        {
+            using (var app = new App())
+            {
+                foreach (string bad in new[] { "2(3+4)", "(3+4)5", "(1+)+(2)" })
+                {
+                    var args = new object[] { bad, null };
+                    Assert.Equal("", app.Call("CalcFormula", args));
+                    Assert.NotEqual("", (string)args[1]);
+                }
+            }
+        }
+
+        [Fact]
         public void LoadPRM_NeedsHeader_LoadData_ReadsFAndDAfterHeader()
         {
             File.WriteAllText(App.Home("PrmSave.dat"), "allowance, 0.0, 99.0\r\n");

@@ -294,7 +294,7 @@ namespace koutenII_V1
                         if ("+-*/(".IndexOf(s[k - 1]) < 0)
                             Errstr = Errstr + "*operator or ( must before ) ";
             }
-            while (s.IndexOf('(') >= 0)
+            while (s.IndexOf('(') >= 0 && Errstr == "")
             {
                 for (int j = 0; j < s.Length; j++)
                 {
