@@ -202,10 +202,12 @@ namespace koutenII_V1.Tests
         }
 
         [Fact]
-        public void Calculator_ParenthesesAfterAnError()
+        public void Calculator_ParenthesesAfterAnErrorOrGivingANegative()
         {
             using (var app = new App())
             {
+                Assert.Equal("-4", app.Call("pStr", "2*(1-3)"));
+                Assert.Equal("-1", app.Call("pStr", "6/(2-8)"));
                 foreach (string bad in new[] { "2(3+4)", "(3+4)5", "(1+)+(2)" })
                 {
                     var args = new object[] { bad, null };

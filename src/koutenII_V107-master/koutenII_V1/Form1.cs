@@ -182,7 +182,7 @@ namespace koutenII_V1
 
             for (int r = 0; r < s.Length; r++)
             {
-                if (Text1.IndexOf(s[r]) > 0)
+                if (Text1.IndexOf(s[r]) > 0 && !(s[r] == '-' && r > 0 && Text1.IndexOf(s[r - 1]) > 0))
                 {
                     c[p] = Text1.IndexOf(s[r]);
                     e[p] = r;
