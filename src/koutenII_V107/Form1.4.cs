@@ -961,11 +961,11 @@ namespace koutenII_V1
                 try
                 {
                     File.WriteAllText(text, text2);
+                    DataSaveOK = true;
                 }
                 catch
                 {
                 }
-                DataSaveOK = true;
             }
         }
 

@@ -122,6 +122,27 @@ namespace koutenII_V1.Tests
         }
 
         [Fact]
+        public void Save_ThatFails_LeavesTheDrawingUnsaved()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(dir + ".txt");
+            try
+            {
+                using (var app = new App())
+                {
+                    Line(app, 0, 0, 40, 20);
+                    app.Set("AutoSaveFilePath", dir);
+                    app.Call("timer4_Tick", app.F, EventArgs.Empty);
+                    Assert.False((bool)app.Get("DataSaveOK"));
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir + ".txt");
+            }
+        }
+
+        [Fact]
         public void Autosave_SaveOnClose_LoadOnStart()
         {
             string[] figs;
