@@ -849,7 +849,7 @@ namespace koutenII_V1
 
         private void PushFigure()
         {
-            if (CoOrdeMem[12] != null)
+            if (FigureListIndex < FigureListIndexMem)
             {
                 string text = CoOrdeMem[12];
                 for (int num = 12; num > 1; num += -1)

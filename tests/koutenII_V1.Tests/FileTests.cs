@@ -78,6 +78,17 @@ namespace koutenII_V1.Tests
         }
 
         [Fact]
+        public void Redo_WithNothingUndone_KeepsTheDrawing()
+        {
+            using (var app = new App())
+            {
+                for (int i = 0; i < 13; i++) Line(app, 0, i * 5, 40, i * 5);
+                Menu(app, "編集進む");
+                Assert.Equal(13, app.Figs().Count);
+            }
+        }
+
+        [Fact]
         public void Undo_KeepsAtMost12Steps()
         {
             using (var app = new App())
