@@ -426,18 +426,18 @@ namespace koutenII_V1
                                 fprm5.S = s;
                             }
                         }
-                        if (fprm.S & fprm2.S & fprm4.S & fprm5.S & fprm3.S)
-                        {
-                            Figure figure = new Figure();
-                            figure.T = 3;
-                            figure.X = fprm.V;
-                            figure.Y = fprm2.V;
-                            figure.R = fprm3.V;
-                            figure.A = fprm4.V;
-                            figure.B = fprm5.V;
-                            ChkAndStoreFig(figure);
-                            PushFigureList();
-                        }
+                    }
+                    if (fprm.S & fprm2.S & fprm4.S & fprm5.S & fprm3.S)
+                    {
+                        Figure figure = new Figure();
+                        figure.T = 3;
+                        figure.X = fprm.V;
+                        figure.Y = fprm2.V;
+                        figure.R = fprm3.V;
+                        figure.A = fprm4.V;
+                        figure.B = fprm5.V;
+                        ChkAndStoreFig(figure);
+                        PushFigureList();
                     }
                     tCR.Text = "0.000";
                     tCR.SelectAll();

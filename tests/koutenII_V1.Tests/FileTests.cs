@@ -250,6 +250,17 @@ namespace koutenII_V1.Tests
         }
 
         [Fact]
+        public void Circle_TypedCentreOnly_TakesTheDefaultRadius()
+        {
+            using (var app = new App())
+            {
+                app.Figs().Clear();
+                app.Type("tCR", "10,20");
+                Assert.Equal(new[] { "3 10 20 50 0 360" }, app.Descs());
+            }
+        }
+
+        [Fact]
         public void LoadPRM_NeedsHeader_LoadData_ReadsFAndDAfterHeader()
         {
             File.WriteAllText(App.Home("PrmSave.dat"), "allowance, 0.0, 99.0\r\n");
