@@ -80,11 +80,11 @@ namespace koutenII_V1
                 PointF pointF4 = ConvRealToFormf(figure3);
                 pointF4.X = pointF4.X * num + shiftX;
                 pointF4.Y = pointF4.Y * num + shiftY;
-                if (!(pointF3 == pointF4))
+                if (pointF3 != pointF4)
                 {
                     try
                     {
-                        g.DrawArc(pen, pointF3.X, pointF3.Y, pointF4.X - pointF3.X, pointF4.Y - pointF3.Y, 0f - (float)item.A, 0f - (float)item.B);
+                        g.DrawArc(pen, pointF3.X, pointF3.Y, pointF4.X - pointF3.X, pointF4.Y - pointF3.Y, -(float)item.A, -(float)item.B);
                     }
                     catch
                     {
@@ -149,7 +149,7 @@ namespace koutenII_V1
 
         private string getScaleBar()
         {
-            double num = 54.857142857142854 * (double)dScale / DrawPara.Magnitude;
+            double num = 54.857142857142854 * dScale / DrawPara.Magnitude;
             double[] array = new double[22]
             {
                 0.001, 0.002, 0.005, 0.01, 0.02, 0.05, 0.1, 0.2, 0.5, 1.0,
@@ -157,8 +157,7 @@ namespace koutenII_V1
                 5000.0, 10000.0
             };
             double num2 = 1.0;
-            int num3 = array.Length - 1;
-            for (int i = 0; i <= num3; i++)
+            for (int i = 0; i < array.Length; i++)
             {
                 if (array[i] > num)
                 {
@@ -166,17 +165,16 @@ namespace koutenII_V1
                     break;
                 }
             }
-            double num4 = 0.5714285714285714 * (double)dScale / DrawPara.Magnitude;
-            int num5 = array.Length - 1;
-            for (int i2 = 0; i2 <= num5; i2++)
+            double num4 = 0.5714285714285714 * dScale / DrawPara.Magnitude;
+            for (int i = 0; i < array.Length; i++)
             {
-                if (array[i2] > num4)
+                if (array[i] > num4)
                 {
-                    minDisoUnit = array[i2];
+                    minDisoUnit = array[i];
                     break;
                 }
             }
-            Figure figure = ConvFormToRealf(base.Width - (int)(217.14285714285714 * (double)dScale), base.Height - (int)(68.57142857142857 * (double)dScale), false);
+            Figure figure = ConvFormToRealf(base.Width - (int)(217.14285714285714 * dScale), base.Height - (int)(68.57142857142857 * dScale), false);
             Figure figure2 = new Figure
             {
                 T = 2,
@@ -255,7 +253,6 @@ namespace koutenII_V1
                     Fprm fprm2 = new Fprm();
                     Fprm fprm3 = new Fprm();
                     Fprm fprm4 = new Fprm();
-                    Fprm fprm5 = new Fprm();
 
                     // 値をセット
                     bool s = double.TryParse(array[0], out double result2);
@@ -375,7 +372,7 @@ namespace koutenII_V1
                 e.Handled = true;
                 Invalidate();
             }
-            else if (e.KeyChar == '\r' || e.KeyChar == '\u001b')
+            else if (e.KeyChar == '\u001b')
             {
                 tLA.Text = "0.000";
                 FtLA.V = 0.0;
@@ -491,7 +488,7 @@ namespace koutenII_V1
                 Invalidate();
                 e.Handled = true;
             }
-            else if (e.KeyChar == '\r' || e.KeyChar == '\u001b')
+            else if (e.KeyChar == '\u001b')
             {
                 tRH.Text = "0.000";
                 FtRH.V = 0.0;
@@ -513,7 +510,7 @@ namespace koutenII_V1
                 Invalidate();
                 e.Handled = true;
             }
-            else if (e.KeyChar == '\r' || e.KeyChar == '\u001b')
+            else if (e.KeyChar == '\u001b')
             {
                 tRW.Text = "0.000";
                 FtRW.V = 0.0;
@@ -555,7 +552,7 @@ namespace koutenII_V1
                 tRF.SelectAll();
                 e.Handled = true;
             }
-            else if (e.KeyChar == '\r' || e.KeyChar == '\u001b')
+            else if (e.KeyChar == '\u001b')
             {
                 tRF.Text = "0.00 mm";
                 FtRF.V = 0.0;
@@ -576,7 +573,7 @@ namespace koutenII_V1
                 tOff.SelectAll();
                 e.Handled = true;
             }
-            else if (e.KeyChar == '\r' || e.KeyChar == '\u001b')
+            else if (e.KeyChar == '\u001b')
             {
                 tOff.Text = "0.000";
                 FtOff.V = 0.0;
@@ -812,8 +809,7 @@ namespace koutenII_V1
                 string[] array = CoOrdeMem[1].Split(',');
                 if (array[0].Trim() == "D")
                 {
-                    string[] array2 = array;
-                    foreach (string text2 in array2)
+                    foreach (string text2 in array)
                     {
                         string text3 = text2.Trim();
                         string text4 = text3.Substring(0, 1);
@@ -852,16 +848,15 @@ namespace koutenII_V1
             if (FigureListIndex < FigureListIndexMem)
             {
                 string text = CoOrdeMem[12];
-                for (int num = 12; num > 1; num += -1)
+                for (int i = 12; i > 1; i--)
                 {
-                    CoOrdeMem[num] = CoOrdeMem[num - 1];
+                    CoOrdeMem[i] = CoOrdeMem[i - 1];
                 }
                 CoOrdeMem[1] = text;
                 string[] array = text.Split(',');
                 if (array[0].Trim() == "D")
                 {
-                    string[] array2 = array;
-                    foreach (string text2 in array2)
+                    foreach (string text2 in array)
                     {
                         string text3 = text2.Trim();
                         string text4 = text3.Substring(0, 1);
@@ -984,7 +979,6 @@ namespace koutenII_V1
                 openFileDialog.FilterIndex = 1;
                 openFileDialog.Title = "読込むファイルを選択してください";
                 openFileDialog.RestoreDirectory = true;
-                openFileDialog.RestoreDirectory = true;
                 if (openFileDialog.ShowDialog() == DialogResult.OK)
                 {
                     text = openFileDialog.FileName;
@@ -1003,7 +997,6 @@ namespace koutenII_V1
                 FigureList.Clear();
                 try
                 {
-                    List<Figure> list = new List<Figure>();
                     string text2 = File.ReadAllText(text);
                     char[] separator = new char[2]
                     {
@@ -1012,14 +1005,10 @@ namespace koutenII_V1
                     };
                     string[] array = text2.Split(separator, StringSplitOptions.RemoveEmptyEntries);
                     bool flag = false;
-                    int num = 0;
-                    string[] array2 = array;
-                    foreach (string text3 in array2)
+                    foreach (string text3 in array)
                     {
-                        num++;
                         if (flag)
                         {
-                            text3.Substring(0, 1);
                             string[] array3 = text3.Split(',');
                             Figure figure;
                             switch (array3[0].Trim())
@@ -1027,8 +1016,7 @@ namespace koutenII_V1
                                 case "F":
                                     {
                                         figure = new Figure();
-                                        string[] array5 = array3;
-                                        foreach (string text5 in array5)
+                                        foreach (string text5 in array3)
                                         {
                                             string text6 = text5.Trim();
                                             string text7 = text6.Substring(0, 1);
@@ -1066,8 +1054,7 @@ namespace koutenII_V1
                                     }
                                 case "D":
                                     {
-                                        string[] array4 = array3;
-                                        foreach (string text4 in array4)
+                                        foreach (string text4 in array3)
                                         {
                                             string text6 = text4.Trim();
                                             string text7 = text6.Substring(0, 1);
@@ -1099,7 +1086,6 @@ namespace koutenII_V1
                     }
                     FigureList.Sort((Figure a, Figure b) => a.T - b.T);
                     PushFigureList();
-                    int count = NcData.Count;
                 }
                 catch
                 {
@@ -1118,11 +1104,9 @@ namespace koutenII_V1
 
         private void 選択削除ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            List<Figure>.Enumerator enumerator = FigSelectList.GetEnumerator();
-            while (enumerator.MoveNext())
+            foreach (Figure figure in FigSelectList)
             {
-                Figure current = enumerator.Current;
-                FigureList.Remove(current);
+                FigureList.Remove(figure);
             }
             FigSelectList.Clear();
             PointSelectList.Clear();

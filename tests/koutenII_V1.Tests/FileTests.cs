@@ -71,6 +71,9 @@ namespace koutenII_V1.Tests
                 Assert.Single(app.Figs("FigSelectList"));
                 Menu(app, "選択取消");
                 Assert.Empty(app.Figs("FigSelectList"));
+                app.ClickAt(20, 0);
+                Menu(app, "選択削除");
+                Assert.Single(app.Figs());
 
                 Menu(app, "新規作成");
                 Assert.Empty(app.Figs());

@@ -142,21 +142,6 @@ namespace koutenII_V1
         }
 
 
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
         private void buNcAuto_Click(object sender, EventArgs e)
         {
             cutOperation = 0;
@@ -500,12 +485,6 @@ namespace koutenII_V1
 
 
         #region WinFormDesign
-
-
-
-        /// <summary>
-        /// 必要なデザイナー変数です。
-        /// </summary>
 
         /// <summary> 
         /// 使用中のリソースをすべてクリーンアップします。
