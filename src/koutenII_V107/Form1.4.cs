@@ -249,41 +249,41 @@ namespace koutenII_V1
                 }
                 else if (array.Length > 2)
                 {
-                    Fprm fprm = new Fprm();
-                    Fprm fprm2 = new Fprm();
-                    Fprm fprm3 = new Fprm();
-                    Fprm fprm4 = new Fprm();
+                    Fprm ftX = new Fprm();
+                    Fprm ftY = new Fprm();
+                    Fprm ftLength = new Fprm();
+                    Fprm ftAngle = new Fprm();
 
                     // 値をセット
-                    bool s = double.TryParse(array[0], out double result2);
+                    bool s = double.TryParse(array[0], out double result);
                     // 直線始点座標
-                    fprm.V = result2;
-                    fprm.S = s;
-                    s = double.TryParse(array[1], out result2);
-                    fprm2.V = result2;
-                    fprm2.S = s;
-                    s = double.TryParse(array[2], out result2);
+                    ftX.V = result;
+                    ftX.S = s;
+                    s = double.TryParse(array[1], out result);
+                    ftY.V = result;
+                    ftY.S = s;
+                    s = double.TryParse(array[2], out result);
                     // 長さ
-                    fprm3.V = result2;
-                    fprm3.S = s;
-                    fprm4.V = 0.0;
-                    fprm4.S = true;
+                    ftLength.V = result;
+                    ftLength.S = s;
+                    ftAngle.V = 0.0;
+                    ftAngle.S = true;
 
                     if (array.Length > 3)
                     {
-                        s = double.TryParse(array[3], out result2);
-                        fprm4.V = result2;
-                        fprm4.S = s;
+                        s = double.TryParse(array[3], out result);
+                        ftAngle.V = result;
+                        ftAngle.S = s;
                     }
                     
-                    if (fprm.S & fprm2.S & fprm4.S & fprm3.S)
+                    if (ftX.S & ftY.S & ftAngle.S & ftLength.S)
                     {
                         Figure figure2 = new Figure();
                         figure2.T = 2;
-                        figure2.X = fprm.V;
-                        figure2.Y = fprm2.V;
-                        figure2.R = fprm3.V;
-                        figure2.A = fprm4.V;
+                        figure2.X = ftX.V;
+                        figure2.Y = ftY.V;
+                        figure2.R = ftLength.V;
+                        figure2.A = ftAngle.V;
                         ChkAndStoreFig(figure2);
                         PushFigureList();
                         timer2.Enabled = true;
@@ -386,53 +386,53 @@ namespace koutenII_V1
             if (e.KeyChar == '\r')
             {
                 string[] array = pStr(tCR.Text).Split(',');
-                Fprm fprm = new Fprm();
-                Fprm fprm2 = new Fprm();
-                Fprm fprm3 = new Fprm();
-                Fprm fprm4 = new Fprm();
-                Fprm fprm5 = new Fprm();
+                Fprm ftX = new Fprm();
+                Fprm ftY = new Fprm();
+                Fprm ftRadius = new Fprm();
+                Fprm ftAngle = new Fprm();
+                Fprm ftSweep = new Fprm();
 
                 if (array.Length > 1)
                 {
                     bool s = double.TryParse(array[0], out double result);
-                    fprm.V = result;
-                    fprm.S = s;
+                    ftX.V = result;
+                    ftX.S = s;
                     s = double.TryParse(array[1], out result);
-                    fprm2.V = result;
-                    fprm2.S = s;
-                    fprm3.V = 50.0;
-                    fprm3.S = true;
-                    fprm4.V = 0.0;
-                    fprm4.S = true;
-                    fprm5.V = 360.0;
-                    fprm5.S = true;
+                    ftY.V = result;
+                    ftY.S = s;
+                    ftRadius.V = 50.0;
+                    ftRadius.S = true;
+                    ftAngle.V = 0.0;
+                    ftAngle.S = true;
+                    ftSweep.V = 360.0;
+                    ftSweep.S = true;
                     if (array.Length > 2)
                     {
                         s = double.TryParse(array[2], out result);
-                        fprm3.V = result;
-                        fprm3.S = s;
+                        ftRadius.V = result;
+                        ftRadius.S = s;
                         if (array.Length > 3)
                         {
                             s = double.TryParse(array[3], out result);
-                            fprm4.V = result;
-                            fprm4.S = s;
+                            ftAngle.V = result;
+                            ftAngle.S = s;
                             if (array.Length > 4)
                             {
                                 s = double.TryParse(array[4], out result);
-                                fprm5.V = result;
-                                fprm5.S = s;
+                                ftSweep.V = result;
+                                ftSweep.S = s;
                             }
                         }
                     }
-                    if (fprm.S & fprm2.S & fprm4.S & fprm5.S & fprm3.S)
+                    if (ftX.S & ftY.S & ftAngle.S & ftSweep.S & ftRadius.S)
                     {
                         Figure figure = new Figure();
                         figure.T = 3;
-                        figure.X = fprm.V;
-                        figure.Y = fprm2.V;
-                        figure.R = fprm3.V;
-                        figure.A = fprm4.V;
-                        figure.B = fprm5.V;
+                        figure.X = ftX.V;
+                        figure.Y = ftY.V;
+                        figure.R = ftRadius.V;
+                        figure.A = ftAngle.V;
+                        figure.B = ftSweep.V;
                         ChkAndStoreFig(figure);
                         PushFigureList();
                     }
@@ -800,21 +800,21 @@ namespace koutenII_V1
                 CopyFigList(FListMemTemp, FListMem12);
                 CopyFigList(FListMem1, FigureList);
                 FListMemTemp.Clear();
-                string text = CoOrdeMem[1];
+                string str = CoOrdeMem[1];
                 for (int i = 1; i < 12; i++)
                 {
                     CoOrdeMem[i] = CoOrdeMem[i + 1];
                 }
-                CoOrdeMem[12] = text;
-                string[] array = CoOrdeMem[1].Split(',');
-                if (array[0].Trim() == "D")
+                CoOrdeMem[12] = str;
+                string[] strArray = CoOrdeMem[1].Split(',');
+                if (strArray[0].Trim() == "D")
                 {
-                    foreach (string text2 in array)
+                    foreach (string pstr in strArray)
                     {
-                        string text3 = text2.Trim();
-                        string text4 = text3.Substring(0, 1);
-                        string s = text3.Substring(1);
-                        switch (text4)
+                        string item = pstr.Trim();
+                        string key = item.Substring(0, 1);
+                        string s = item.Substring(1);
+                        switch (key)
                         {
                             case "X":
                                 DrawPara.CenterX = double.Parse(s);
@@ -847,21 +847,21 @@ namespace koutenII_V1
         {
             if (FigureListIndex < FigureListIndexMem)
             {
-                string text = CoOrdeMem[12];
+                string str = CoOrdeMem[12];
                 for (int i = 12; i > 1; i--)
                 {
                     CoOrdeMem[i] = CoOrdeMem[i - 1];
                 }
-                CoOrdeMem[1] = text;
-                string[] array = text.Split(',');
-                if (array[0].Trim() == "D")
+                CoOrdeMem[1] = str;
+                string[] strArray = str.Split(',');
+                if (strArray[0].Trim() == "D")
                 {
-                    foreach (string text2 in array)
+                    foreach (string pstr in strArray)
                     {
-                        string text3 = text2.Trim();
-                        string text4 = text3.Substring(0, 1);
-                        string s = text3.Substring(1);
-                        switch (text4)
+                        string item = pstr.Trim();
+                        string key = item.Substring(0, 1);
+                        string s = item.Substring(1);
+                        switch (key)
                         {
                             case "X":
                                 DrawPara.CenterX = double.Parse(s);
@@ -911,7 +911,7 @@ namespace koutenII_V1
 
         private void SaveDataToFile(bool OpenDialog)
         {
-            string text = "";
+            string fileName = "";
             if (OpenDialog)
             {
                 SaveFileDialog saveFileDialog = new SaveFileDialog();
@@ -921,26 +921,26 @@ namespace koutenII_V1
                 saveFileDialog.RestoreDirectory = true;
                 if (saveFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    text = saveFileDialog.FileName;
+                    fileName = saveFileDialog.FileName;
                 }
             }
             else
             {
-                text = AutoSaveFilePath + ".txt";
+                fileName = AutoSaveFilePath + ".txt";
             }
-            if (text != "")
+            if (fileName != "")
             {
                 DateTime now = DateTime.Now;
                 DrawParameter drawPara = DrawPara;
-                string text2 = "";
-                text2 = text2 + "  Kouten Keisan II v1.0.0 " + now.ToString("yyyy/MM/dd HH:mm:ss") + Environment.NewLine;
-                text2 = text2 + "D, X" + drawPara.CenterX + ", Y" + drawPara.CenterY + ", C" + drawPara.Magnitude + ", F" + drawPara.MagIndex + Environment.NewLine;
+                string str = "";
+                str = str + "  Kouten Keisan II v1.0.0 " + now.ToString("yyyy/MM/dd HH:mm:ss") + Environment.NewLine;
+                str = str + "D, X" + drawPara.CenterX + ", Y" + drawPara.CenterY + ", C" + drawPara.Magnitude + ", F" + drawPara.MagIndex + Environment.NewLine;
                 FigureList.Sort((Figure a, Figure b) => a.T - b.T);
                 foreach (Figure figure in FigureList)
                 {
                     if (figure.Layer == 1 || figure.Layer == 2)
                     {
-                        text2 = text2 + "F"
+                        str = str + "F"
                             + ", T" + figure.T
                             + ", X" + figure.X
                             + ", Y" + figure.Y
@@ -955,7 +955,7 @@ namespace koutenII_V1
                 }                
                 try
                 {
-                    File.WriteAllText(text, text2);
+                    File.WriteAllText(fileName, str);
                     DataSaveOK = true;
                 }
                 catch
@@ -971,7 +971,7 @@ namespace koutenII_V1
 
         private void LoadDataFromFile(bool OpenDialog)
         {
-            string text;
+            string fileName;
             if (OpenDialog)
             {
                 OpenFileDialog openFileDialog = new OpenFileDialog();
@@ -981,47 +981,47 @@ namespace koutenII_V1
                 openFileDialog.RestoreDirectory = true;
                 if (openFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    text = openFileDialog.FileName;
+                    fileName = openFileDialog.FileName;
                 }
                 else
                 {
-                    text = "";
+                    fileName = "";
                 }
             }
             else
             {
-                text = AutoSaveFilePath + ".txt";
+                fileName = AutoSaveFilePath + ".txt";
             }
-            if (text != "")
+            if (fileName != "")
             {
                 FigureList.Clear();
                 try
                 {
-                    string text2 = File.ReadAllText(text);
+                    string str = File.ReadAllText(fileName);
                     char[] separator = new char[2]
                     {
                         '\r',
                         '\n'
                     };
-                    string[] array = text2.Split(separator, StringSplitOptions.RemoveEmptyEntries);
-                    bool flag = false;
-                    foreach (string text3 in array)
+                    string[] lines = str.Split(separator, StringSplitOptions.RemoveEmptyEntries);
+                    bool headerFound = false;
+                    foreach (string line in lines)
                     {
-                        if (flag)
+                        if (headerFound)
                         {
-                            string[] array3 = text3.Split(',');
+                            string[] strArray = line.Split(',');
                             Figure figure;
-                            switch (array3[0].Trim())
+                            switch (strArray[0].Trim())
                             {
                                 case "F":
                                     {
                                         figure = new Figure();
-                                        foreach (string text5 in array3)
+                                        foreach (string pstr in strArray)
                                         {
-                                            string text6 = text5.Trim();
-                                            string text7 = text6.Substring(0, 1);
-                                            string s = text6.Substring(1);
-                                            switch (text7)
+                                            string item = pstr.Trim();
+                                            string key = item.Substring(0, 1);
+                                            string s = item.Substring(1);
+                                            switch (key)
                                             {
                                                 case "T":
                                                     figure.T = int.Parse(s);
@@ -1054,24 +1054,24 @@ namespace koutenII_V1
                                     }
                                 case "D":
                                     {
-                                        foreach (string text4 in array3)
+                                        foreach (string pstr in strArray)
                                         {
-                                            string text6 = text4.Trim();
-                                            string text7 = text6.Substring(0, 1);
-                                            string s2 = text6.Substring(1);
-                                            switch (text7)
+                                            string item = pstr.Trim();
+                                            string key = item.Substring(0, 1);
+                                            string s = item.Substring(1);
+                                            switch (key)
                                             {
                                                 case "X":
-                                                    DrawPara.CenterX = double.Parse(s2);
+                                                    DrawPara.CenterX = double.Parse(s);
                                                     break;
                                                 case "Y":
-                                                    DrawPara.CenterY = double.Parse(s2);
+                                                    DrawPara.CenterY = double.Parse(s);
                                                     break;
                                                 case "C":
-                                                    DrawPara.Magnitude = double.Parse(s2);
+                                                    DrawPara.Magnitude = double.Parse(s);
                                                     break;
                                                 case "F":
-                                                    DrawPara.MagIndex = int.Parse(s2);
+                                                    DrawPara.MagIndex = int.Parse(s);
                                                     break;
                                             }
                                         }
@@ -1079,9 +1079,9 @@ namespace koutenII_V1
                                     }
                             }
                         }
-                        else if (text3.IndexOf("Kouten Keisan II") > 0)
+                        else if (line.IndexOf("Kouten Keisan II") > 0)
                         {
-                            flag = true;
+                            headerFound = true;
                         }
                     }
                     FigureList.Sort((Figure a, Figure b) => a.T - b.T);
