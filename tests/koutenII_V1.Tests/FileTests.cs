@@ -71,9 +71,23 @@ namespace koutenII_V1.Tests
                 Assert.Single(app.Figs("FigSelectList"));
                 Menu(app, "選択取消");
                 Assert.Empty(app.Figs("FigSelectList"));
+                app.ClickAt(20, 0);
+                Menu(app, "選択削除");
+                Assert.Single(app.Figs());
 
                 Menu(app, "新規作成");
                 Assert.Empty(app.Figs());
+            }
+        }
+
+        [Fact]
+        public void Redo_WithNothingUndone_KeepsTheDrawing()
+        {
+            using (var app = new App())
+            {
+                for (int i = 0; i < 13; i++) Line(app, 0, i * 5, 40, i * 5);
+                Menu(app, "編集進む");
+                Assert.Equal(13, app.Figs().Count);
             }
         }
 
@@ -118,6 +132,27 @@ namespace koutenII_V1.Tests
             finally
             {
                 File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void Save_ThatFails_LeavesTheDrawingUnsaved()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(dir + ".txt");
+            try
+            {
+                using (var app = new App())
+                {
+                    Line(app, 0, 0, 40, 20);
+                    app.Set("AutoSaveFilePath", dir);
+                    app.Call("timer4_Tick", app.F, EventArgs.Empty);
+                    Assert.False((bool)app.Get("DataSaveOK"));
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir + ".txt");
             }
         }
 
@@ -171,6 +206,60 @@ namespace koutenII_V1.Tests
                 Assert.Equal(2.0, ((double[])app.Get("numSet"))[6]);
                 Assert.Equal(3f, ((float[])app.Get("PenSize"))[1]);
                 Assert.Equal(120000, ((Timer)app.Get("timer4")).Interval);
+            }
+        }
+
+        [Fact]
+        public void Settings_PenWidthTakesSeveralTypedCharacters()
+        {
+            using (var app = new App())
+            {
+                string typed = null;
+                When("Form3", f =>
+                {
+                    var box = (TextBox)App.Get(f, "tFigure");
+                    box.Focus();
+                    box.SelectAll();
+                    var wndProc = typeof(TextBox).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                    foreach (char c in "1.5")
+                    {
+                        var m = Message.Create(box.Handle, 0x0102, (IntPtr)c, IntPtr.Zero);
+                        wndProc.Invoke(box, new object[] { m });
+                    }
+                    typed = box.Text;
+                    App.CallOn(f, "tFigure_KeyPress", f, new KeyPressEventArgs('\r'));
+                    ((Button)App.Get(f, "button1")).PerformClick();
+                });
+                app.Mode("panelSetting");
+                Assert.Equal("1.5", typed);
+                Assert.Equal(1.5f, ((float[])app.Get("PenSize"))[1]);
+            }
+        }
+
+        [Fact]
+        public void Calculator_ParenthesesAfterAnErrorOrGivingANegative()
+        {
+            using (var app = new App())
+            {
+                Assert.Equal("-4", app.Call("pStr", "2*(1-3)"));
+                Assert.Equal("-1", app.Call("pStr", "6/(2-8)"));
+                foreach (string bad in new[] { "2(3+4)", "(3+4)5", "(1+)+(2)" })
+                {
+                    var args = new object[] { bad, null };
+                    Assert.Equal("", app.Call("CalcFormula", args));
+                    Assert.NotEqual("", (string)args[1]);
+                }
+            }
+        }
+
+        [Fact]
+        public void Circle_TypedCentreOnly_TakesTheDefaultRadius()
+        {
+            using (var app = new App())
+            {
+                app.Figs().Clear();
+                app.Type("tCR", "10,20");
+                Assert.Equal(new[] { "3 10 20 50 0 360" }, app.Descs());
             }
         }
 

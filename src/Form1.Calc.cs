@@ -142,21 +142,6 @@ namespace koutenII_V1
         }
 
 
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
         private void buNcAuto_Click(object sender, EventArgs e)
         {
             cutOperation = 0;
@@ -182,7 +167,7 @@ namespace koutenII_V1
 
             for (int r = 0; r < s.Length; r++)
             {
-                if (Text1.IndexOf(s[r]) > 0)
+                if (Text1.IndexOf(s[r]) > 0 && !(s[r] == '-' && r > 0 && Text1.IndexOf(s[r - 1]) > 0))
                 {
                     c[p] = Text1.IndexOf(s[r]);
                     e[p] = r;
@@ -294,7 +279,7 @@ namespace koutenII_V1
                         if ("+-*/(".IndexOf(s[k - 1]) < 0)
                             Errstr = Errstr + "*operator or ( must before ) ";
             }
-            while (s.IndexOf('(') >= 0)
+            while (s.IndexOf('(') >= 0 && Errstr == "")
             {
                 for (int j = 0; j < s.Length; j++)
                 {
@@ -500,12 +485,6 @@ namespace koutenII_V1
 
 
         #region WinFormDesign
-
-
-
-        /// <summary>
-        /// 必要なデザイナー変数です。
-        /// </summary>
 
         /// <summary> 
         /// 使用中のリソースをすべてクリーンアップします。
