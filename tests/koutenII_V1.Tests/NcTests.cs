@@ -170,6 +170,21 @@ namespace koutenII_V1.Tests
             }
         }
 
+        // The grid pitch (settings number 4) may be fractional; a click near a grid point takes that point.
+        [Fact]
+        public void Grid_FractionalPitchSnapsToItsPoints()
+        {
+            using (var app = new App())
+            {
+                app.Figs().Clear();
+                ((double[])app.Get("numSet"))[4] = 2.5;
+                app.Mode("panelLine");
+                app.ClickAt(5.3, 7.2);
+                app.ClickAt(25.3, 7.2);
+                Assert.Equal(new[] { "2 5 7.5 20 0 0" }, app.Descs());
+            }
+        }
+
         [Fact]
         public void NcParameters_KeptInNcPrmFile()
         {
