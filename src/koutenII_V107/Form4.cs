@@ -970,6 +970,10 @@ namespace koutenII_V1
                             comQ20.Text = ss1[21];
                             comP200.Text = ss1[22];
                         }
+                        else if (ss1.Length > 23)
+                        {
+                            cComment = string.Join(",", ss1, 19 + (ss1.Length - 23) / 2, (ss1.Length - 21) / 2);
+                        }
                         else
                         {
                             retR = false;

@@ -198,6 +198,8 @@ namespace koutenII_V1.Tests
                     App.CallOn(f, "comR16_KeyPress", f, new KeyPressEventArgs('\r'));
                     ((ComboBox)App.Get(f, "comZpos2")).Text = "-5";
                     App.CallOn(f, "comZpos2_KeyPress", f, new KeyPressEventArgs('\r'));
+                    ((ComboBox)App.Get(f, "comComment")).Text = "SUS304, t10";
+                    App.CallOn(f, "comboBox3_KeyPress", f, new KeyPressEventArgs('\r'));
                     App.CallOn(f, "SaveNCPRM");
                 }
                 using (var app = NcApp("buInitializePPRM_Click"))
@@ -208,6 +210,7 @@ namespace koutenII_V1.Tests
                     Assert.Equal(8.0, App.Get(f, "cToolD"));
                     Assert.Equal(-5.0, App.Get(f, "cZaproach2"));
                     Assert.Equal(3, app.Get("cutOperation"));
+                    Assert.Equal("SUS304, t10", App.Get(f, "cComment"));
                 }
             }
             finally
