@@ -25,7 +25,7 @@ namespace koutenII_V1
         {
             SaveDataToFile(false);
             SavePRM();
-            fNC.SaveNCPRM();
+            if (fNC.IsHandleCreated || !File.Exists(PRMSaveDirectory + "\\NcPRM.dat")) { fNC.SaveNCPRM(); }
         }
         private void ClearMouseExtention()
         {

@@ -202,6 +202,10 @@ namespace koutenII_V1.Tests
                     App.CallOn(f, "comboBox3_KeyPress", f, new KeyPressEventArgs('\r'));
                     App.CallOn(f, "SaveNCPRM");
                 }
+                using (var app = new App())
+                {
+                    app.F.Close();
+                }
                 using (var app = NcApp("buInitializePPRM_Click"))
                 {
                     object f = app.Get("fNC");
@@ -216,6 +220,8 @@ namespace koutenII_V1.Tests
             finally
             {
                 File.Delete(App.Home("NcPRM.dat"));
+                File.Delete(App.Home("PrmSave.dat"));
+                File.Delete(App.Home("Autosave.txt"));
             }
         }
     }
