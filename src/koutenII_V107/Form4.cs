@@ -1180,17 +1180,26 @@ namespace koutenII_V1
 
         private void comR10_SelectedIndexChanged(object sender, EventArgs e)
         {
-
+            if (comR10.Text.Trim() == "使用しない")
+                cR10 = 9999.0;
+            else
+                cR10 = double.Parse(comR10.Text.Substring(2));
         }
 
         private void comQ20_SelectedIndexChanged(object sender, EventArgs e)
         {
-            setComboBox(Q20);
+            if (comQ20.Text.Trim() == "使用しない")
+                cQ20 = 9999.0;
+            else
+                cQ20 = double.Parse(comQ20.Text.Substring(2));
         }
 
         private void comP200_SelectedIndexChanged(object sender, EventArgs e)
         {
-            setComboBox(P200);
+            if (comP200.Text.Trim() == "使用しない")
+                cP200 = 9999;
+            else
+                cP200 = int.Parse(comP200.Text.Substring(2));
         }
         private double convertDbl(string numS, out bool retR)
         {

@@ -95,6 +95,11 @@ namespace koutenII_V1.Tests
                 Assert.Equal(expected, p);
                 p = Clicks(app, 39.3, 29.4);
                 Assert.Equal(new[] { "X30.0 Y10.0", "X40.0 Y30.0", "G80" }, new[] { p[6], p[7], p[8] });
+                ((ComboBox)App.Get(app.Get("fNC"), "comR10")).SelectedItem = " R 2.0";
+                ((ComboBox)App.Get(app.Get("fNC"), "comQ20")).SelectedItem = " Q 1.0";
+                ((ComboBox)App.Get(app.Get("fNC"), "comP200")).SelectedItem = " P 100";
+                p = Clicks(app, 0, 30);
+                Assert.Equal("G81 X10.0 Y10.0 Z-10.0 R2.0 Q1.0 P100 F100", p[5]);
             }
         }
 
