@@ -905,7 +905,7 @@ namespace koutenII_V1
             stringB = stringB + "IntData," + cG80.ToString() + "," + cG54.ToString() + "," + cG41.ToString() + "," + cG43.ToString() + "," + cS100.ToString();
             stringB = stringB + "," +  cF100.ToString()+ "," + cD01.ToString() + "," + cH01.ToString() + "," + cM03.ToString() + "," + cM08.ToString()+"," + cT01.ToString() + "," + cZfeed1.ToString("0")+"," + cZfeed2.ToString("0")+ "," + cP200.ToString()+ "," + cut.ToString() + "," + cO0001.ToString()+Environment.NewLine;
 
-            stringB = stringB + "dblData," + cToolD.ToString("0.0") + "," + cSafeZ.ToString("0.0") + "," + cZaproach.ToString("0.0") + "," + cZaproach2.ToString("0.0") + "," + cR10.ToString("0.0") + "," + cQ20.ToString("0.0") + Environment.NewLine;
+            stringB = stringB + "dblData," + cToolD.ToString("0.0##") + "," + cSafeZ.ToString("0.0##") + "," + cZaproach.ToString("0.0##") + "," + cZaproach2.ToString("0.0##") + "," + cR10.ToString("0.0##") + "," + cQ20.ToString("0.0##") + Environment.NewLine;
 
             string s = "FormPos";
             s = s + ", " + Top.ToString();

@@ -203,6 +203,8 @@ namespace koutenII_V1.Tests
                     App.CallOn(f, "comR16_KeyPress", f, new KeyPressEventArgs('\r'));
                     ((ComboBox)App.Get(f, "comZpos2")).Text = "-5";
                     App.CallOn(f, "comZpos2_KeyPress", f, new KeyPressEventArgs('\r'));
+                    ((ComboBox)App.Get(f, "comZpos1")).Text = "1.25";
+                    App.CallOn(f, "comZpos1_KeyPress", f, new KeyPressEventArgs('\r'));
                     ((ComboBox)App.Get(f, "comComment")).Text = "SUS304, t10";
                     App.CallOn(f, "comboBox3_KeyPress", f, new KeyPressEventArgs('\r'));
                     App.CallOn(f, "SaveNCPRM");
@@ -218,6 +220,7 @@ namespace koutenII_V1.Tests
                     Assert.Equal(83, App.Get(f, "cG80"));
                     Assert.Equal(8.0, App.Get(f, "cToolD"));
                     Assert.Equal(-5.0, App.Get(f, "cZaproach2"));
+                    Assert.Equal(1.25, App.Get(f, "cZaproach"));
                     Assert.Equal(3, app.Get("cutOperation"));
                     Assert.Equal("SUS304, t10", App.Get(f, "cComment"));
                 }
