@@ -897,7 +897,7 @@ namespace koutenII_V1
                 System.IO.Directory.CreateDirectory(PRMSaveDirectory);
             DateTime dt = DateTime.Now;
             string stringB = "";
-            stringB = stringB + "  Kouten Keisan II NcPRM File  " + dt.ToString($"yyyy/MM/dd HH:mm:ss")+Environment.NewLine;
+            stringB = stringB + "  Kouten Keisan II NcPRM File  " + dt.ToString("yyyy/MM/dd HH:mm:ss")+Environment.NewLine;
             stringB = stringB + "StrigData," + comG80.Text + "," + comG54.Text + "," + comG41.Text + "," + comG43.Text + "," + comS100.Text + "," + comF100.Text;
             stringB = stringB + "," + comD01.Text + "," + comH01.Text + "," + comM03.Text + "," + comO0001.Text + "," + comComment.Text + "," + comR16.Text;
             stringB = stringB + "," + comSafeZ.Text + "," + comZpos1.Text + "," + comZpos2.Text + "," + comZfeed1.Text + "," + comZfeed2.Text + "," + comT01.Text + "," + cComment + "," + comR10.Text + "," + comQ20.Text + "," + comP200.Text + Environment.NewLine;
@@ -1062,62 +1062,62 @@ namespace koutenII_V1
 
         private void comG54_SelectedIndexChanged(object sender, EventArgs e)
         {
-            cG54 = int.Parse((string)comG54.Text.Substring(2));
+            cG54 = int.Parse(comG54.Text.Substring(2));
         }
 
         private void comG41_SelectedIndexChanged(object sender, EventArgs e)
         {
-            cG41 = int.Parse((string)comG41.Text.Substring(2));
+            cG41 = int.Parse(comG41.Text.Substring(2));
         }
 
         private void comD01_SelectedIndexChanged(object sender, EventArgs e)
         {
-            cD01 = int.Parse((string)comD01.Text.Substring(2));
+            cD01 = int.Parse(comD01.Text.Substring(2));
         }
 
         private void comG43_SelectedIndexChanged(object sender, EventArgs e)
         {
-            cG43 = int.Parse((string)comG43.Text.Substring(2));
+            cG43 = int.Parse(comG43.Text.Substring(2));
         }
 
         private void comboBox2_SelectedIndexChanged(object sender, EventArgs e)
         {
-            cH01 = int.Parse((string)comH01.Text.Substring(2));
+            cH01 = int.Parse(comH01.Text.Substring(2));
         }
 
         private void comS100_SelectedIndexChanged(object sender, EventArgs e)
         {
-            cS100 = int.Parse((string)comS100.Text.Substring(2));
+            cS100 = int.Parse(comS100.Text.Substring(2));
         }
 
         private void comM03_SelectedIndexChanged(object sender, EventArgs e)
         {
-            cM03 = int.Parse((string)comM03.Text.Substring(2));
+            cM03 = int.Parse(comM03.Text.Substring(2));
         }
 
         private void comF100_SelectedIndexChanged(object sender, EventArgs e)
         {
-            cF100 = int.Parse((string)comF100.Text.Substring(2));
+            cF100 = int.Parse(comF100.Text.Substring(2));
         }
 
         private void comM08_SelectedIndexChanged(object sender, EventArgs e)
         {
-            cM08 = int.Parse((string)comM08.Text.Substring(2));
+            cM08 = int.Parse(comM08.Text.Substring(2));
         }
 
         private void comT01_SelectedIndexChanged(object sender, EventArgs e)
         {
-            cT01 = int.Parse((string)comT01.Text.Substring(2));
+            cT01 = int.Parse(comT01.Text.Substring(2));
         }
 
         private void comG80_SelectedIndexChanged(object sender, EventArgs e)
         {
-            cG80 = int.Parse((string)comG80.Text.Substring(2));
+            cG80 = int.Parse(comG80.Text.Substring(2));
         }
 
         private void comR16_SelectedIndexChanged(object sender, EventArgs e)
         {
-            cToolD = double.Parse((string)comR16.Text.Substring(2));
+            cToolD = double.Parse(comR16.Text.Substring(2));
         }
 
         private void comSafeZ_SelectedIndexChanged(object sender, EventArgs e)
@@ -1151,7 +1151,7 @@ namespace koutenII_V1
                     comZpos1.Text = " Z" + cZaproach.ToString("0.0");
             }
             else
-                cZaproach = double.Parse((string)comZpos1.Text.Substring(2));
+                cZaproach = double.Parse(comZpos1.Text.Substring(2));
         }
 
         private void comZfeed1_SelectedIndexChanged(object sender, EventArgs e)
@@ -1234,10 +1234,6 @@ namespace koutenII_V1
             Form1.Form1Instance.NcDataClear();
         }
 
-        private void button3_Click(object sender, EventArgs e)
-        {
-
-        }
         private string NCString(double v)
         {
             string retR = "";
@@ -1245,7 +1241,6 @@ namespace koutenII_V1
             var c = retR.Length;
             for (var i = c; i > (c - 2); i--)
             {
-                retR.Substring(i - 1);
                 if (retR.Substring(i - 1) == "0")
                     retR = retR.Substring(0, i - 1);
             }
