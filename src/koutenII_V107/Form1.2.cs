@@ -105,7 +105,7 @@ namespace koutenII_V1
             if (PointOnMouse.Count > 1 && PointShow[Drawmode] == 2)
             {
                 List<Figure> LastLines = new List<Figure>();
-                double xp, yp; xp = (double)pMouse.X; yp = (double)pMouse.Y;
+                double xp, yp; xp = pMouse.X; yp = pMouse.Y;
                 double XL = Math.Abs(xp - PointOnMouse[0].X);
                 double YL = Math.Abs(yp - PointOnMouse[0].Y);
                 double XM = Math.Abs(xp - PointOnMouse[1].X);
@@ -211,9 +211,6 @@ namespace koutenII_V1
                 string[] SLines = S.Split(sep, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string tLine in SLines)
                 {
-                    Figure L1 = new Figure();
-                    DrawParameter D1 = new DrawParameter();
-
                     if (X == false)
                     {
                         if (tLine.IndexOf("Kouten Keisan II Paramrter File") > 0)
@@ -283,7 +280,6 @@ namespace koutenII_V1
             int i = S.Length;
             for (int j = i; j > i - 2; j--)
             {
-                S.Substring(j - 1);
                 if (S.Substring(j - 1) == "0") { S = S.Substring(0, j - 1); }
             }
             return S;
@@ -368,7 +364,6 @@ namespace koutenII_V1
             bool b_G40 = false;                     //OƒOƒ‹[ƒvƒXƒCƒbƒ`
             string sG1 = "";         //‰ñ“]•ûŒü
             bool b_F = false;       //ƒtƒB[ƒhƒŒ[ƒg
-            bool b_G42 = false;      //•â³ó‘Ô
             bool b_D = false;
             bool b_G42R = false;
             foreach (ToolPath item in NcData)
