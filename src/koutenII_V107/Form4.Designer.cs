@@ -399,8 +399,8 @@ namespace koutenII_V1
             this.comH01.Size = new System.Drawing.Size(67, 23);
             this.comH01.TabIndex = 50;
             this.comH01.Text = " H 999";
-            this.comH01.SelectedIndexChanged += new System.EventHandler(this.comboBox2_SelectedIndexChanged);
-            this.comH01.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.comboBox2_KeyPress);
+            this.comH01.SelectedIndexChanged += new System.EventHandler(this.comH01_SelectedIndexChanged);
+            this.comH01.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.comH01_KeyPress);
             // 
             // comG54
             // 
@@ -465,7 +465,7 @@ namespace koutenII_V1
             this.comComment.Size = new System.Drawing.Size(291, 23);
             this.comComment.TabIndex = 50;
             this.comComment.Text = " COMMENT";
-            this.comComment.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.comboBox3_KeyPress);
+            this.comComment.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.comComment_KeyPress);
             // 
             // comSafeZ
             // 

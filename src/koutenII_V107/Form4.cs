@@ -450,7 +450,7 @@ namespace koutenII_V1
             }
 
         }
-        private void comboBox2_KeyPress(object sender, KeyPressEventArgs e)
+        private void comH01_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == 13)
             {
@@ -550,7 +550,7 @@ namespace koutenII_V1
             }
 
         }
-        private void comboBox3_KeyPress(object sender, KeyPressEventArgs e)
+        private void comComment_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == 13)
             {
@@ -1080,7 +1080,7 @@ namespace koutenII_V1
             cG43 = int.Parse(comG43.Text.Substring(2));
         }
 
-        private void comboBox2_SelectedIndexChanged(object sender, EventArgs e)
+        private void comH01_SelectedIndexChanged(object sender, EventArgs e)
         {
             cH01 = int.Parse(comH01.Text.Substring(2));
         }

@@ -206,7 +206,7 @@ namespace koutenII_V1.Tests
                     ((ComboBox)App.Get(f, "comZpos1")).Text = "1.25";
                     App.CallOn(f, "comZpos1_KeyPress", f, new KeyPressEventArgs('\r'));
                     ((ComboBox)App.Get(f, "comComment")).Text = "SUS304, t10";
-                    App.CallOn(f, "comboBox3_KeyPress", f, new KeyPressEventArgs('\r'));
+                    App.CallOn(f, "comComment_KeyPress", f, new KeyPressEventArgs('\r'));
                     App.CallOn(f, "SaveNCPRM");
                 }
                 using (var app = new App())
