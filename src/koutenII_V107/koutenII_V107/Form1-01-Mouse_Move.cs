@@ -717,9 +717,9 @@ namespace koutenII_V1
 
                     NCConvert();
 
-                    Figure lipsek = GetLiPP(D_1P, pMouse);
+                    Figure lip = GetLiPP(D_1P, pMouse);
 
-                    Figure figsek = new Figure
+                    Figure fig = new Figure
                     {
                         T = 3,
                         X = pMouse.X,
@@ -730,8 +730,8 @@ namespace koutenII_V1
                     };
 
                     CutterTrace.Clear();
-                    CutterTrace.Add(lipsek);
-                    CutterTrace.Add(figsek);
+                    CutterTrace.Add(lip);
+                    CutterTrace.Add(fig);
                 };
             };
         }
