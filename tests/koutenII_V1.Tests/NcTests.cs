@@ -95,6 +95,11 @@ namespace koutenII_V1.Tests
                 Assert.Equal(expected, p);
                 p = Clicks(app, 39.3, 29.4);
                 Assert.Equal(new[] { "X30.0 Y10.0", "X40.0 Y30.0", "G80" }, new[] { p[6], p[7], p[8] });
+                ((ComboBox)App.Get(app.Get("fNC"), "comR10")).SelectedItem = " R 2.0";
+                ((ComboBox)App.Get(app.Get("fNC"), "comQ20")).SelectedItem = " Q 1.0";
+                ((ComboBox)App.Get(app.Get("fNC"), "comP200")).SelectedItem = " P 100";
+                p = Clicks(app, 0, 30);
+                Assert.Equal("G81 X10.0 Y10.0 Z-10.0 R2.0 Q1.0 P100 F100", p[5]);
             }
         }
 
@@ -170,6 +175,21 @@ namespace koutenII_V1.Tests
             }
         }
 
+        // The grid pitch (settings number 4) may be fractional; a click near a grid point takes that point.
+        [Fact]
+        public void Grid_FractionalPitchSnapsToItsPoints()
+        {
+            using (var app = new App())
+            {
+                app.Figs().Clear();
+                ((double[])app.Get("numSet"))[4] = 2.5;
+                app.Mode("panelLine");
+                app.ClickAt(5.3, 7.2);
+                app.ClickAt(25.3, 7.2);
+                Assert.Equal(new[] { "2 5 7.5 20 0 0" }, app.Descs());
+            }
+        }
+
         [Fact]
         public void NcParameters_KeptInNcPrmFile()
         {
@@ -183,7 +203,15 @@ namespace koutenII_V1.Tests
                     App.CallOn(f, "comR16_KeyPress", f, new KeyPressEventArgs('\r'));
                     ((ComboBox)App.Get(f, "comZpos2")).Text = "-5";
                     App.CallOn(f, "comZpos2_KeyPress", f, new KeyPressEventArgs('\r'));
+                    ((ComboBox)App.Get(f, "comZpos1")).Text = "1.25";
+                    App.CallOn(f, "comZpos1_KeyPress", f, new KeyPressEventArgs('\r'));
+                    ((ComboBox)App.Get(f, "comComment")).Text = "SUS304, t10";
+                    App.CallOn(f, "comComment_KeyPress", f, new KeyPressEventArgs('\r'));
                     App.CallOn(f, "SaveNCPRM");
+                }
+                using (var app = new App())
+                {
+                    app.F.Close();
                 }
                 using (var app = NcApp("buInitializePPRM_Click"))
                 {
@@ -192,12 +220,16 @@ namespace koutenII_V1.Tests
                     Assert.Equal(83, App.Get(f, "cG80"));
                     Assert.Equal(8.0, App.Get(f, "cToolD"));
                     Assert.Equal(-5.0, App.Get(f, "cZaproach2"));
+                    Assert.Equal(1.25, App.Get(f, "cZaproach"));
                     Assert.Equal(3, app.Get("cutOperation"));
+                    Assert.Equal("SUS304, t10", App.Get(f, "cComment"));
                 }
             }
             finally
             {
                 File.Delete(App.Home("NcPRM.dat"));
+                File.Delete(App.Home("PrmSave.dat"));
+                File.Delete(App.Home("Autosave.txt"));
             }
         }
     }

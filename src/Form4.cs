@@ -450,7 +450,7 @@ namespace koutenII_V1
             }
 
         }
-        private void comboBox2_KeyPress(object sender, KeyPressEventArgs e)
+        private void comH01_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == 13)
             {
@@ -550,7 +550,7 @@ namespace koutenII_V1
             }
 
         }
-        private void comboBox3_KeyPress(object sender, KeyPressEventArgs e)
+        private void comComment_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == 13)
             {
@@ -897,7 +897,7 @@ namespace koutenII_V1
                 System.IO.Directory.CreateDirectory(PRMSaveDirectory);
             DateTime dt = DateTime.Now;
             string stringB = "";
-            stringB = stringB + "  Kouten Keisan II NcPRM File  " + dt.ToString($"yyyy/MM/dd HH:mm:ss")+Environment.NewLine;
+            stringB = stringB + "  Kouten Keisan II NcPRM File  " + dt.ToString("yyyy/MM/dd HH:mm:ss")+Environment.NewLine;
             stringB = stringB + "StrigData," + comG80.Text + "," + comG54.Text + "," + comG41.Text + "," + comG43.Text + "," + comS100.Text + "," + comF100.Text;
             stringB = stringB + "," + comD01.Text + "," + comH01.Text + "," + comM03.Text + "," + comO0001.Text + "," + comComment.Text + "," + comR16.Text;
             stringB = stringB + "," + comSafeZ.Text + "," + comZpos1.Text + "," + comZpos2.Text + "," + comZfeed1.Text + "," + comZfeed2.Text + "," + comT01.Text + "," + cComment + "," + comR10.Text + "," + comQ20.Text + "," + comP200.Text + Environment.NewLine;
@@ -905,7 +905,7 @@ namespace koutenII_V1
             stringB = stringB + "IntData," + cG80.ToString() + "," + cG54.ToString() + "," + cG41.ToString() + "," + cG43.ToString() + "," + cS100.ToString();
             stringB = stringB + "," +  cF100.ToString()+ "," + cD01.ToString() + "," + cH01.ToString() + "," + cM03.ToString() + "," + cM08.ToString()+"," + cT01.ToString() + "," + cZfeed1.ToString("0")+"," + cZfeed2.ToString("0")+ "," + cP200.ToString()+ "," + cut.ToString() + "," + cO0001.ToString()+Environment.NewLine;
 
-            stringB = stringB + "dblData," + cToolD.ToString("0.0") + "," + cSafeZ.ToString("0.0") + "," + cZaproach.ToString("0.0") + "," + cZaproach2.ToString("0.0") + "," + cR10.ToString("0.0") + "," + cQ20.ToString("0.0") + Environment.NewLine;
+            stringB = stringB + "dblData," + cToolD.ToString("0.0##") + "," + cSafeZ.ToString("0.0##") + "," + cZaproach.ToString("0.0##") + "," + cZaproach2.ToString("0.0##") + "," + cR10.ToString("0.0##") + "," + cQ20.ToString("0.0##") + Environment.NewLine;
 
             string s = "FormPos";
             s = s + ", " + Top.ToString();
@@ -969,6 +969,10 @@ namespace koutenII_V1
                             comR10.Text = ss1[20];
                             comQ20.Text = ss1[21];
                             comP200.Text = ss1[22];
+                        }
+                        else if (ss1.Length > 23)
+                        {
+                            cComment = string.Join(",", ss1, 19 + (ss1.Length - 23) / 2, (ss1.Length - 21) / 2);
                         }
                         else
                         {
@@ -1058,62 +1062,62 @@ namespace koutenII_V1
 
         private void comG54_SelectedIndexChanged(object sender, EventArgs e)
         {
-            cG54 = int.Parse((string)comG54.Text.Substring(2));
+            cG54 = int.Parse(comG54.Text.Substring(2));
         }
 
         private void comG41_SelectedIndexChanged(object sender, EventArgs e)
         {
-            cG41 = int.Parse((string)comG41.Text.Substring(2));
+            cG41 = int.Parse(comG41.Text.Substring(2));
         }
 
         private void comD01_SelectedIndexChanged(object sender, EventArgs e)
         {
-            cD01 = int.Parse((string)comD01.Text.Substring(2));
+            cD01 = int.Parse(comD01.Text.Substring(2));
         }
 
         private void comG43_SelectedIndexChanged(object sender, EventArgs e)
         {
-            cG43 = int.Parse((string)comG43.Text.Substring(2));
+            cG43 = int.Parse(comG43.Text.Substring(2));
         }
 
-        private void comboBox2_SelectedIndexChanged(object sender, EventArgs e)
+        private void comH01_SelectedIndexChanged(object sender, EventArgs e)
         {
-            cH01 = int.Parse((string)comH01.Text.Substring(2));
+            cH01 = int.Parse(comH01.Text.Substring(2));
         }
 
         private void comS100_SelectedIndexChanged(object sender, EventArgs e)
         {
-            cS100 = int.Parse((string)comS100.Text.Substring(2));
+            cS100 = int.Parse(comS100.Text.Substring(2));
         }
 
         private void comM03_SelectedIndexChanged(object sender, EventArgs e)
         {
-            cM03 = int.Parse((string)comM03.Text.Substring(2));
+            cM03 = int.Parse(comM03.Text.Substring(2));
         }
 
         private void comF100_SelectedIndexChanged(object sender, EventArgs e)
         {
-            cF100 = int.Parse((string)comF100.Text.Substring(2));
+            cF100 = int.Parse(comF100.Text.Substring(2));
         }
 
         private void comM08_SelectedIndexChanged(object sender, EventArgs e)
         {
-            cM08 = int.Parse((string)comM08.Text.Substring(2));
+            cM08 = int.Parse(comM08.Text.Substring(2));
         }
 
         private void comT01_SelectedIndexChanged(object sender, EventArgs e)
         {
-            cT01 = int.Parse((string)comT01.Text.Substring(2));
+            cT01 = int.Parse(comT01.Text.Substring(2));
         }
 
         private void comG80_SelectedIndexChanged(object sender, EventArgs e)
         {
-            cG80 = int.Parse((string)comG80.Text.Substring(2));
+            cG80 = int.Parse(comG80.Text.Substring(2));
         }
 
         private void comR16_SelectedIndexChanged(object sender, EventArgs e)
         {
-            cToolD = double.Parse((string)comR16.Text.Substring(2));
+            cToolD = double.Parse(comR16.Text.Substring(2));
         }
 
         private void comSafeZ_SelectedIndexChanged(object sender, EventArgs e)
@@ -1147,7 +1151,7 @@ namespace koutenII_V1
                     comZpos1.Text = " Z" + cZaproach.ToString("0.0");
             }
             else
-                cZaproach = double.Parse((string)comZpos1.Text.Substring(2));
+                cZaproach = double.Parse(comZpos1.Text.Substring(2));
         }
 
         private void comZfeed1_SelectedIndexChanged(object sender, EventArgs e)
@@ -1176,17 +1180,26 @@ namespace koutenII_V1
 
         private void comR10_SelectedIndexChanged(object sender, EventArgs e)
         {
-
+            if (comR10.Text.Trim() == "使用しない")
+                cR10 = 9999.0;
+            else
+                cR10 = double.Parse(comR10.Text.Substring(2));
         }
 
         private void comQ20_SelectedIndexChanged(object sender, EventArgs e)
         {
-            setComboBox(Q20);
+            if (comQ20.Text.Trim() == "使用しない")
+                cQ20 = 9999.0;
+            else
+                cQ20 = double.Parse(comQ20.Text.Substring(2));
         }
 
         private void comP200_SelectedIndexChanged(object sender, EventArgs e)
         {
-            setComboBox(P200);
+            if (comP200.Text.Trim() == "使用しない")
+                cP200 = 9999;
+            else
+                cP200 = int.Parse(comP200.Text.Substring(2));
         }
         private double convertDbl(string numS, out bool retR)
         {
@@ -1221,10 +1234,6 @@ namespace koutenII_V1
             Form1.Form1Instance.NcDataClear();
         }
 
-        private void button3_Click(object sender, EventArgs e)
-        {
-
-        }
         private string NCString(double v)
         {
             string retR = "";
@@ -1232,7 +1241,6 @@ namespace koutenII_V1
             var c = retR.Length;
             for (var i = c; i > (c - 2); i--)
             {
-                retR.Substring(i - 1);
                 if (retR.Substring(i - 1) == "0")
                     retR = retR.Substring(0, i - 1);
             }
