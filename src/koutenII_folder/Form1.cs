@@ -1035,6 +1035,8 @@ namespace koutenII_V1
                         }
                         if (FigSelectList[0] != figureOnMouse && (figureOnMouse.T == 3) && FigSelectList[0].B < 359.99999999 && figureOnMouse.B < 359.99999999)
                         {
+                            FigPreviewList.Clear();
+
                             Figure F1 = FigSelectList[0];
                             Figure P1 = PointSelectList[0];
                             Figure F2 = figureOnMouse;

@@ -108,6 +108,13 @@ namespace koutenII_V1.Tests
                 app.ClickAt(20, 0);
                 app.ClickAt(40, 20);
                 Assert.Equal(new[] { "2 0 0 40 0 0", "2 40 0 30 90 0" }, app.Descs());
+                app.Figs().Clear();
+                app.Call("ChkAndStoreFig", App.NewFig(3, 0, 0, 10, 0, 90));
+                app.Call("ChkAndStoreFig", App.NewFig(3, 14, 0, 10, 100, 100));
+                app.ClickAt(9.3969, 3.4202);
+                app.MoveTo(9, 8.6603);
+                app.ClickAt(4, 0);
+                Assert.Equal(2, app.Figs().Count);
             }
         }
 
