@@ -834,6 +834,7 @@ namespace koutenII_V1
             if (fl2.Count == 1) { fs = GetCiMod(C2, P2, fl2[0]); }
             FigAry.Add(fs);
 
+            if (fl.Count == 0 || fl2.Count == 0) { return new List<Figure>(); }
             Figure fl3 = GetLiPP(fl[0], fl2[0]);
             FigAry.Add(fl3);
 

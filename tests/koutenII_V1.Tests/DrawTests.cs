@@ -116,6 +116,16 @@ namespace koutenII_V1.Tests
                 app.ClickAt(4, 0);
                 Assert.Equal(2, app.Figs().Count);
             }
+            using (var app = New())
+            {
+                app.Call("ChkAndStoreFig", App.NewFig(3, 0, 0, 10, 0, 90));
+                app.Call("ChkAndStoreFig", App.NewFig(3, 14, 0, 10, 100, 100));
+                app.Mode("panelChamfer");
+                app.Type("tCC", "8");
+                app.ClickAt(9.3969, 3.4202);
+                app.ClickAt(4, 0);
+                Assert.Equal(new[] { "3 0 0 10 0 90", "3 14 0 10 100 100" }, app.Descs());
+            }
         }
 
         [Fact]
