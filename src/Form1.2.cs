@@ -95,7 +95,7 @@ namespace koutenII_V1
                     panelL.Location = location;
                     panelL.Visible = true;
                     tLL.Text = FtLL.V.ToString("0.000");
-                    tLA.Text = FtLL.V.ToString("0.000");
+                    tLA.Text = FtLA.V.ToString("0.000");
                     tLL.BackColor = colors[0];
                     tLA.BackColor = colors[0];
                     tLL.Focus();
@@ -218,7 +218,7 @@ namespace koutenII_V1
             panelL.Location = location;
             panelL.Visible = true;
             tLL.Text = FtLL.V.ToString("0.000");
-            tLA.Text = FtLL.V.ToString("0.000");
+            tLA.Text = FtLA.V.ToString("0.000");
             tLL.BackColor = colors[0];
             tLA.BackColor = colors[0];
         }

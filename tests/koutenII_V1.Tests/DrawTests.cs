@@ -35,6 +35,10 @@ namespace koutenII_V1.Tests
                 app.Type("tLA", "30");
                 app.ClickAt(10, 10);
                 Assert.Equal(new[] { "2 10 10 25 30 0" }, app.Descs());
+                app.Type("tLL", "25");
+                app.Type("tLA", "30");
+                app.Mode("panelMeasure");
+                Assert.Equal("30.000", app.Ctl<TextBox>("tLA").Text);
             }
         }
 
