@@ -448,6 +448,11 @@ namespace koutenII_V1
                                     fC1 = fL2;
                                     fL2 = FigureList[Fcount - 1];
                                 }
+                                else if (ln1 < minD2m)
+                                {
+                                    minD2m = ln1;
+                                    fC1 = FigureList[Fcount - 1];
+                                }
                             }
                             else if (fig.T == 3)
                             {

@@ -69,6 +69,12 @@ namespace koutenII_V1.Tests
                 app.Type("tCR", "3*5");
                 app.ClickAt(0, 0);
                 Assert.Equal(new[] { "3 0 0 15 0 360" }, app.Descs());
+                app.Figs().Clear();
+                Add(app, 0, 0, 40);
+                app.Call("ChkAndStoreFig", App.NewFig(2, 0, 0, 40, 90));
+                app.Type("tCR", "5");
+                app.ClickAt(5.3, 5.1);
+                Assert.Equal("3 5 5 5 0 360", App.Desc(app.Figs()[2]));
             }
         }
 
