@@ -284,7 +284,7 @@ namespace koutenII_V1
 			tLA.Location = new Point(152, 2);
 			tLA.Name = "tLA";
 			tLA.Size = new Size(66, 16);
-			tLA.TabIndex = dSetting;
+			tLA.TabIndex = 22;
 			tLA.TabStop = false;
 			tLA.Text = "360.0";
 			tLA.TextAlign = HorizontalAlignment.Right;
@@ -322,7 +322,7 @@ namespace koutenII_V1
 			panelC.Location = new Point(386, 167);
 			panelC.Name = "panelC";
 			panelC.Size = new Size(129, 21);
-			panelC.TabIndex = dNcPGM;
+			panelC.TabIndex = 23;
 			panelC.Visible = false;
 			tCR.BorderStyle = BorderStyle.None;
 			tCR.Font = new Font("MS UI Gothic", 12f, FontStyle.Regular, GraphicsUnit.Point, 128);
@@ -352,7 +352,7 @@ namespace koutenII_V1
 			panelR.Location = new Point(310, 115);
 			panelR.Name = "panelR";
 			panelR.Size = new Size(205, 21);
-			panelR.TabIndex = dNcPGM;
+			panelR.TabIndex = 23;
 			panelR.Visible = false;
 			tRW.BorderStyle = BorderStyle.None;
 			tRW.Font = new Font("MS UI Gothic", 12f, FontStyle.Regular, GraphicsUnit.Point, 128);
@@ -360,14 +360,14 @@ namespace koutenII_V1
 			tRW.Location = new Point(136, 2);
 			tRW.Name = "tRW";
 			tRW.Size = new Size(55, 16);
-			tRW.TabIndex = dSetting;
+			tRW.TabIndex = 22;
 			tRW.Text = "999.999";
 			tRW.TextAlign = HorizontalAlignment.Right;
 			tRW.KeyPress += new KeyPressEventHandler(tRW_KeyPress);
 			tRH.BorderStyle = BorderStyle.None;
 			tRH.Font = new Font("MS UI Gothic", 12f, FontStyle.Regular, GraphicsUnit.Point, 128);
 			tRH.ForeColor = Color.DimGray;
-			tRH.Location = new Point(MagCountMax, 2);
+			tRH.Location = new Point(32, 2);
 			tRH.Name = "tRH";
 			tRH.Size = new Size(55, 16);
 			tRH.TabIndex = 20;
@@ -402,7 +402,7 @@ namespace koutenII_V1
 			label19.Location = new Point(90, 5);
 			label19.Name = "label19";
 			label19.Size = new Size(17, 12);
-			label19.TabIndex = dSelect;
+			label19.TabIndex = 25;
 			label19.Text = "mm";
 			panelCMen.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
 			panelCMen.Controls.Add(tCC);
@@ -411,7 +411,7 @@ namespace koutenII_V1
 			panelCMen.Location = new Point(389, 196);
 			panelCMen.Name = "panelCMen";
 			panelCMen.Size = new Size(125, 21);
-			panelCMen.TabIndex = dNcPGM;
+			panelCMen.TabIndex = 23;
 			panelCMen.Visible = false;
 			tCC.BorderStyle = BorderStyle.None;
 			tCC.Font = new Font("MS UI Gothic", 12f, FontStyle.Regular, GraphicsUnit.Point, 128);
@@ -445,7 +445,7 @@ namespace koutenII_V1
 			panelOff.Location = new Point(389, 250);
 			panelOff.Name = "panelOff";
 			panelOff.Size = new Size(125, 21);
-			panelOff.TabIndex = dMeasure;
+			panelOff.TabIndex = 24;
 			panelOff.Visible = false;
 			tOff.BorderStyle = BorderStyle.None;
 			tOff.Font = new Font("MS UI Gothic", 12f, FontStyle.Regular, GraphicsUnit.Point, 128);
@@ -467,7 +467,7 @@ namespace koutenII_V1
 			label7.Text = "ｵﾌｾｯﾄ";
 			label25.AutoSize = true;
 			label25.ForeColor = Color.DimGray;
-			label25.Location = new Point(PLC100, 5);
+			label25.Location = new Point(100, 5);
 			label25.Name = "label25";
 			label25.Size = new Size(17, 12);
 			label25.TabIndex = 26;
@@ -479,7 +479,7 @@ namespace koutenII_V1
 			panelRMen.Location = new Point(389, 223);
 			panelRMen.Name = "panelRMen";
 			panelRMen.Size = new Size(125, 21);
-			panelRMen.TabIndex = dMeasure;
+			panelRMen.TabIndex = 24;
 			panelRMen.Visible = false;
 			tRF.BorderStyle = BorderStyle.None;
 			tRF.Font = new Font("MS UI Gothic", 12f, FontStyle.Regular, GraphicsUnit.Point, 128);
@@ -509,7 +509,7 @@ namespace koutenII_V1
 			panelMEx.Location = new Point(542, 55);
 			panelMEx.Name = "panelMEx";
 			panelMEx.Size = new Size(19, 19);
-			panelMEx.TabIndex = dSelect;
+			panelMEx.TabIndex = 25;
 			panelMEx.Visible = false;
 			tForm1.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left);
 			tForm1.Font = new Font("MS UI Gothic", 11.14286f, FontStyle.Regular, GraphicsUnit.Point, 128);
@@ -538,7 +538,7 @@ namespace koutenII_V1
 				終了ToolStripMenuItem
 			});
 			contextMenuStrip1.Name = "contextMenuStrip1";
-			contextMenuStrip1.Size = new Size(PLC200, 294);
+			contextMenuStrip1.Size = new Size(200, 294);
 			contextMenuStrip1.Closing += new ToolStripDropDownClosingEventHandler(contextMenuStrip1_Closing);
 			contextMenuStrip1.Opening += new CancelEventHandler(ContextMenuStrip1_Opening);
 			編集戻るToolStripMenuItem.Image = (Image)componentResourceManager.GetObject("編集戻るToolStripMenuItem.Image");
@@ -675,9 +675,9 @@ namespace koutenII_V1
 			panelMagnify.MouseLeave += new EventHandler(panelSelect_MouseLeave);
 			panel3.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
 			panel3.BackgroundImageLayout = ImageLayout.None;
-			panel3.Location = new Point(-94, MagCountMax);
+			panel3.Location = new Point(-94, 32);
 			panel3.Name = "panel3";
-			panel3.Size = new Size(31, MagCountMax);
+			panel3.Size = new Size(31, 32);
 			panel3.TabIndex = 18;
 			panelRcopy.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
 			panelRcopy.BackgroundImageLayout = ImageLayout.None;
@@ -722,7 +722,7 @@ namespace koutenII_V1
 			tYMulti.ForeColor = Color.DimGray;
 			tYMulti.Location = new Point(48, 27);
 			tYMulti.Name = "tYMulti";
-			tYMulti.Size = new Size(dSelect, 16);
+			tYMulti.Size = new Size(25, 16);
 			tYMulti.TabIndex = 33;
 			tYMulti.Text = "99";
 			tYMulti.TextAlign = HorizontalAlignment.Right;
@@ -742,7 +742,7 @@ namespace koutenII_V1
 			tXMulti.ForeColor = Color.DimGray;
 			tXMulti.Location = new Point(48, 4);
 			tXMulti.Name = "tXMulti";
-			tXMulti.Size = new Size(dSelect, 16);
+			tXMulti.Size = new Size(25, 16);
 			tXMulti.TabIndex = 29;
 			tXMulti.Text = "99";
 			tXMulti.TextAlign = HorizontalAlignment.Right;
@@ -759,7 +759,7 @@ namespace koutenII_V1
 			label11.Location = new Point(106, 6);
 			label11.Name = "label11";
 			label11.Size = new Size(36, 14);
-			label11.TabIndex = MagCountMax;
+			label11.TabIndex = 32;
 			label11.Text = "ピッチ";
 			label13.AutoSize = true;
 			label13.Font = new Font("MS UI Gothic", 10.2f, FontStyle.Regular, GraphicsUnit.Point, 128);
@@ -844,7 +844,7 @@ namespace koutenII_V1
 			label16.Location = new Point(112, 3);
 			label16.Name = "label16";
 			label16.Size = new Size(36, 14);
-			label16.TabIndex = MagCountMax;
+			label16.TabIndex = 32;
 			label16.Text = "ピッチ";
 			label17.AutoSize = true;
 			label17.Font = new Font("MS UI Gothic", 10.2f, FontStyle.Regular, GraphicsUnit.Point, 128);
@@ -866,7 +866,7 @@ namespace koutenII_V1
 			label26.ForeColor = Color.DimGray;
 			label26.Location = new Point(196, 5);
 			label26.Name = "label26";
-			label26.Size = new Size(dNcPGM, 12);
+			label26.Size = new Size(23, 12);
 			label26.TabIndex = 33;
 			label26.Text = "deg";
 			panelMag.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
@@ -875,7 +875,7 @@ namespace koutenII_V1
 			panelMag.Location = new Point(421, 308);
 			panelMag.Name = "panelMag";
 			panelMag.Size = new Size(92, 21);
-			panelMag.TabIndex = dMeasure;
+			panelMag.TabIndex = 24;
 			panelMag.Visible = false;
 			tMag.BorderStyle = BorderStyle.None;
 			tMag.Font = new Font("MS UI Gothic", 12f, FontStyle.Regular, GraphicsUnit.Point, 128);
@@ -895,12 +895,12 @@ namespace koutenII_V1
 			label14.Size = new Size(35, 14);
 			label14.TabIndex = 19;
 			label14.Text = "倍率";
-			timer3.Interval = PLC200;
+			timer3.Interval = 200;
 			timer3.Tick += new EventHandler(timer3_Tick);
 			panel1.BackgroundImageLayout = ImageLayout.None;
 			panel1.Location = new Point(542, 18);
 			panel1.Name = "panel1";
-			panel1.Size = new Size(71, dSetting);
+			panel1.Size = new Size(71, 22);
 			panel1.TabIndex = 29;
 			panel1.Visible = false;
 			panelRot.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
@@ -909,7 +909,7 @@ namespace koutenII_V1
 			panelRot.Location = new Point(386, 277);
 			panelRot.Name = "panelRot";
 			panelRot.Size = new Size(127, 21);
-			panelRot.TabIndex = dSelect;
+			panelRot.TabIndex = 25;
 			panelRot.Visible = false;
 			tRot.BorderStyle = BorderStyle.None;
 			tRot.Font = new Font("MS UI Gothic", 12f, FontStyle.Regular, GraphicsUnit.Point, 128);
@@ -1033,7 +1033,7 @@ namespace koutenII_V1
 			textBox6.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
 			textBox6.Location = new Point(841, 568);
 			textBox6.Name = "textBox6";
-			textBox6.Size = new Size(dSelect, 19);
+			textBox6.Size = new Size(25, 19);
 			textBox6.TabIndex = 54;
 			textBox6.Visible = false;
 			pictureBox1.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
