@@ -19,9 +19,8 @@ namespace koutenII_V1
                 FigureListIndex++;
             }
 
-            DrawParameter drawPara = DrawPara;
-            string str = "D, X" + drawPara.CenterX.ToString() + ", Y" + drawPara.CenterY.ToString() + ", C" + drawPara.Magnitude.ToString() + ", F" + drawPara.MagIndex.ToString();
-            for (int i = 12; i > 1; i += -1)
+            string str = "D, X" + DrawPara.CenterX.ToString() + ", Y" + DrawPara.CenterY.ToString() + ", C" + DrawPara.Magnitude.ToString() + ", F" + DrawPara.MagIndex.ToString();
+            for (int i = 12; i > 1; i--)
             {
                 CoOrdeMem[i] = CoOrdeMem[i - 1];
             }
@@ -273,7 +272,7 @@ namespace koutenII_V1
                 Form2 form2 = new Form2()
                 {
                     value1 = "図形のグループ化",
-                    value2 = string.Concat(FigSelectList.Count.ToString("0"), " 図形をグループ化します"),
+                    value2 = FigSelectList.Count.ToString("0") + " 図形をグループ化します",
                     StartPosition = FormStartPosition.CenterParent
                 };
                 if (form2.ShowDialog() == DialogResult.OK)
@@ -290,7 +289,7 @@ namespace koutenII_V1
                 Form2 form21 = new Form2()
                 {
                     value1 = "図形のグループ解除",
-                    value2 = string.Concat(FigSelectList.Count.ToString("0"), " 図形のグループを解除"),
+                    value2 = FigSelectList.Count.ToString("0") + " 図形のグループを解除",
                     StartPosition = FormStartPosition.CenterParent
                 };
                 if (form21.ShowDialog() == DialogResult.OK)
@@ -427,9 +426,9 @@ namespace koutenII_V1
                 panel1.Location = location;
                 panel1.Visible = visible;
                 g = panel1.CreateGraphics();
-                Font font = new Font("MS UI Gothic", (float)11, FontStyle.Regular);
-                g.DrawString("      ", font, Brushes.DimGray, (float)(int)(4.5714285714285712 * dScale), (float)(int)(3.4285714285714288 * dScale));
-                g.DrawString(str, font, Brushes.DimGray, (float)(int)(4.5714285714285712 * dScale), (float)(int)(3.4285714285714288 * dScale));
+                Font font = new Font("MS UI Gothic", 11, FontStyle.Regular);
+                g.DrawString("      ", font, Brushes.DimGray, (int)(4.5714285714285712 * dScale), (int)(3.4285714285714288 * dScale));
+                g.DrawString(str, font, Brushes.DimGray, (int)(4.5714285714285712 * dScale), (int)(3.4285714285714288 * dScale));
             }
         }
 
