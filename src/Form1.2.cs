@@ -243,31 +243,31 @@ namespace koutenII_V1
 
         private void GroupTreat()
         {
-            bool flag = true;
-            bool flag1 = true;
+            bool sameGroup = true;
+            bool noGroup = true;
             int count = 0;
-            int num = 0;
+            int groupNum = 0;
             foreach (Figure figSelect in FigSelectList)
             {
                 count = count + 1;
                 if (figSelect.G == 0)
                 {
-                    flag = false;
+                    sameGroup = false;
                 }
                 if (count == 1)
                 {
-                    num = figSelect.G;
+                    groupNum = figSelect.G;
                 }
-                else if (figSelect.G != num)
+                else if (figSelect.G != groupNum)
                 {
-                    flag = false;
+                    sameGroup = false;
                 }
                 if (figSelect.G != 0)
                 {
-                    flag1 = false;
+                    noGroup = false;
                 }
             }
-            if (flag1 && FigSelectList.Count > 1)
+            if (noGroup && FigSelectList.Count > 1)
             {
                 Form2 form2 = new Form2()
                 {
@@ -284,19 +284,19 @@ namespace koutenII_V1
                     }
                 }
             }
-            if (flag && FigSelectList.Count > 1)
+            if (sameGroup && FigSelectList.Count > 1)
             {
-                Form2 form21 = new Form2()
+                Form2 form2 = new Form2()
                 {
                     value1 = "図形のグループ解除",
                     value2 = FigSelectList.Count.ToString("0") + " 図形のグループを解除",
                     StartPosition = FormStartPosition.CenterParent
                 };
-                if (form21.ShowDialog() == DialogResult.OK)
+                if (form2.ShowDialog() == DialogResult.OK)
                 {
-                    foreach (Figure figure1 in FigSelectList)
+                    foreach (Figure figure in FigSelectList)
                     {
-                        figure1.G = 0;
+                        figure.G = 0;
                     }
                 }
             }
