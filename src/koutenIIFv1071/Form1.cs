@@ -534,7 +534,7 @@ namespace koutenII_V1
             DrawPara.FormCenterX = ((this.Width - (int)(91.42857142857143 * dScale)) / 2);
             DrawPara.FormCenterY = (this.Height / 2);
             DrawPara.MagIndex = 0;
-            DrawPara.Magnitude = DrawPara.MagBase * Math.Pow(1.2, (double)DrawPara.MagIndex);
+            DrawPara.Magnitude = DrawPara.MagBase * Math.Pow(1.2, DrawPara.MagIndex);
             DrawStatus = 0;
 
             Figure PX1 = new Figure();
@@ -619,8 +619,8 @@ namespace koutenII_V1
             chkBox[14] = false;  //マウス回転を反転
             chkBox[15] = false;  //NCデータ全消去
 
-            this.Top = PLC100;
-            this.Left = PLC100;
+            this.Top = 100;
+            this.Left = 100;
             this.Height = 700;
             this.Width = 900;
 

@@ -1137,7 +1137,7 @@ namespace koutenII_V1
 
             if (e.X > 0 && e.X < Width && e.Y < Height && e.Y > 0)
             {
-                if (Drawmode != dNcPGM || e.X > PLC200)
+                if (Drawmode != dNcPGM || e.X > 200)
                 {
                     double mem = DrawPara.Magnitude;
                     Figure pMouse = ConvFormToRealf(e.X, e.Y, true);
