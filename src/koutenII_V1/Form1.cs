@@ -2,10 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Figure = koutenII_V1.Form1.Figure;
-using FigList = System.Collections.Generic.List<koutenII_V1.Form1.Figure>;
-using LPen = koutenII_V1.Form1.LayerPen;
-using DrawPara = koutenII_V1.Form1.DrawParameter;
 namespace koutenII_V1
 {
     public partial class Form1 : Form
@@ -60,7 +56,7 @@ namespace koutenII_V1
                 Y = (float)(DrawPara.FormCenterY - (Preal.Y - DrawPara.CenterY) * DrawPara.Magnitude)
             };
         }
-        private void DrawFigListLayer(FigList fList, LayerPen[] Apens, PaintEventArgs e)
+        private void DrawFigListLayer(List<Figure> fList, LayerPen[] Apens, PaintEventArgs e)
         {
             g = e.Graphics;
             PointF PoF1, PoF2;
@@ -128,7 +124,7 @@ namespace koutenII_V1
                 }
             }
         }
-        private void DrawFigList(FigList fList, Pen pen, PaintEventArgs e)
+        private void DrawFigList(List<Figure> fList, Pen pen, PaintEventArgs e)
         {
             g = e.Graphics;
             PointF PoF1, PoF2;
@@ -228,9 +224,9 @@ namespace koutenII_V1
             }
             return compositive;
         }
-        private FigList ExtractFig(FigList listFrom, FigList listExtract)
+        private List<Figure> ExtractFig(List<Figure> listFrom, List<Figure> listExtract)
         {
-            FigList ret = new FigList();
+            List<Figure> ret = new List<Figure>();
             if (Drawmode == 9 && NearFig > 0)//Extract Mode
             {
                 CopyFigList(FigureList, ret);
@@ -406,7 +402,7 @@ namespace koutenII_V1
                 Figure LB = GetLiPP(P1, P3);
                 Figure LAm = new Figure { T = 2, X = LA.X + LA.R / 2 * Math.Cos(LA.A * PiDev180), Y = LA.Y + LA.R / 2 * Math.Sin(LA.A * PiDev180), A = LA.A + 90, R = 100 };
                 Figure LBm = new Figure { T = 2, X = LB.X + LB.R / 2 * Math.Cos(LB.A * PiDev180), Y = LB.Y + LB.R / 2 * Math.Sin(LB.A * PiDev180), A = LB.A + 90, R = 100 };
-                FigList xl = GetPoLL(LAm, LBm, false);
+                List<Figure> xl = GetPoLL(LAm, LBm, false);
                 if (xl.Count == 1)
                 {
                     fig = GetCiPP(xl[0], P1);
@@ -446,16 +442,16 @@ namespace koutenII_V1
             ret.B = 360;
             return ret;
         }
-        private FigList GetCiPPR(Figure p1, Figure p2, double R1)
+        private List<Figure> GetCiPPR(Figure p1, Figure p2, double R1)
         {
-            FigList ret = new FigList();
+            List<Figure> ret = new List<Figure>();
             Figure m1 = new Figure(); CopyFig(p1, m1);
             m1.X += R1;
             Figure Ci1 = GetCiPP(p1, m1);
             Figure m2 = new Figure(); CopyFig(p2, m2);
             m2.X += R1;
             Figure Ci2 = GetCiPP(p2, m2);
-            FigList FP = GetPoCC(Ci1, Ci2);
+            List<Figure> FP = GetPoCC(Ci1, Ci2);
             if (FP.Count > 1)
             {
                 Figure O1 = GetLiPP(FP[0], p1);
@@ -503,9 +499,9 @@ namespace koutenII_V1
         {
             return Math.Sqrt((p0.X - p1.X) * (p0.X - p1.X) + (p0.Y - p1.Y) * (p0.Y - p1.Y));
         }
-        private FigList GetFigPo(Figure f1)
+        private List<Figure> GetFigPo(Figure f1)
         {
-            FigList ret = new FigList();
+            List<Figure> ret = new List<Figure>();
             ret.Clear();
             if (f1.T == 2)
             {
@@ -599,12 +595,12 @@ namespace koutenII_V1
         {
             return new Figure { T = 2, X = p0.X, Y = p0.Y, R = GetDistPP(p0, p1), A = GetAngPP(p0, p1) };
         }
-        private Figure GetLiPPA(Figure p0, Figure p1, double dev, FigList figures)
+        private Figure GetLiPPA(Figure p0, Figure p1, double dev, List<Figure> figures)
         {
             Figure ret = new Figure { T = 2, X = p0.X, Y = p0.Y, R = GetDistPP(p0, p1), A = GetAngPP(p0, p1) };
             if (dev > 1)
             {
-                FigList AxisMag = new FigList();
+                List<Figure> AxisMag = new List<Figure>();
                 for (int j = 0; j < 361 / dev; j++)
                 {
                     Figure f2 = new Figure { A = dev * j, G = 0, D = (int)(dev * j) * 100000 };
@@ -671,7 +667,7 @@ namespace koutenII_V1
             }
             return ret;
         }
-        private int GetNearFig(FigList fList, Figure p)
+        private int GetNearFig(List<Figure> fList, Figure p)
         {
             double mindis = double.MaxValue;
             int ret = 0;
