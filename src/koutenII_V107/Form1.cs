@@ -115,7 +115,7 @@ namespace koutenII_V1
                             {
                                 Figure figSel1 = FigSelectList[0];
                                 Figure figSel2 = FigSelectList[1];
-                                if (figSel1.T == dLine && figSel2.T == dLine && Math.Abs(figSel1.A - figSel2.A) < minValue)
+                                if (figSel1.T == tLine && figSel2.T == tLine && Math.Abs(figSel1.A - figSel2.A) < minValue)
                                 {
                                     Figure sfigSel1 = GetPoLSt(figSel1);
                                     Figure efigSel1 = GetPoLEn(figSel1);
@@ -240,14 +240,14 @@ namespace koutenII_V1
                             if (NearPoint > 0)
                             {
                                 D_1P = pOnMouse;
-                                if (figureOnMouse.T == dLine)
+                                if (figureOnMouse.T == tLine)
                                 {
                                     D_1P.B = figureOnMouse.A;
                                     D_1P.D = NearFig;
                                     D_1PlList.Clear();
                                     foreach (var q in FigureList)
                                     {
-                                        if (q.T == dLine)
+                                        if (q.T == tLine)
                                         {
                                             if (GetDistPL(D_1P, q, true).Y<minValue)
                                             {
@@ -256,7 +256,7 @@ namespace koutenII_V1
                                         }
                                     }
                                 }
-                                else if (figureOnMouse.T == dCircle)
+                                else if (figureOnMouse.T == tCircle)
                                 {
                                     Figure zFig = GetLiPP(GetPoCCtr(figureOnMouse), D_1P);
                                     D_1P.B = zFig.A;
@@ -264,13 +264,13 @@ namespace koutenII_V1
                                 }
                                 D_1P.G = 0;
                             }
-                            else if (figureOnMouse.T == dLine)
+                            else if (figureOnMouse.T == tLine)
                             {
                                 D_1P = GetPoOnLi(pMouse, figureOnMouse);
                                 D_1P.B = figureOnMouse.A;
                                 D_1P.G = 0;
                             }
-                            else if (figureOnMouse.T == dCircle)
+                            else if (figureOnMouse.T == tCircle)
                             {
                                 D_1P = GetPoOnCi(pMouse, figureOnMouse);
                                 Figure zFig = GetLiPP(GetPoCCtr(figureOnMouse), D_1P);
@@ -491,7 +491,7 @@ namespace koutenII_V1
                         Figure figBase = figureOnMouse;
                         Figure figTrim = FigCandList[0];
                         FigureList.Remove(figureOnMouse);
-                        if (figBase.T == dLine)
+                        if (figBase.T == tLine)
                         {
                             if (GetPoLSt(figBase) != GetPoLSt(figTrim))
                             {
@@ -511,7 +511,7 @@ namespace koutenII_V1
                             }
                             PushFigureList();
                         }
-                        else if (figBase.T == dCircle)
+                        else if (figBase.T == tCircle)
                         {
                             Figure arc = new Figure()
                             {
@@ -548,7 +548,7 @@ namespace koutenII_V1
                                 {
                                     Figure arc2 = new Figure()
                                     {
-                                        T = dCircle,
+                                        T = tCircle,
                                         X = figBase.X,
                                         Y = figBase.Y,
                                         R = figBase.R,
@@ -585,11 +585,11 @@ namespace koutenII_V1
                         FigSelectList.Clear();
                         PointSelectList.Clear();
                         FigSelectList.Add(figureOnMouse);
-                        if (figureOnMouse.T == dLine)
+                        if (figureOnMouse.T == tLine)
                         {
                             DrawStatus = 10;
                         }
-                        else if (figureOnMouse.T == dCircle)
+                        else if (figureOnMouse.T == tCircle)
                         {
                             DrawStatus = 1;
                         }
@@ -731,7 +731,7 @@ namespace koutenII_V1
                             Figure temp1 = new Figure();
 
                             //回転した直線を計算する
-                            if (fig.T == dLine)
+                            if (fig.T == tLine)
                             {
                                 Figure fig1 = GetPoLSt(fig);
                                 Figure fig2 = GetPoLEn(fig);
@@ -739,7 +739,7 @@ namespace koutenII_V1
                                 temp1.G = fig.G;
                             }
                             //回転した円を計算する
-                            if (fig.T == dCircle)
+                            if (fig.T == tCircle)
                             {
                                 temp1.T = fig.T;
                                 temp1.R = fig.R;
@@ -787,7 +787,7 @@ namespace koutenII_V1
                                 {
                                     Figure temp1 = new Figure();
                                     //回転した直線を計算する
-                                    if (fig.T == dLine)
+                                    if (fig.T == tLine)
                                     {
                                         double RotAngle = n * FtRPitch.V;
                                         Figure fig1 = GetPoLSt(fig);
@@ -796,7 +796,7 @@ namespace koutenII_V1
                                         temp1.G = fig.G;
                                     }
                                     //回転した円を計算する
-                                    if (fig.T == dCircle)
+                                    if (fig.T == tCircle)
                                     {
                                         temp1.T = fig.T;
                                         temp1.R = fig.R;
@@ -859,14 +859,14 @@ namespace koutenII_V1
                         }
                         else if (NearFig > 0)
                         {
-                            if (figureOnMouse.T == dLine)
+                            if (figureOnMouse.T == tLine)
                             {
                                 DrawStatus = 10;
                                 CopyFig(figureOnMouse, D_1P);
                                 FigSelectList.Clear();
                                 FigSelectList.Add(figureOnMouse);
                             }
-                            else if (figureOnMouse.T == dCircle)
+                            else if (figureOnMouse.T == tCircle)
                             {
                                 DrawStatus = 1;
                                 CopyFig(figureOnMouse, D_1P);
