@@ -469,6 +469,11 @@ namespace koutenII_V1
                                         fC2 = fL1;
                                         fL1 = FigureList[Fcount - 1];
                                     }
+                                    else if (Dc < minD1m)
+                                    {
+                                        minD1m = Dc;
+                                        fC2 = FigureList[Fcount - 1];
+                                    }
 
                                 }
                             }

@@ -75,6 +75,12 @@ namespace koutenII_V1.Tests
                 app.Type("tCR", "5");
                 app.ClickAt(5.3, 5.1);
                 Assert.Equal("3 5 5 5 0 360", App.Desc(app.Figs()[2]));
+                app.Figs().Clear();
+                app.Call("ChkAndStoreFig", App.NewFig(3, 24, 10, 10, 0, 360));
+                app.Call("ChkAndStoreFig", App.NewFig(3, 0, 0, 10, 0, 360));
+                app.Type("tCR", "5");
+                app.ClickAt(14.6, -1.6);
+                Assert.Equal("3 14.8782 -1.9077 5 0 360", App.Desc(app.Figs()[2]));
             }
         }
 
