@@ -154,10 +154,10 @@ namespace koutenII_V1
                 {
                     if (APen[f.Layer].active == false) { continue;}
                     List<Figure> p = GetFigPo(f);
-                    p.Sort((Figure a, Figure b) =>a.G - b.G); //座標のグループ数でSort
+                    p.Sort((Figure a, Figure b) => a.X.CompareTo(b.X)); //X座標で昇順Sort
                     if (p[0].X > xmin && p[p.Count - 1].X < xmax)  // x範囲条件
                     {
-                        p.Sort((Figure a, Figure b) => a.D - b.D);  //　座標の距離で昇順Sort
+                        p.Sort((Figure a, Figure b) => a.Y.CompareTo(b.Y));  //　Y座標で昇順Sort
                         if (p[0].Y > ymin && p[p.Count - 1].Y < ymax)   // Y範囲条件
                         {  
                             selected.Add(f);

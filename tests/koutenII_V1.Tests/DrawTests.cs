@@ -220,6 +220,18 @@ namespace koutenII_V1.Tests
                 app.ClickAt(10, 20);
                 app.Call("Form1_KeyDown", app.F, new KeyEventArgs(Keys.Delete));
                 Assert.Equal(new[] { "2 0 0 50 0 0" }, app.Descs());
+
+                app.Call("ChkAndStoreFig", App.NewFig(2, 0, 50, 70.7107, 315));
+                app.ClickAt(20, 60);
+                app.MoveTo(60, -10);
+                app.F.Refresh();
+                app.ClickAt(60, -10);
+                Assert.Equal(0, sel.Count);
+                app.ClickAt(-10, 60);
+                app.MoveTo(60, -10);
+                app.F.Refresh();
+                app.ClickAt(60, -10);
+                Assert.Equal(2, sel.Count);
             }
         }
 
