@@ -930,7 +930,7 @@ namespace koutenII_V1
 			label32.TabIndex = 19;
 			label32.Text = "回転角度";
 			timer2.Interval = 1000;
-			timer2.Tick += new EventHandler(timer2_Tick_1);
+			timer2.Tick += new EventHandler(timer2_Tick);
 			panelFCopy.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
 			panelFCopy.BackgroundImageLayout = ImageLayout.None;
 			panelFCopy.Location = new Point(771, 261);

@@ -931,7 +931,7 @@ namespace koutenII_V1
             ShowModePrompt(true);
         }
 
-        private void timer2_Tick_1(object sender, EventArgs e)
+        private void timer2_Tick(object sender, EventArgs e)
         {
             timer2.Enabled = false;
         }
