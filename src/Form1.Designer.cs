@@ -1,9 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.Drawing.Printing;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace koutenII_V1
