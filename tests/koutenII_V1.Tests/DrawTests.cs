@@ -35,6 +35,10 @@ namespace koutenII_V1.Tests
                 app.Type("tLA", "30");
                 app.ClickAt(10, 10);
                 Assert.Equal(new[] { "2 10 10 25 30 0" }, app.Descs());
+                app.Type("tLL", "25");
+                app.Type("tLA", "30");
+                app.Mode("panelMeasure");
+                Assert.Equal("30.000", app.Ctl<TextBox>("tLA").Text);
             }
         }
 
@@ -65,6 +69,18 @@ namespace koutenII_V1.Tests
                 app.Type("tCR", "3*5");
                 app.ClickAt(0, 0);
                 Assert.Equal(new[] { "3 0 0 15 0 360" }, app.Descs());
+                app.Figs().Clear();
+                Add(app, 0, 0, 40);
+                app.Call("ChkAndStoreFig", App.NewFig(2, 0, 0, 40, 90));
+                app.Type("tCR", "5");
+                app.ClickAt(5.3, 5.1);
+                Assert.Equal("3 5 5 5 0 360", App.Desc(app.Figs()[2]));
+                app.Figs().Clear();
+                app.Call("ChkAndStoreFig", App.NewFig(3, 24, 10, 10, 0, 360));
+                app.Call("ChkAndStoreFig", App.NewFig(3, 0, 0, 10, 0, 360));
+                app.Type("tCR", "5");
+                app.ClickAt(14.6, -1.6);
+                Assert.Equal("3 14.8782 -1.9077 5 0 360", App.Desc(app.Figs()[2]));
             }
         }
 
@@ -108,6 +124,23 @@ namespace koutenII_V1.Tests
                 app.ClickAt(20, 0);
                 app.ClickAt(40, 20);
                 Assert.Equal(new[] { "2 0 0 40 0 0", "2 40 0 30 90 0" }, app.Descs());
+                app.Figs().Clear();
+                app.Call("ChkAndStoreFig", App.NewFig(3, 0, 0, 10, 0, 90));
+                app.Call("ChkAndStoreFig", App.NewFig(3, 14, 0, 10, 100, 100));
+                app.ClickAt(9.3969, 3.4202);
+                app.MoveTo(9, 8.6603);
+                app.ClickAt(4, 0);
+                Assert.Equal(2, app.Figs().Count);
+            }
+            using (var app = New())
+            {
+                app.Call("ChkAndStoreFig", App.NewFig(3, 0, 0, 10, 0, 90));
+                app.Call("ChkAndStoreFig", App.NewFig(3, 14, 0, 10, 100, 100));
+                app.Mode("panelChamfer");
+                app.Type("tCC", "8");
+                app.ClickAt(9.3969, 3.4202);
+                app.ClickAt(4, 0);
+                Assert.Equal(new[] { "3 0 0 10 0 90", "3 14 0 10 100 100" }, app.Descs());
             }
         }
 
@@ -187,6 +220,18 @@ namespace koutenII_V1.Tests
                 app.ClickAt(10, 20);
                 app.Call("Form1_KeyDown", app.F, new KeyEventArgs(Keys.Delete));
                 Assert.Equal(new[] { "2 0 0 50 0 0" }, app.Descs());
+
+                app.Call("ChkAndStoreFig", App.NewFig(2, 0, 50, 70.7107, 315));
+                app.ClickAt(20, 60);
+                app.MoveTo(60, -10);
+                app.F.Refresh();
+                app.ClickAt(60, -10);
+                Assert.Equal(0, sel.Count);
+                app.ClickAt(-10, 60);
+                app.MoveTo(60, -10);
+                app.F.Refresh();
+                app.ClickAt(60, -10);
+                Assert.Equal(2, sel.Count);
             }
         }
 

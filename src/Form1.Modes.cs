@@ -19,9 +19,8 @@ namespace koutenII_V1
                 FigureListIndex++;
             }
 
-            DrawParameter drawPara = DrawPara;
-            string str = "D, X" + drawPara.CenterX.ToString() + ", Y" + drawPara.CenterY.ToString() + ", C" + drawPara.Magnitude.ToString() + ", F" + drawPara.MagIndex.ToString();
-            for (int i = 12; i > 1; i += -1)
+            string str = "D, X" + DrawPara.CenterX.ToString() + ", Y" + DrawPara.CenterY.ToString() + ", C" + DrawPara.Magnitude.ToString() + ", F" + DrawPara.MagIndex.ToString();
+            for (int i = 12; i > 1; i--)
             {
                 CoOrdeMem[i] = CoOrdeMem[i - 1];
             }
@@ -95,7 +94,7 @@ namespace koutenII_V1
                     panelL.Location = location;
                     panelL.Visible = true;
                     tLL.Text = FtLL.V.ToString("0.000");
-                    tLA.Text = FtLL.V.ToString("0.000");
+                    tLA.Text = FtLA.V.ToString("0.000");
                     tLL.BackColor = colors[0];
                     tLA.BackColor = colors[0];
                     tLL.Focus();
@@ -218,7 +217,7 @@ namespace koutenII_V1
             panelL.Location = location;
             panelL.Visible = true;
             tLL.Text = FtLL.V.ToString("0.000");
-            tLA.Text = FtLL.V.ToString("0.000");
+            tLA.Text = FtLA.V.ToString("0.000");
             tLL.BackColor = colors[0];
             tLA.BackColor = colors[0];
         }
@@ -244,36 +243,36 @@ namespace koutenII_V1
 
         private void GroupTreat()
         {
-            bool flag = true;
-            bool flag1 = true;
+            bool sameGroup = true;
+            bool noGroup = true;
             int count = 0;
-            int num = 0;
+            int groupNum = 0;
             foreach (Figure figSelect in FigSelectList)
             {
                 count = count + 1;
                 if (figSelect.G == 0)
                 {
-                    flag = false;
+                    sameGroup = false;
                 }
                 if (count == 1)
                 {
-                    num = figSelect.G;
+                    groupNum = figSelect.G;
                 }
-                else if (figSelect.G != num)
+                else if (figSelect.G != groupNum)
                 {
-                    flag = false;
+                    sameGroup = false;
                 }
                 if (figSelect.G != 0)
                 {
-                    flag1 = false;
+                    noGroup = false;
                 }
             }
-            if (flag1 && FigSelectList.Count > 1)
+            if (noGroup && FigSelectList.Count > 1)
             {
                 Form2 form2 = new Form2()
                 {
                     value1 = "図形のグループ化",
-                    value2 = string.Concat(FigSelectList.Count.ToString("0"), " 図形をグループ化します"),
+                    value2 = FigSelectList.Count.ToString("0") + " 図形をグループ化します",
                     StartPosition = FormStartPosition.CenterParent
                 };
                 if (form2.ShowDialog() == DialogResult.OK)
@@ -285,19 +284,19 @@ namespace koutenII_V1
                     }
                 }
             }
-            if (flag && FigSelectList.Count > 1)
+            if (sameGroup && FigSelectList.Count > 1)
             {
-                Form2 form21 = new Form2()
+                Form2 form2 = new Form2()
                 {
                     value1 = "図形のグループ解除",
-                    value2 = string.Concat(FigSelectList.Count.ToString("0"), " 図形のグループを解除"),
+                    value2 = FigSelectList.Count.ToString("0") + " 図形のグループを解除",
                     StartPosition = FormStartPosition.CenterParent
                 };
-                if (form21.ShowDialog() == DialogResult.OK)
+                if (form2.ShowDialog() == DialogResult.OK)
                 {
-                    foreach (Figure figure1 in FigSelectList)
+                    foreach (Figure figure in FigSelectList)
                     {
-                        figure1.G = 0;
+                        figure.G = 0;
                     }
                 }
             }
@@ -427,9 +426,9 @@ namespace koutenII_V1
                 panel1.Location = location;
                 panel1.Visible = visible;
                 g = panel1.CreateGraphics();
-                Font font = new Font("MS UI Gothic", (float)11, FontStyle.Regular);
-                g.DrawString("      ", font, Brushes.DimGray, (float)(int)(4.5714285714285712 * dScale), (float)(int)(3.4285714285714288 * dScale));
-                g.DrawString(str, font, Brushes.DimGray, (float)(int)(4.5714285714285712 * dScale), (float)(int)(3.4285714285714288 * dScale));
+                Font font = new Font("MS UI Gothic", 11, FontStyle.Regular);
+                g.DrawString("      ", font, Brushes.DimGray, (int)(4.5714285714285712 * dScale), (int)(3.4285714285714288 * dScale));
+                g.DrawString(str, font, Brushes.DimGray, (int)(4.5714285714285712 * dScale), (int)(3.4285714285714288 * dScale));
             }
         }
 
@@ -932,7 +931,7 @@ namespace koutenII_V1
             ShowModePrompt(true);
         }
 
-        private void timer2_Tick_1(object sender, EventArgs e)
+        private void timer2_Tick(object sender, EventArgs e)
         {
             timer2.Enabled = false;
         }

@@ -448,6 +448,11 @@ namespace koutenII_V1
                                     fC1 = fL2;
                                     fL2 = FigureList[Fcount - 1];
                                 }
+                                else if (ln1 < minD2m)
+                                {
+                                    minD2m = ln1;
+                                    fC1 = FigureList[Fcount - 1];
+                                }
                             }
                             else if (fig.T == 3)
                             {
@@ -463,6 +468,11 @@ namespace koutenII_V1
                                         minD1 = Dc;
                                         fC2 = fL1;
                                         fL1 = FigureList[Fcount - 1];
+                                    }
+                                    else if (Dc < minD1m)
+                                    {
+                                        minD1m = Dc;
+                                        fC2 = FigureList[Fcount - 1];
                                     }
 
                                 }
@@ -1035,6 +1045,8 @@ namespace koutenII_V1
                         }
                         if (FigSelectList[0] != figureOnMouse && (figureOnMouse.T == 3) && FigSelectList[0].B < 359.99999999 && figureOnMouse.B < 359.99999999)
                         {
+                            FigPreviewList.Clear();
+
                             Figure F1 = FigSelectList[0];
                             Figure P1 = PointSelectList[0];
                             Figure F2 = figureOnMouse;
