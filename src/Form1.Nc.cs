@@ -87,8 +87,8 @@ namespace koutenII_V1
                 double minD = numSet[5] / 1.75 * dScale / DrawPara.Magnitude;
                 double x = f.X;
                 double y = f.Y;
-                double gx = (int)((x + 100000.0 + 0.5 * Grid) / Grid) * Grid - 100000; //ƒOƒŠƒbƒhŒð“_‚ðŒvŽZ
-                double gy = (int)((y + 100000.0 + 0.5 * Grid) / Grid) * Grid - 100000; //ƒOƒŠƒbƒhŒð“_‚ðŒvŽZ
+                double gx = Math.Floor(x / Grid + 0.5) * Grid; //ƒOƒŠƒbƒhŒð“_‚ðŒvŽZ
+                double gy = Math.Floor(y / Grid + 0.5) * Grid; //ƒOƒŠƒbƒhŒð“_‚ðŒvŽZ
                 if (Math.Abs(x - gx) < minD)
                 {
                     F.X = gx;

@@ -187,6 +187,11 @@ namespace koutenII_V1.Tests
                 app.ClickAt(5.3, 7.2);
                 app.ClickAt(25.3, 7.2);
                 Assert.Equal(new[] { "2 5 7.5 20 0 0" }, app.Descs());
+                app.Figs().Clear();
+                ((double[])app.Get("numSet"))[4] = 3;
+                app.ClickAt(0.2, 3.2);
+                app.ClickAt(8.8, 3.2);
+                Assert.Equal(new[] { "2 0 3 9 0 0" }, app.Descs());
             }
         }
 
