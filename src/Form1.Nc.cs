@@ -159,7 +159,7 @@ namespace koutenII_V1
             S += "  Kouten Keisan II Paramrter File  " + d.ToString("yyyy/MM/dd HH:mm:ss") + Environment.NewLine;
 
             string s = "chkBox";
-            for (int i = 0; i < dSetting; i++) { s = s + ", " + chkBox[i].ToString(); }
+            for (int i = 0; i < 22; i++) { s = s + ", " + chkBox[i].ToString(); }
             S = S + s + Environment.NewLine;
 
             s = "allowance";
@@ -655,7 +655,7 @@ namespace koutenII_V1
             else { Stl = sLL - LNct - ShowL; }
             for (int i = 0; i < LNct; i++)
             {
-                if (i + Stl < sLL && i + Stl >= 0) { g.DrawString(SLines[i + Stl], F, Brushes.DimGray, (float)(int)(17.142857142857142 * dScale), (float)(int)((PLC200 + 40 * i) / 1.75 * dScale)); }
+                if (i + Stl < sLL && i + Stl >= 0) { g.DrawString(SLines[i + Stl], F, Brushes.DimGray, (float)(int)(17.142857142857142 * dScale), (float)(int)((200 + 40 * i) / 1.75 * dScale)); }
             }
         }
         //í”Ê”¤é‚è‚à‚ ‚éê‡‚ÍÁ‚·
