@@ -1,14 +1,8 @@
 using System;
-using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Globalization;
 using System.IO;
-using System.Runtime.CompilerServices;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using System.Drawing.Drawing2D;
-using Point = System.Drawing.Point;
 
 namespace koutenII_V1
 {
