@@ -482,7 +482,8 @@ namespace koutenII_V1
                             string sR_ = "";
                             if (item.SelFig.T == 3)
                             {
-                                if (item.SelFig.B > 179.99999999) { sR_ = " R" + NCString(-item.SelFig.R); }
+                                if (item.SelFig.B > 359.99999999) { sR_ = " I" + NCString(item.SelFig.X - item.StartPo.X) + " J" + NCString(item.SelFig.Y - item.StartPo.Y); }
+                                else if (item.SelFig.B > 179.99999999) { sR_ = " R" + NCString(-item.SelFig.R); }
                                 else { sR_ = " R" + NCString(item.SelFig.R); }
                             }
                             S = S + (sG42 + sG11 + " X" + NCString(item.LastPo.X) + " Y" + NCString(item.LastPo.Y) + sR_ + sD01 + sF).Trim() + Environment.NewLine;

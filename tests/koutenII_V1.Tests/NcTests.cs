@@ -61,6 +61,15 @@ namespace koutenII_V1.Tests
                 Assert.Equal(23, app.Get("Drawmode"));
                 Assert.Equal(Program(Contour), Clicks(app, -20, -20, 20, 0, -20, -20));
             }
+            using (var app = NcApp("bConti_Click"))
+            {
+                object c = App.NewFig(3, 20, 10, 10, 0, 360);
+                App.SetOn(c, "Layer", 1);
+                app.Figs().Clear();
+                app.Figs().Add(c);
+                string[] circle = { "G41 G01 X30.0 Y10.0 D01 F100", "G03 X30.0 Y10.0 I-10.0 J0.0", "G40 G01 X-20.0 Y-20.0" };
+                Assert.Equal(Program(circle), Clicks(app, -20, -20, 20, 20, -20, -20));
+            }
         }
 
         [Fact]
