@@ -181,10 +181,11 @@ namespace koutenII_V1
             S = S + s + Environment.NewLine;
 
             s = "FormPos";
-            s = s + ", " + this.Top.ToString();
-            s = s + ", " + this.Left.ToString();
-            s = s + ", " + this.Height.ToString();
-            s = s + ", " + this.Width.ToString();
+            Rectangle b = this.WindowState == FormWindowState.Minimized ? this.RestoreBounds : this.Bounds;
+            s = s + ", " + b.Top.ToString();
+            s = s + ", " + b.Left.ToString();
+            s = s + ", " + b.Height.ToString();
+            s = s + ", " + b.Width.ToString();
             s = s + ", " + fNC.Top.ToString();
             s = s + ", " + fNC.Left.ToString();
             s = s + ", " + fNC.Height.ToString();
