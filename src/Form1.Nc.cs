@@ -1,14 +1,8 @@
 using System;
-using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Globalization;
 using System.IO;
-using System.Runtime.CompilerServices;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using System.Drawing.Drawing2D;
-using Point = System.Drawing.Point;
 
 namespace koutenII_V1
 {
@@ -87,8 +81,8 @@ namespace koutenII_V1
                 double minD = numSet[5] / 1.75 * dScale / DrawPara.Magnitude;
                 double x = f.X;
                 double y = f.Y;
-                double gx = (int)((x + 100000.0 + 0.5 * Grid) / Grid) * Grid - 100000; //ƒOƒŠƒbƒhŒð“_‚ðŒvŽZ
-                double gy = (int)((y + 100000.0 + 0.5 * Grid) / Grid) * Grid - 100000; //ƒOƒŠƒbƒhŒð“_‚ðŒvŽZ
+                double gx = Math.Floor(x / Grid + 0.5) * Grid; //ƒOƒŠƒbƒhŒð“_‚ðŒvŽZ
+                double gy = Math.Floor(y / Grid + 0.5) * Grid; //ƒOƒŠƒbƒhŒð“_‚ðŒvŽZ
                 if (Math.Abs(x - gx) < minD)
                 {
                     F.X = gx;
@@ -159,7 +153,7 @@ namespace koutenII_V1
             S += "  Kouten Keisan II Paramrter File  " + d.ToString("yyyy/MM/dd HH:mm:ss") + Environment.NewLine;
 
             string s = "chkBox";
-            for (int i = 0; i < dSetting; i++) { s = s + ", " + chkBox[i].ToString(); }
+            for (int i = 0; i < 22; i++) { s = s + ", " + chkBox[i].ToString(); }
             S = S + s + Environment.NewLine;
 
             s = "allowance";
@@ -187,10 +181,11 @@ namespace koutenII_V1
             S = S + s + Environment.NewLine;
 
             s = "FormPos";
-            s = s + ", " + this.Top.ToString();
-            s = s + ", " + this.Left.ToString();
-            s = s + ", " + this.Height.ToString();
-            s = s + ", " + this.Width.ToString();
+            Rectangle b = this.WindowState == FormWindowState.Minimized ? this.RestoreBounds : this.Bounds;
+            s = s + ", " + b.Top.ToString();
+            s = s + ", " + b.Left.ToString();
+            s = s + ", " + b.Height.ToString();
+            s = s + ", " + b.Width.ToString();
             s = s + ", " + fNC.Top.ToString();
             s = s + ", " + fNC.Left.ToString();
             s = s + ", " + fNC.Height.ToString();
@@ -488,7 +483,8 @@ namespace koutenII_V1
                             string sR_ = "";
                             if (item.SelFig.T == 3)
                             {
-                                if (item.SelFig.B > 179.99999999) { sR_ = " R" + NCString(-item.SelFig.R); }
+                                if (item.SelFig.B > 359.99999999) { sR_ = " I" + NCString(item.SelFig.X - item.StartPo.X) + " J" + NCString(item.SelFig.Y - item.StartPo.Y); }
+                                else if (item.SelFig.B > 179.99999999) { sR_ = " R" + NCString(-item.SelFig.R); }
                                 else { sR_ = " R" + NCString(item.SelFig.R); }
                             }
                             S = S + (sG42 + sG11 + " X" + NCString(item.LastPo.X) + " Y" + NCString(item.LastPo.Y) + sR_ + sD01 + sF).Trim() + Environment.NewLine;
@@ -655,7 +651,7 @@ namespace koutenII_V1
             else { Stl = sLL - LNct - ShowL; }
             for (int i = 0; i < LNct; i++)
             {
-                if (i + Stl < sLL && i + Stl >= 0) { g.DrawString(SLines[i + Stl], F, Brushes.DimGray, (float)(int)(17.142857142857142 * dScale), (float)(int)((PLC200 + 40 * i) / 1.75 * dScale)); }
+                if (i + Stl < sLL && i + Stl >= 0) { g.DrawString(SLines[i + Stl], F, Brushes.DimGray, (float)(int)(17.142857142857142 * dScale), (float)(int)((200 + 40 * i) / 1.75 * dScale)); }
             }
         }
         //í”Ê”¤é‚è‚à‚ ‚éê‡‚ÍÁ‚·
