@@ -315,7 +315,7 @@ namespace koutenII_V1
                             FigPreviewList.Clear();
                             FigPreviewList.Add(liPP2);
                         }
-                        else if (DrawStatus == PLC100)
+                        else if (DrawStatus == PLC100 && FigPreviewList.Count > 0)
                         {
                             FigPreviewList[0].R = FtLL.V;
                         }
@@ -363,7 +363,7 @@ namespace koutenII_V1
                         FigPreviewList.Add(liPP);
                     }
                 }
-                else if (DrawStatus == PLC100)
+                else if (DrawStatus == PLC100 && FigPreviewList.Count > 0)
                 {
                     FigPreviewList[0].A = FtLA.V;
                 }

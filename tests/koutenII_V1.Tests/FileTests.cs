@@ -264,6 +264,21 @@ namespace koutenII_V1.Tests
         }
 
         [Fact]
+        public void Line_LengthAndAngleTypedRightAfterTheStartClick()
+        {
+            using (var app = new App())
+            {
+                app.Figs().Clear();
+                app.Mode("panelLine");
+                app.ClickAt(0, 0);
+                app.Type("tLL", "25");
+                app.Type("tLA", "30");
+                app.ClickAt(10, 10);
+                Assert.Equal(new[] { "2 0 0 25 30 0" }, app.Descs());
+            }
+        }
+
+        [Fact]
         public void LoadPRM_NeedsHeader_LoadData_ReadsFAndDAfterHeader()
         {
             File.WriteAllText(App.Home("PrmSave.dat"), "allowance, 0.0, 99.0\r\n");
