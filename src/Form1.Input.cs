@@ -926,6 +926,7 @@ namespace koutenII_V1
             }
             else
             {
+                Directory.CreateDirectory(PRMSaveDirectory);
                 fileName = AutoSaveFilePath + ".txt";
             }
             if (fileName != "")

@@ -157,6 +157,28 @@ namespace koutenII_V1.Tests
         }
 
         [Fact]
+        public void Autosave_BeforeTheSettingsFolderExists()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            try
+            {
+                using (var app = new App())
+                {
+                    Line(app, 0, 0, 40, 20);
+                    app.Set("PRMSaveDirectory", dir);
+                    app.Set("AutoSaveFilePath", Path.Combine(dir, "Autosave"));
+                    app.Call("timer4_Tick", app.F, EventArgs.Empty);
+                    Assert.Contains("F, T2", File.ReadAllText(Path.Combine(dir, "Autosave.txt")));
+                    Assert.True((bool)app.Get("DataSaveOK"));
+                }
+            }
+            finally
+            {
+                if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void Autosave_SaveOnClose_LoadOnStart()
         {
             string[] figs;
