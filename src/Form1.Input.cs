@@ -996,6 +996,7 @@ namespace koutenII_V1
             if (fileName != "")
             {
                 FigureList.Clear();
+                FigSelectList.Clear();
                 try
                 {
                     string str = File.ReadAllText(fileName);

@@ -136,6 +136,33 @@ namespace koutenII_V1.Tests
         }
 
         [Fact]
+        public void Open_LeavesNoFigureOfTheDrawingBeforeSelected()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            File.WriteAllText(dir + ".txt", "  Kouten Keisan II v1.0.0\r\nF, T3, X100, Y100, R3, A0, B360, G0, D0, L1\r\n");
+            try
+            {
+                using (var app = new App())
+                {
+                    app.Figs().Clear();
+                    Line(app, 0, 0, 40, 0);
+                    app.Mode("panelSelect");
+                    app.ClickAt(20, 0);
+                    app.Set("AutoSaveFilePath", dir);
+                    app.Call("LoadDataFromFile", false);
+                    app.Mode("panelMove");
+                    app.ClickAt(0, 0);
+                    app.ClickAt(0, 10);
+                    Assert.Equal(new[] { "3 100 100 3 0 360" }, app.Descs());
+                }
+            }
+            finally
+            {
+                File.Delete(dir + ".txt");
+            }
+        }
+
+        [Fact]
         public void Save_ThatFails_LeavesTheDrawingUnsaved()
         {
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
