@@ -13,8 +13,6 @@ namespace koutenII_V1
     {
         private void pd_PrintPage(object sender, PrintPageEventArgs e)
         {
-            Font drawFont = new Font("ＭＳ ゴシック", 14 );
-
             char[] c = new char[] { '\r','\n' };
             string[] LineStr =  NcText1.Split(c, StringSplitOptions.RemoveEmptyEntries);
             int LineCount = LineStr.Length;

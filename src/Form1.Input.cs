@@ -932,10 +932,9 @@ namespace koutenII_V1
             if (fileName != "")
             {
                 DateTime now = DateTime.Now;
-                DrawParameter drawPara = DrawPara;
                 string str = "";
                 str = str + "  Kouten Keisan II v1.0.0 " + now.ToString("yyyy/MM/dd HH:mm:ss") + Environment.NewLine;
-                str = str + "D, X" + drawPara.CenterX + ", Y" + drawPara.CenterY + ", C" + drawPara.Magnitude + ", F" + drawPara.MagIndex + Environment.NewLine;
+                str = str + "D, X" + DrawPara.CenterX + ", Y" + DrawPara.CenterY + ", C" + DrawPara.Magnitude + ", F" + DrawPara.MagIndex + Environment.NewLine;
                 FigureList.Sort((Figure a, Figure b) => a.T - b.T);
                 foreach (Figure figure in FigureList)
                 {

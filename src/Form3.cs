@@ -84,7 +84,7 @@ namespace koutenII_V1
         private void Form3_Load(object sender, EventArgs e)
         {
             float t1 = this.CreateGraphics().DpiX;
-            dScale = ((float)t1 /96) / 1.75f;
+            dScale = (t1 /96) / 1.75f;
 
             refrectDataChange();
 
