@@ -13,26 +13,26 @@ namespace koutenII_V1
     {
         private void PrintFigList(List<Figure> fList, Color color, float Pensize, float shiftX, float shiftY, PrintPageEventArgs e)
         {
-            float num = 0.8f / dScale;
+            float printScale = 0.8f / dScale;
             Pen pen = new Pen(color, Pensize);
             g = e.Graphics;
             foreach (Figure item in fList)
             {
                 if (item.T == 1)
                 {
-                    Figure figure = new Figure
+                    Figure point = new Figure
                     {
                         X = item.X,
                         Y = item.Y
                     };
-                    float num2 = 20f / 7f * dScale;
-                    PointF pointF = ConvRealToFormf(figure);
-                    pointF.X = pointF.X * num + shiftX;
-                    pointF.Y = pointF.Y * num + shiftY;
+                    float pointRadius = 20f / 7f * dScale;
+                    PointF centerF = ConvRealToFormf(point);
+                    centerF.X = centerF.X * printScale + shiftX;
+                    centerF.Y = centerF.Y * printScale + shiftY;
                     try
                     {
-                        g.DrawArc(pen, pointF.X - num2, pointF.Y - num2, 2f * num2, 2f * num2, 0f, 360f);
-                        g.FillRectangle(Brushes.Aqua, pointF.X - num2 + 2f, pointF.Y - num2 + 2f, 2f * num2 - 3f, 2f * num2 - 3f);
+                        g.DrawArc(pen, centerF.X - pointRadius, centerF.Y - pointRadius, 2f * pointRadius, 2f * pointRadius, 0f, 360f);
+                        g.FillRectangle(Brushes.Aqua, centerF.X - pointRadius + 2f, centerF.Y - pointRadius + 2f, 2f * pointRadius - 3f, 2f * pointRadius - 3f);
                     }
                     catch
                     {
@@ -42,19 +42,19 @@ namespace koutenII_V1
                 {
                     Figure pOLSt = GetPoLSt(item);
                     Figure pOLEn = GetPoLEn(item);
-                    PointF pointF = ConvRealToFormf(pOLSt);
-                    pointF.X = pointF.X * num + shiftX;
-                    pointF.Y = pointF.Y * num + shiftY;
-                    PointF pointF2 = ConvRealToFormf(pOLEn);
-                    pointF2.X = pointF2.X * num + shiftX;
-                    pointF2.Y = pointF2.Y * num + shiftY;
-                    if (pointF == pointF2)
+                    PointF startF = ConvRealToFormf(pOLSt);
+                    startF.X = startF.X * printScale + shiftX;
+                    startF.Y = startF.Y * printScale + shiftY;
+                    PointF endF = ConvRealToFormf(pOLEn);
+                    endF.X = endF.X * printScale + shiftX;
+                    endF.Y = endF.Y * printScale + shiftY;
+                    if (startF == endF)
                     {
                         continue;
                     }
                     try
                     {
-                        g.DrawLine(pen, pointF.X, pointF.Y, pointF2.X, pointF2.Y);
+                        g.DrawLine(pen, startF.X, startF.Y, endF.X, endF.Y);
                     }
                     catch
                     {
@@ -64,27 +64,27 @@ namespace koutenII_V1
                 {
                     continue;
                 }
-                Figure figure2 = new Figure
+                Figure topLeft = new Figure
                 {
                     X = item.X - item.R,
                     Y = item.Y + item.R
                 };
-                Figure figure3 = new Figure
+                Figure bottomRight = new Figure
                 {
                     X = item.X + item.R,
                     Y = item.Y - item.R
                 };
-                PointF pointF3 = ConvRealToFormf(figure2);
-                pointF3.X = pointF3.X * num + shiftX;
-                pointF3.Y = pointF3.Y * num + shiftY;
-                PointF pointF4 = ConvRealToFormf(figure3);
-                pointF4.X = pointF4.X * num + shiftX;
-                pointF4.Y = pointF4.Y * num + shiftY;
-                if (pointF3 != pointF4)
+                PointF topLeftF = ConvRealToFormf(topLeft);
+                topLeftF.X = topLeftF.X * printScale + shiftX;
+                topLeftF.Y = topLeftF.Y * printScale + shiftY;
+                PointF bottomRightF = ConvRealToFormf(bottomRight);
+                bottomRightF.X = bottomRightF.X * printScale + shiftX;
+                bottomRightF.Y = bottomRightF.Y * printScale + shiftY;
+                if (topLeftF != bottomRightF)
                 {
                     try
                     {
-                        g.DrawArc(pen, pointF3.X, pointF3.Y, pointF4.X - pointF3.X, pointF4.Y - pointF3.Y, -(float)item.A, -(float)item.B);
+                        g.DrawArc(pen, topLeftF.X, topLeftF.Y, bottomRightF.X - topLeftF.X, bottomRightF.Y - topLeftF.Y, -(float)item.A, -(float)item.B);
                     }
                     catch
                     {
@@ -95,106 +95,106 @@ namespace koutenII_V1
 
         private double GetAngFP(Figure f, Figure p, bool AngleToOutside)
         {
-            double num = 9999.0;
+            double angle = 9999.0;
             if (f.T == 2)
             {
                 if (isSamePP(p, GetPoLEn(f)))
                 {
-                    num = f.A;
+                    angle = f.A;
                 }
                 else if (isSamePP(p, GetPoLSt(f)))
                 {
-                    num = f.A + 180.0;
+                    angle = f.A + 180.0;
                 }
             }
             else if (f.T == 3)
             {
                 if (isSamePP(p, GetPoCEn(f)))
                 {
-                    num = GetAngPP(GetPoCCtr(f), GetPoCEn(f)) + 90.0;
+                    angle = GetAngPP(GetPoCCtr(f), GetPoCEn(f)) + 90.0;
                 }
                 else if (isSamePP(p, GetPoCSt(f)))
                 {
-                    num = GetAngPP(GetPoCCtr(f), GetPoCSt(f)) - 90.0;
+                    angle = GetAngPP(GetPoCCtr(f), GetPoCSt(f)) - 90.0;
                 }
-                if (num < minValue)
+                if (angle < minValue)
                 {
-                    num += 360.0;
+                    angle += 360.0;
                 }
-                if (num > 359.99999999)
+                if (angle > 359.99999999)
                 {
-                    num -= 360.0;
+                    angle -= 360.0;
                 }
             }
             if (!AngleToOutside)
             {
-                num += 180.0;
-                if (num > 359.99999999)
+                angle += 180.0;
+                if (angle > 359.99999999)
                 {
-                    num -= 360.0;
+                    angle -= 360.0;
                 }
             }
-            return num;
+            return angle;
         }
 
         private double GetAngleDifference(double a, double b)
         {
-            double num = Math.Abs(a - b);
-            if (num > 180.0)
+            double difference = Math.Abs(a - b);
+            if (difference > 180.0)
             {
-                num -= 360.0;
+                difference -= 360.0;
             }
-            return Math.Abs(num);
+            return Math.Abs(difference);
         }
 
         private string getScaleBar()
         {
-            double num = 54.857142857142854 * dScale / DrawPara.Magnitude;
-            double[] array = new double[22]
+            double minBarLength = 54.857142857142854 * dScale / DrawPara.Magnitude;
+            double[] steps = new double[22]
             {
                 0.001, 0.002, 0.005, 0.01, 0.02, 0.05, 0.1, 0.2, 0.5, 1.0,
                 2.0, 5.0, 10.0, 20.0, 50.0, 100.0, 200.0, 500.0, 1000.0, 2000.0,
                 5000.0, 10000.0
             };
-            double num2 = 1.0;
-            for (int i = 0; i < array.Length; i++)
+            double barLength = 1.0;
+            for (int i = 0; i < steps.Length; i++)
             {
-                if (array[i] > num)
+                if (steps[i] > minBarLength)
                 {
-                    num2 = array[i];
+                    barLength = steps[i];
                     break;
                 }
             }
-            double num4 = 0.5714285714285714 * dScale / DrawPara.Magnitude;
-            for (int i = 0; i < array.Length; i++)
+            double minUnit = 0.5714285714285714 * dScale / DrawPara.Magnitude;
+            for (int i = 0; i < steps.Length; i++)
             {
-                if (array[i] > num4)
+                if (steps[i] > minUnit)
                 {
-                    minDisoUnit = array[i];
+                    minDisoUnit = steps[i];
                     break;
                 }
             }
-            Figure figure = ConvFormToRealf(base.Width - (int)(217.14285714285714 * dScale), base.Height - (int)(68.57142857142857 * dScale), false);
-            Figure figure2 = new Figure
+            Figure barStart = ConvFormToRealf(base.Width - (int)(217.14285714285714 * dScale), base.Height - (int)(68.57142857142857 * dScale), false);
+            Figure bar = new Figure
             {
                 T = 2,
-                X = figure.X,
-                Y = figure.Y,
-                R = num2,
+                X = barStart.X,
+                Y = barStart.Y,
+                R = barLength,
                 A = 0.0
             };
-            Figure figure3 = new Figure();
-            CopyFig(figure2, figure3);
-            figure3.A = 90.0;
-            figure3.R = num / 8.0;
-            Figure liPP = GetLiPP(GetPoLEn(figure2), GetPoLSt(figure2));
-            liPP.A = 90.0;
-            liPP.R = num / 8.0;
+            Figure startTick = new Figure();
+            CopyFig(bar, startTick);
+            startTick.A = 90.0;
+            startTick.R = minBarLength / 8.0;
+            Figure endTick = GetLiPP(GetPoLEn(bar), GetPoLSt(bar));
+            endTick.A = 90.0;
+            endTick.R = minBarLength / 8.0;
             ScaleBar.Clear();
-            ScaleBar.Add(figure2);
-            ScaleBar.Add(figure3);
-            ScaleBar.Add(liPP);
-            return num2 + " mm";
+            ScaleBar.Add(bar);
+            ScaleBar.Add(startTick);
+            ScaleBar.Add(endTick);
+            return barLength + " mm";
         }
 
         private Figure Fcopy(Figure f)
