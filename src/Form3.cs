@@ -778,7 +778,7 @@ namespace koutenII_V1
 
         private void Form3_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (check13.Checked == true)
+            if (check13.Checked && !usemateMem)
             {
                 Form1.Form1Instance.layer[1] = true;
                 Form1.Form1Instance.layer[2] = false;

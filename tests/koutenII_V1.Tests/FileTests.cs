@@ -383,6 +383,23 @@ namespace koutenII_V1.Tests
         }
 
         [Fact]
+        public void Layers_StayAsChosenAfterTheSettingsDialog()
+        {
+            using (var app = new App())
+            {
+                ((bool[])app.Get("chkBox"))[13] = true;
+                var click = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
+                app.Call("p4_MouseClick", app.F, click);
+                When("Form3", f => ((Button)App.Get(f, "button1")).PerformClick());
+                app.Mode("panelSetting");
+                app.Call("p13_MouseClick", app.F, click);
+                app.Figs().Clear();
+                Line(app, 0, 0, 40, 0);
+                Assert.Equal(2, App.Get(app.Figs()[0], "Layer"));
+            }
+        }
+
+        [Fact]
         public void Exit_AsksWhenUnsaved()
         {
             using (var app = new App())
