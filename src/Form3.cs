@@ -84,7 +84,7 @@ namespace koutenII_V1
         private void Form3_Load(object sender, EventArgs e)
         {
             float t1 = this.CreateGraphics().DpiX;
-            dScale = ((float)t1 /96) / 1.75f;
+            dScale = (t1 /96) / 1.75f;
 
             refrectDataChange();
 
@@ -778,7 +778,7 @@ namespace koutenII_V1
 
         private void Form3_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (check13.Checked == true)
+            if (check13.Checked && !usemateMem)
             {
                 Form1.Form1Instance.layer[1] = true;
                 Form1.Form1Instance.layer[2] = false;

@@ -136,6 +136,33 @@ namespace koutenII_V1.Tests
         }
 
         [Fact]
+        public void Open_LeavesNoFigureOfTheDrawingBeforeSelected()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            File.WriteAllText(dir + ".txt", "  Kouten Keisan II v1.0.0\r\nF, T3, X100, Y100, R3, A0, B360, G0, D0, L1\r\n");
+            try
+            {
+                using (var app = new App())
+                {
+                    app.Figs().Clear();
+                    Line(app, 0, 0, 40, 0);
+                    app.Mode("panelSelect");
+                    app.ClickAt(20, 0);
+                    app.Set("AutoSaveFilePath", dir);
+                    app.Call("LoadDataFromFile", false);
+                    app.Mode("panelMove");
+                    app.ClickAt(0, 0);
+                    app.ClickAt(0, 10);
+                    Assert.Equal(new[] { "3 100 100 3 0 360" }, app.Descs());
+                }
+            }
+            finally
+            {
+                File.Delete(dir + ".txt");
+            }
+        }
+
+        [Fact]
         public void Save_ThatFails_LeavesTheDrawingUnsaved()
         {
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
@@ -153,6 +180,28 @@ namespace koutenII_V1.Tests
             finally
             {
                 Directory.Delete(dir + ".txt");
+            }
+        }
+
+        [Fact]
+        public void Autosave_BeforeTheSettingsFolderExists()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            try
+            {
+                using (var app = new App())
+                {
+                    Line(app, 0, 0, 40, 20);
+                    app.Set("PRMSaveDirectory", dir);
+                    app.Set("AutoSaveFilePath", Path.Combine(dir, "Autosave"));
+                    app.Call("timer4_Tick", app.F, EventArgs.Empty);
+                    Assert.Contains("F, T2", File.ReadAllText(Path.Combine(dir, "Autosave.txt")));
+                    Assert.True((bool)app.Get("DataSaveOK"));
+                }
+            }
+            finally
+            {
+                if (Directory.Exists(dir)) Directory.Delete(dir, true);
             }
         }
 
@@ -264,6 +313,21 @@ namespace koutenII_V1.Tests
         }
 
         [Fact]
+        public void Line_LengthAndAngleTypedRightAfterTheStartClick()
+        {
+            using (var app = new App())
+            {
+                app.Figs().Clear();
+                app.Mode("panelLine");
+                app.ClickAt(0, 0);
+                app.Type("tLL", "25");
+                app.Type("tLA", "30");
+                app.ClickAt(10, 10);
+                Assert.Equal(new[] { "2 0 0 25 30 0" }, app.Descs());
+            }
+        }
+
+        [Fact]
         public void LoadPRM_NeedsHeader_LoadData_ReadsFAndDAfterHeader()
         {
             File.WriteAllText(App.Home("PrmSave.dat"), "allowance, 0.0, 99.0\r\n");
@@ -315,6 +379,23 @@ namespace koutenII_V1.Tests
                 Assert.Empty(app.Figs("FigSelectList"));
                 app.ClickAt(20, 20);
                 Assert.Single(app.Figs("FigSelectList"));
+            }
+        }
+
+        [Fact]
+        public void Layers_StayAsChosenAfterTheSettingsDialog()
+        {
+            using (var app = new App())
+            {
+                ((bool[])app.Get("chkBox"))[13] = true;
+                var click = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
+                app.Call("p4_MouseClick", app.F, click);
+                When("Form3", f => ((Button)App.Get(f, "button1")).PerformClick());
+                app.Mode("panelSetting");
+                app.Call("p13_MouseClick", app.F, click);
+                app.Figs().Clear();
+                Line(app, 0, 0, 40, 0);
+                Assert.Equal(2, App.Get(app.Figs()[0], "Layer"));
             }
         }
 
