@@ -715,6 +715,7 @@ namespace koutenII_V1
                         if (!IsSameFigure(fOld, fNow) && fNow.T == 2)
                         {
                             FigPreviewList.Clear();
+                            noShowFigureList.Clear();
 
                             Figure F1 = FigSelectList[0];
                             Figure P1 = PointSelectList[0];
@@ -753,6 +754,7 @@ namespace koutenII_V1
                         else if ((FigSelectList[0] != figureOnMouse) && (figureOnMouse.T == 3) && (figureOnMouse.B < 359.99999999))
                         {
                             FigPreviewList.Clear();
+                            noShowFigureList.Clear();
 
                             Figure F1 = FigSelectList[0];
                             Figure P1 = PointSelectList[0];
@@ -785,6 +787,7 @@ namespace koutenII_V1
                         if ((FigSelectList[0] != figureOnMouse) && (figureOnMouse.T == 2) && FigSelectList[0].B < 359.99999999)
                         {
                             FigPreviewList.Clear();
+                            noShowFigureList.Clear();
 
                             Figure F1 = FigSelectList[0];
                             Figure P1 = PointSelectList[0];
@@ -805,6 +808,7 @@ namespace koutenII_V1
                         if ((FigSelectList[0] != figureOnMouse) && (figureOnMouse.T == 3) && figureOnMouse.B < 359.99999999 && FigSelectList[0].B < 359.99999999)
                         {
                             FigPreviewList.Clear();
+                            noShowFigureList.Clear();
 
                             Figure F1 = FigSelectList[0];
                             Figure P1 = PointSelectList[0];
@@ -845,6 +849,7 @@ namespace koutenII_V1
                         if (FigSelectList[0] != figureOnMouse && figureOnMouse.T == 2)
                         {
                             FigPreviewList.Clear();
+                            noShowFigureList.Clear();
 
                             Figure F1 = FigSelectList[0];
                             Figure P1 = PointSelectList[0];
@@ -863,6 +868,7 @@ namespace koutenII_V1
                         else if(FigSelectList[0] != figureOnMouse && figureOnMouse.T == 3 && figureOnMouse.B < 359.99999999)
                         {
                             FigPreviewList.Clear();
+                            noShowFigureList.Clear();
 
                             Figure F1 = FigSelectList[0];
                             Figure P1 = PointSelectList[0];
@@ -897,6 +903,7 @@ namespace koutenII_V1
                         if(FigSelectList[0] != figureOnMouse && figureOnMouse.T == 2 && FigSelectList[0].B < 359.99999999)
                         {
                             FigPreviewList.Clear();
+                            noShowFigureList.Clear();
 
                             Figure F1 = FigSelectList[0];
                             Figure P1 = PointSelectList[0];
@@ -921,6 +928,7 @@ namespace koutenII_V1
                         else if(FigSelectList[0] != figureOnMouse && figureOnMouse.T == 3 && figureOnMouse.B < 359.99999999 && figureOnMouse.B < 359.99999999)
                         {
                             FigPreviewList.Clear();
+                            noShowFigureList.Clear();
 
                             Figure F1 = FigSelectList[0];
                             Figure P1 = PointSelectList[0];
@@ -961,6 +969,7 @@ namespace koutenII_V1
                         if (FigSelectList[0] != figureOnMouse && figureOnMouse.T == 2)
                         {
                             FigPreviewList.Clear();
+                            noShowFigureList.Clear();
 
                             Figure F1 = FigSelectList[0];
                             Figure P1 = PointSelectList[0];
@@ -990,6 +999,7 @@ namespace koutenII_V1
                         else if (FigSelectList[0] != figureOnMouse && (figureOnMouse.T == 3) && figureOnMouse.B < 359.99999999)
                         {
                             FigPreviewList.Clear();
+                            noShowFigureList.Clear();
 
                             Figure F1 = FigSelectList[0];
                             Figure P1 = PointSelectList[0];
@@ -1023,6 +1033,7 @@ namespace koutenII_V1
                         if ((FigSelectList[0] != figureOnMouse) && (figureOnMouse.T == 2) && FigSelectList[0].B < 359.99999999)
                         {
                             FigPreviewList.Clear();
+                            noShowFigureList.Clear();
 
                             Figure F1 = FigSelectList[0];
                             Figure P1 = PointSelectList[0];
@@ -1046,6 +1057,7 @@ namespace koutenII_V1
                         if (FigSelectList[0] != figureOnMouse && (figureOnMouse.T == 3) && FigSelectList[0].B < 359.99999999 && figureOnMouse.B < 359.99999999)
                         {
                             FigPreviewList.Clear();
+                            noShowFigureList.Clear();
 
                             Figure F1 = FigSelectList[0];
                             Figure P1 = PointSelectList[0];

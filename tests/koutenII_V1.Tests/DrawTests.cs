@@ -142,6 +142,18 @@ namespace koutenII_V1.Tests
                 app.ClickAt(4, 0);
                 Assert.Equal(new[] { "3 0 0 10 0 90", "3 14 0 10 100 100" }, app.Descs());
             }
+            using (var app = New())
+            {
+                Clicks(app, "panelLine", 0, 0, 40, 0);
+                Clicks(app, "panelLine", 40, 0, 40, 30);
+                Clicks(app, "panelLine", 40, 0, 60, 20);
+                app.Mode("panelChamfer");
+                app.Type("tCC", "5");
+                app.ClickAt(20, 0);
+                app.MoveTo(50, 10);
+                app.ClickAt(40, 15);
+                Assert.Equal(new[] { "2 40 0 28.2843 45 0", "2 0 0 35 0 0", "2 40 5 25 90 0", "2 35 0 7.0711 45 0" }, app.Descs());
+            }
         }
 
         [Fact]
