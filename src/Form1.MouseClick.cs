@@ -691,8 +691,7 @@ namespace koutenII_V1
                                     }
                                     foreach (var fig1 in FigPreviewList)
                                     {
-                                        fig1.Layer = 1;
-                                        FigureList.Add(fig1);
+                                        ChkAndStoreFigG(fig1, fig1.G);
                                     }
                                 }
                             }

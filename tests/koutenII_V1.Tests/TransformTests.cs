@@ -113,6 +113,22 @@ namespace koutenII_V1.Tests
                 var expected = from x in new[] { 0, 30, 60 } from y in new[] { 0, 40 } select "2 " + x + " " + y + " 20 0 0";
                 Assert.Equal(expected.OrderBy(s => s, StringComparer.Ordinal), app.Descs().OrderBy(s => s, StringComparer.Ordinal));
             }
+            using (var app = Drawing())
+            {
+                app.Call("p2_MouseClick", app.F, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                app.Call("ChkAndStoreFig", Line());
+                app.Set("DataSaveOK", true);
+                Select(app, 10, 0);
+                app.Mode("panelCopy");
+                app.Type("tXMulti", "2");
+                app.Type("tXPitch", "30");
+                app.Type("tYMulti", "1");
+                app.Type("tYPitch", "40");
+                app.ClickAt(100, 100);
+                Assert.Equal(new[] { "2 0 0 20 0 0", "2 30 0 20 0 0" }, app.Descs());
+                Assert.Equal(new object[] { 3, 3 }, app.Figs().Cast<object>().Select(f => App.Get(f, "Layer")));
+                Assert.False((bool)app.Get("DataSaveOK"));
+            }
         }
 
         [Fact]
