@@ -943,6 +943,7 @@ namespace koutenII_V1
                 foreach (Figure figSelect in FigSelectList)
                 {
                     FigureList.Remove(figSelect);
+                    DataSaveOK = false;
                 }
                 FigPreviewList.Clear();
                 FigSelectList.Clear();
