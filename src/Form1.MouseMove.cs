@@ -411,10 +411,10 @@ namespace koutenII_V1
 
 
                         int Fcount = 0;
-                        Figure fL1 = new Figure();
-                        Figure fL2 = new Figure();
-                        Figure fC1 = new Figure();
-                        Figure fC2 = new Figure();
+                        Figure fCircle1 = new Figure();
+                        Figure fLine1 = new Figure();
+                        Figure fLine2 = new Figure();
+                        Figure fCircle2 = new Figure();
 
                         double minD1 = double.MaxValue;
                         double minD2 = double.MaxValue;
@@ -445,13 +445,13 @@ namespace koutenII_V1
                                 {
                                     minD2m = minD2;
                                     minD2 = ln1;
-                                    fC1 = fL2;
-                                    fL2 = FigureList[Fcount - 1];
+                                    fLine2 = fLine1;
+                                    fLine1 = FigureList[Fcount - 1];
                                 }
                                 else if (ln1 < minD2m)
                                 {
                                     minD2m = ln1;
-                                    fC1 = FigureList[Fcount - 1];
+                                    fLine2 = FigureList[Fcount - 1];
                                 }
                             }
                             else if (fig.T == 3)
@@ -466,13 +466,13 @@ namespace koutenII_V1
                                     {
                                         minD1m = minD1;
                                         minD1 = Dc;
-                                        fC2 = fL1;
-                                        fL1 = FigureList[Fcount - 1];
+                                        fCircle2 = fCircle1;
+                                        fCircle1 = FigureList[Fcount - 1];
                                     }
                                     else if (Dc < minD1m)
                                     {
                                         minD1m = Dc;
-                                        fC2 = FigureList[Fcount - 1];
+                                        fCircle2 = FigureList[Fcount - 1];
                                     }
 
                                 }
@@ -483,23 +483,23 @@ namespace koutenII_V1
 
                         if (minD2 < minD && minD2m < minD)//minDとは自分ないで決めた適当なクリック誤差です。要は、帰りから２つの要素を近くにとらえた時
                         {
-                            figLi1 = GetOfsLi(fL2, pMouse, FtCR.V);
-                            figLi2 = GetOfsLi(fC1, pMouse, FtCR.V);
+                            figLi1 = GetOfsLi(fLine1, pMouse, FtCR.V);
+                            figLi2 = GetOfsLi(fLine2, pMouse, FtCR.V);
 
                             f2 = GetPoLL(figLi2, figLi1, true);
                             if (f2.Count > 0)
                             {
                                 figT = f2[0];
 
-                                ConnectFig.Add(GetPoOnLi(figT, fL2));
-                                ConnectFig.Add(GetPoOnLi(figT, fC1));
+                                ConnectFig.Add(GetPoOnLi(figT, fLine1));
+                                ConnectFig.Add(GetPoOnLi(figT, fLine2));
                             }
 
                         }
                         else if (minD1 < minD && minD1m < minD)
                         {
-                            figCi1 = GetOfsCi(fL1, pMouse, FtCR.V);
-                            figCi2 = GetOfsCi(fC2, pMouse, FtCR.V);
+                            figCi1 = GetOfsCi(fCircle1, pMouse, FtCR.V);
+                            figCi2 = GetOfsCi(fCircle2, pMouse, FtCR.V);
 
                             f2 = GetPoCC(figCi1, figCi2);
                             if (f2.Count == 2)
@@ -518,16 +518,16 @@ namespace koutenII_V1
                                 figT = f2[0];
                             }
 
-                            ConnectFig.Add(GetPoOnCi(figT, fL1));
-                            ConnectFig.Add(GetPoOnCi(figT, fC2));
+                            ConnectFig.Add(GetPoOnCi(figT, fCircle1));
+                            ConnectFig.Add(GetPoOnCi(figT, fCircle2));
 
 
 
                         }
                         else if (minD2 < minD && minD1 < minD)
                         {
-                            figLi1 = GetOfsLi(fL2, pMouse, FtCR.V);
-                            figCi1 = GetOfsCi(fL1, pMouse, FtCR.V);
+                            figLi1 = GetOfsLi(fLine1, pMouse, FtCR.V);
+                            figCi1 = GetOfsCi(fCircle1, pMouse, FtCR.V);
 
                             f2 = GetPoLC(figLi1, figCi1, true);
                             if (f2.Count == 2)
@@ -546,25 +546,25 @@ namespace koutenII_V1
                                 figT = f2[0];
                             }
 
-                            ConnectFig.Add(GetPoOnCi(figT, fL1));
-                            ConnectFig.Add(GetPoOnLi(figT, fL2));
+                            ConnectFig.Add(GetPoOnCi(figT, fCircle1));
+                            ConnectFig.Add(GetPoOnLi(figT, fLine1));
 
                         }
                         else if (minD2 < minD)
                         {
-                            figLi1 = GetOfsLi(fL2, pMouse, FtCR.V);
+                            figLi1 = GetOfsLi(fLine1, pMouse, FtCR.V);
 
 
                             figT = GetPoOnLi(pMouse, figLi1);
-                            ConnectFig.Add(GetPoOnLi(figT, fL2));
+                            ConnectFig.Add(GetPoOnLi(figT, fLine1));
                         }
                         else if (minD1 < minD)
                         {
 
-                            figCi1 = GetOfsCi(fL1, pMouse, FtCR.V);
+                            figCi1 = GetOfsCi(fCircle1, pMouse, FtCR.V);
 
                             figT = GetPoOnCi(pMouse, figCi1);
-                            ConnectFig.Add(GetPoOnCi(figT, fL1));
+                            ConnectFig.Add(GetPoOnCi(figT, fCircle1));
 
                         }
 
