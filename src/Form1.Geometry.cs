@@ -341,7 +341,6 @@ namespace koutenII_V1
         }
         private void FitFigArea()
         {
-            List<Figure> fp = new List<Figure>();
             double max_x = double.MinValue, min_x = double.MaxValue, max_y = double.MinValue, min_y = double.MaxValue;
             foreach (Figure fi in FigureList)
             {
@@ -502,7 +501,6 @@ namespace koutenII_V1
         private List<Figure> GetFigPo(Figure f1)
         {
             List<Figure> ret = new List<Figure>();
-            ret.Clear();
             if (f1.T == 2)
             {
                 Figure ps = new Figure { T = 1, D = 0, X = f1.X, Y = f1.Y, G = 1 };

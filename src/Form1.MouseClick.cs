@@ -775,8 +775,6 @@ namespace koutenII_V1
                         {
                             FigureList.Remove(fig);
                         }
-                        List<Figure> list0 = new List<Figure>();
-                        CopyFigList(FigSelectList, list0);
                         if (FtRMulti.S && FtRPitch.S)
                         {
                             for (int n = 0; n < FtRMulti.V; n++)
@@ -800,7 +798,6 @@ namespace koutenII_V1
                                         temp1.T = fig.T;
                                         temp1.R = fig.R;
                                         temp1.B = fig.B;
-                                        temp1.G = fig.G;
                                         Figure tmpfig = RotatePoint(GetPoCCtr(fig), pMouse, n * FtRPitch.V);
                                         double tmpA = GetNrmAng(fig.A + n * FtRPitch.V);
                                         temp1.X = tmpfig.X;

@@ -104,7 +104,6 @@ namespace koutenII_V1
                 if (NearPoint > 0)
                 {
                     pOnMouse = PoOnSelectedFig[NearPoint - 1];
-                    CopyFig(pOnMouse, pOnMouse);
                     pOnMouse.A = 1;
 
                     if (PointShow[Drawmode] != 1)
@@ -302,10 +301,7 @@ namespace koutenII_V1
                                 //ハイライトに候補点表示がなく、NearPointが点の時(線を垂線で描く)
                                 if (pMouseT.G == 8 & pointT.G == 1)
                                 {
-                                    Figure compPoint1 = C_1P;
-                                    Figure figureOnMouse1 = figureOnMouse;
-
-                                    Figure comp = GetlineTantoCC(pointT, compPoint1, pMouseT, figureOnMouse1);
+                                    Figure comp = GetlineTantoCC(pointT, C_1P, pMouseT, figureOnMouse);
 
                                     CopyFig(comp, liP);
 
@@ -1221,10 +1217,6 @@ namespace koutenII_V1
             {
                 if (DrawStatus == PLC100)
                 {
-                    Figure fml = new Figure();
-                    fml.T = 2;
-                    fml.A = 0;
-
                     Figure f2 = GetLiPPA(D_1P, pMouse, 15, CrossLine);
                     if (f2.G == 7 | f2.G == 6 | f2.G == 9 | f2.G == 11 | f2.G == 10 | f2.G == 12)
                     {

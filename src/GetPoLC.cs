@@ -16,7 +16,6 @@ namespace koutenII_V1
         List<Figure> GetPoLC(Figure l0, Figure c0, bool real)
         {
             List<Figure> rtnVal = new List<Figure>();
-            rtnVal.Clear();
             Figure dist = GetDistPL(GetPoCCtr(c0), l0, false);
             if (dist.X > -minValue && dist.X < l0.R + minValue && Math.Abs(dist.Y - c0.R) < minValue)
             {
