@@ -189,11 +189,11 @@ namespace koutenII_V1
                             {
                                 FigureList.Remove(marge[1]);
                                 ChkAndStoreFig(marge[0]);
-                                NcLastPoint = GetPoLEn(marge[0]);
+                                NcLastPoint = GetPoLEn(line1);
                             }
                             else
                             {
-                                NcLastPoint = GetPoLEn(marge[2]);
+                                NcLastPoint = GetPoLEn(line1);
                                 ChkAndStoreFig(marge[2]);
                             }
                         }

@@ -39,6 +39,13 @@ namespace koutenII_V1.Tests
                 app.Type("tLA", "30");
                 app.Mode("panelMeasure");
                 Assert.Equal("30.000", app.Ctl<TextBox>("tLA").Text);
+                app.Figs().Clear();
+                var options = (bool[])app.Get("chkBox");
+                options[1] = true;
+                Add(app, 40, 0, 20);
+                Clicks(app, "panelLine", 20, 0, 40, 0, 40, 20);
+                options[1] = false;
+                Assert.Equal(new[] { "2 20 0 40 0 0", "2 40 0 20 90 0" }, app.Descs());
             }
         }
 
