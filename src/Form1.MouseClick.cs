@@ -1137,7 +1137,7 @@ namespace koutenII_V1
                 {
                     double mem = DrawPara.Magnitude;
                     Figure pMouse = ConvFormToRealf(e.X, e.Y, true);
-                    int offset = e.Delta * SystemInformation.MouseWheelScrollLines / 120;
+                    int offset = e.Delta;
                     if (chkBox[cMouseWheelReverse])
                     {
                         offset *= -1;
@@ -1192,7 +1192,7 @@ namespace koutenII_V1
                 }
                 else
                 {
-                    if ((e.Delta * SystemInformation.MouseWheelScrollLines / 120) > 0)
+                    if (e.Delta > 0)
                     {
                         PrintLine -= 1;
                     }

@@ -175,6 +175,12 @@ namespace koutenII_V1.Tests
                 p = app.Get("DrawPara");
                 Assert.Equal(index - 1, App.Get(p, "MagIndex"));
                 Assert.Equal(at, app.Pixel(40, 20));
+                app.Call("Form1_MouseWheel", app.F, new MouseEventArgs(MouseButtons.None, 0, at.X, at.Y, 30));
+                Assert.Equal(index - 2, App.Get(app.Get("DrawPara"), "MagIndex"));
+                app.Set("Drawmode", 23);
+                app.Call("Form1_MouseWheel", app.F, new MouseEventArgs(MouseButtons.None, 0, 100, 100, 30));
+                app.Set("Drawmode", 25);
+                Assert.Equal(-1, app.Get("PrintLine"));
             }
         }
 
