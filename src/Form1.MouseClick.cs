@@ -620,6 +620,7 @@ namespace koutenII_V1
                             {
                                 FigureList.Add(fig0);
                             }
+                            DataSaveOK = false;
                         }
                         DrawPara.CenterX -= D_1P.X;
                         DrawPara.CenterY -= D_1P.Y;
