@@ -282,6 +282,7 @@ namespace koutenII_V1
                     {
                         figure.G = newGroupNum;
                     }
+                    DataSaveOK = false;
                 }
             }
             if (sameGroup && FigSelectList.Count > 1)
@@ -298,6 +299,7 @@ namespace koutenII_V1
                     {
                         figure.G = 0;
                     }
+                    DataSaveOK = false;
                 }
             }
         }

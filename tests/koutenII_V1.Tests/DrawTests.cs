@@ -224,7 +224,9 @@ namespace koutenII_V1.Tests
                 app.ClickAt(10, 0);
                 app.ClickAt(10, 20);
                 App.Answer(DialogResult.OK);
+                app.Set("DataSaveOK", true);
                 app.Mode("panelGroup");
+                Assert.False((bool)app.Get("DataSaveOK"));
                 var figs = app.Figs();
                 int g = (int)App.Get(figs[0], "G");
                 Assert.NotEqual(0, g);
@@ -232,7 +234,9 @@ namespace koutenII_V1.Tests
                 app.ClickAt(10, 0);
                 Assert.Equal(2, sel.Count);
                 App.Answer(DialogResult.OK);
+                app.Set("DataSaveOK", true);
                 app.Mode("panelGroup");
+                Assert.False((bool)app.Get("DataSaveOK"));
                 Assert.Equal(0, App.Get(figs[0], "G"));
                 Assert.Equal(0, App.Get(figs[1], "G"));
 
