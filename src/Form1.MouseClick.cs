@@ -491,6 +491,7 @@ namespace koutenII_V1
                         Figure figBase = figureOnMouse;
                         Figure figTrim = FigCandList[0];
                         FigureList.Remove(figureOnMouse);
+                        DataSaveOK = false;
                         if (figBase.T == tLine)
                         {
                             if (GetPoLSt(figBase) != GetPoLSt(figTrim))

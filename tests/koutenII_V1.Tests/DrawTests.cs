@@ -172,6 +172,11 @@ namespace koutenII_V1.Tests
                 Clicks(app, "panelLine", 30, -20, 30, 20);
                 Clicks(app, "panelTrim", 45, 0);
                 Assert.Equal(new[] { "2 30 -20 40 90 0", "2 0 0 30 0 0" }, app.Descs());
+                app.Call("ChkAndStoreFig", App.NewFig(3, 100, 0, 10, 0, 360));
+                app.Set("DataSaveOK", true);
+                app.ClickAt(110, 0);
+                Assert.Equal(new[] { "2 30 -20 40 90 0", "2 0 0 30 0 0" }, app.Descs());
+                Assert.False((bool)app.Get("DataSaveOK"));
             }
         }
 
