@@ -282,6 +282,7 @@ namespace koutenII_V1
                     {
                         figure.G = newGroupNum;
                     }
+                    DataSaveOK = false;
                 }
             }
             if (sameGroup && FigSelectList.Count > 1)
@@ -298,6 +299,7 @@ namespace koutenII_V1
                     {
                         figure.G = 0;
                     }
+                    DataSaveOK = false;
                 }
             }
         }
@@ -943,6 +945,7 @@ namespace koutenII_V1
                 foreach (Figure figSelect in FigSelectList)
                 {
                     FigureList.Remove(figSelect);
+                    DataSaveOK = false;
                 }
                 FigPreviewList.Clear();
                 FigSelectList.Clear();

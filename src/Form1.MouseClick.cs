@@ -189,11 +189,11 @@ namespace koutenII_V1
                             {
                                 FigureList.Remove(marge[1]);
                                 ChkAndStoreFig(marge[0]);
-                                NcLastPoint = GetPoLEn(marge[0]);
+                                NcLastPoint = GetPoLEn(line1);
                             }
                             else
                             {
-                                NcLastPoint = GetPoLEn(marge[2]);
+                                NcLastPoint = GetPoLEn(line1);
                                 ChkAndStoreFig(marge[2]);
                             }
                         }
@@ -491,6 +491,7 @@ namespace koutenII_V1
                         Figure figBase = figureOnMouse;
                         Figure figTrim = FigCandList[0];
                         FigureList.Remove(figureOnMouse);
+                        DataSaveOK = false;
                         if (figBase.T == tLine)
                         {
                             if (GetPoLSt(figBase) != GetPoLSt(figTrim))
@@ -620,6 +621,7 @@ namespace koutenII_V1
                             {
                                 FigureList.Add(fig0);
                             }
+                            DataSaveOK = false;
                         }
                         DrawPara.CenterX -= D_1P.X;
                         DrawPara.CenterY -= D_1P.Y;
@@ -691,8 +693,7 @@ namespace koutenII_V1
                                     }
                                     foreach (var fig1 in FigPreviewList)
                                     {
-                                        fig1.Layer = 1;
-                                        FigureList.Add(fig1);
+                                        ChkAndStoreFigG(fig1, fig1.G);
                                     }
                                 }
                             }
@@ -776,8 +777,6 @@ namespace koutenII_V1
                         {
                             FigureList.Remove(fig);
                         }
-                        List<Figure> list0 = new List<Figure>();
-                        CopyFigList(FigSelectList, list0);
                         if (FtRMulti.S && FtRPitch.S)
                         {
                             for (int n = 0; n < FtRMulti.V; n++)
@@ -801,7 +800,6 @@ namespace koutenII_V1
                                         temp1.T = fig.T;
                                         temp1.R = fig.R;
                                         temp1.B = fig.B;
-                                        temp1.G = fig.G;
                                         Figure tmpfig = RotatePoint(GetPoCCtr(fig), pMouse, n * FtRPitch.V);
                                         double tmpA = GetNrmAng(fig.A + n * FtRPitch.V);
                                         temp1.X = tmpfig.X;
@@ -1141,7 +1139,7 @@ namespace koutenII_V1
                 {
                     double mem = DrawPara.Magnitude;
                     Figure pMouse = ConvFormToRealf(e.X, e.Y, true);
-                    int offset = e.Delta * SystemInformation.MouseWheelScrollLines / 120;
+                    int offset = e.Delta;
                     if (chkBox[cMouseWheelReverse])
                     {
                         offset *= -1;
@@ -1196,7 +1194,7 @@ namespace koutenII_V1
                 }
                 else
                 {
-                    if ((e.Delta * SystemInformation.MouseWheelScrollLines / 120) > 0)
+                    if (e.Delta > 0)
                     {
                         PrintLine -= 1;
                     }

@@ -104,7 +104,6 @@ namespace koutenII_V1
                 if (NearPoint > 0)
                 {
                     pOnMouse = PoOnSelectedFig[NearPoint - 1];
-                    CopyFig(pOnMouse, pOnMouse);
                     pOnMouse.A = 1;
 
                     if (PointShow[Drawmode] != 1)
@@ -302,10 +301,7 @@ namespace koutenII_V1
                                 //ハイライトに候補点表示がなく、NearPointが点の時(線を垂線で描く)
                                 if (pMouseT.G == 8 & pointT.G == 1)
                                 {
-                                    Figure compPoint1 = C_1P;
-                                    Figure figureOnMouse1 = figureOnMouse;
-
-                                    Figure comp = GetlineTantoCC(pointT, compPoint1, pMouseT, figureOnMouse1);
+                                    Figure comp = GetlineTantoCC(pointT, C_1P, pMouseT, figureOnMouse);
 
                                     CopyFig(comp, liP);
 
@@ -411,10 +407,10 @@ namespace koutenII_V1
 
 
                         int Fcount = 0;
-                        Figure fL1 = new Figure();
-                        Figure fL2 = new Figure();
-                        Figure fC1 = new Figure();
-                        Figure fC2 = new Figure();
+                        Figure fCircle1 = new Figure();
+                        Figure fLine1 = new Figure();
+                        Figure fLine2 = new Figure();
+                        Figure fCircle2 = new Figure();
 
                         double minD1 = double.MaxValue;
                         double minD2 = double.MaxValue;
@@ -445,13 +441,13 @@ namespace koutenII_V1
                                 {
                                     minD2m = minD2;
                                     minD2 = ln1;
-                                    fC1 = fL2;
-                                    fL2 = FigureList[Fcount - 1];
+                                    fLine2 = fLine1;
+                                    fLine1 = FigureList[Fcount - 1];
                                 }
                                 else if (ln1 < minD2m)
                                 {
                                     minD2m = ln1;
-                                    fC1 = FigureList[Fcount - 1];
+                                    fLine2 = FigureList[Fcount - 1];
                                 }
                             }
                             else if (fig.T == 3)
@@ -466,13 +462,13 @@ namespace koutenII_V1
                                     {
                                         minD1m = minD1;
                                         minD1 = Dc;
-                                        fC2 = fL1;
-                                        fL1 = FigureList[Fcount - 1];
+                                        fCircle2 = fCircle1;
+                                        fCircle1 = FigureList[Fcount - 1];
                                     }
                                     else if (Dc < minD1m)
                                     {
                                         minD1m = Dc;
-                                        fC2 = FigureList[Fcount - 1];
+                                        fCircle2 = FigureList[Fcount - 1];
                                     }
 
                                 }
@@ -483,23 +479,23 @@ namespace koutenII_V1
 
                         if (minD2 < minD && minD2m < minD)//minDとは自分ないで決めた適当なクリック誤差です。要は、帰りから２つの要素を近くにとらえた時
                         {
-                            figLi1 = GetOfsLi(fL2, pMouse, FtCR.V);
-                            figLi2 = GetOfsLi(fC1, pMouse, FtCR.V);
+                            figLi1 = GetOfsLi(fLine1, pMouse, FtCR.V);
+                            figLi2 = GetOfsLi(fLine2, pMouse, FtCR.V);
 
                             f2 = GetPoLL(figLi2, figLi1, true);
                             if (f2.Count > 0)
                             {
                                 figT = f2[0];
 
-                                ConnectFig.Add(GetPoOnLi(figT, fL2));
-                                ConnectFig.Add(GetPoOnLi(figT, fC1));
+                                ConnectFig.Add(GetPoOnLi(figT, fLine1));
+                                ConnectFig.Add(GetPoOnLi(figT, fLine2));
                             }
 
                         }
                         else if (minD1 < minD && minD1m < minD)
                         {
-                            figCi1 = GetOfsCi(fL1, pMouse, FtCR.V);
-                            figCi2 = GetOfsCi(fC2, pMouse, FtCR.V);
+                            figCi1 = GetOfsCi(fCircle1, pMouse, FtCR.V);
+                            figCi2 = GetOfsCi(fCircle2, pMouse, FtCR.V);
 
                             f2 = GetPoCC(figCi1, figCi2);
                             if (f2.Count == 2)
@@ -518,16 +514,16 @@ namespace koutenII_V1
                                 figT = f2[0];
                             }
 
-                            ConnectFig.Add(GetPoOnCi(figT, fL1));
-                            ConnectFig.Add(GetPoOnCi(figT, fC2));
+                            ConnectFig.Add(GetPoOnCi(figT, fCircle1));
+                            ConnectFig.Add(GetPoOnCi(figT, fCircle2));
 
 
 
                         }
                         else if (minD2 < minD && minD1 < minD)
                         {
-                            figLi1 = GetOfsLi(fL2, pMouse, FtCR.V);
-                            figCi1 = GetOfsCi(fL1, pMouse, FtCR.V);
+                            figLi1 = GetOfsLi(fLine1, pMouse, FtCR.V);
+                            figCi1 = GetOfsCi(fCircle1, pMouse, FtCR.V);
 
                             f2 = GetPoLC(figLi1, figCi1, true);
                             if (f2.Count == 2)
@@ -546,25 +542,25 @@ namespace koutenII_V1
                                 figT = f2[0];
                             }
 
-                            ConnectFig.Add(GetPoOnCi(figT, fL1));
-                            ConnectFig.Add(GetPoOnLi(figT, fL2));
+                            ConnectFig.Add(GetPoOnCi(figT, fCircle1));
+                            ConnectFig.Add(GetPoOnLi(figT, fLine1));
 
                         }
                         else if (minD2 < minD)
                         {
-                            figLi1 = GetOfsLi(fL2, pMouse, FtCR.V);
+                            figLi1 = GetOfsLi(fLine1, pMouse, FtCR.V);
 
 
                             figT = GetPoOnLi(pMouse, figLi1);
-                            ConnectFig.Add(GetPoOnLi(figT, fL2));
+                            ConnectFig.Add(GetPoOnLi(figT, fLine1));
                         }
                         else if (minD1 < minD)
                         {
 
-                            figCi1 = GetOfsCi(fL1, pMouse, FtCR.V);
+                            figCi1 = GetOfsCi(fCircle1, pMouse, FtCR.V);
 
                             figT = GetPoOnCi(pMouse, figCi1);
-                            ConnectFig.Add(GetPoOnCi(figT, fL1));
+                            ConnectFig.Add(GetPoOnCi(figT, fCircle1));
 
                         }
 
@@ -715,6 +711,7 @@ namespace koutenII_V1
                         if (!IsSameFigure(fOld, fNow) && fNow.T == 2)
                         {
                             FigPreviewList.Clear();
+                            noShowFigureList.Clear();
 
                             Figure F1 = FigSelectList[0];
                             Figure P1 = PointSelectList[0];
@@ -753,6 +750,7 @@ namespace koutenII_V1
                         else if ((FigSelectList[0] != figureOnMouse) && (figureOnMouse.T == 3) && (figureOnMouse.B < 359.99999999))
                         {
                             FigPreviewList.Clear();
+                            noShowFigureList.Clear();
 
                             Figure F1 = FigSelectList[0];
                             Figure P1 = PointSelectList[0];
@@ -785,6 +783,7 @@ namespace koutenII_V1
                         if ((FigSelectList[0] != figureOnMouse) && (figureOnMouse.T == 2) && FigSelectList[0].B < 359.99999999)
                         {
                             FigPreviewList.Clear();
+                            noShowFigureList.Clear();
 
                             Figure F1 = FigSelectList[0];
                             Figure P1 = PointSelectList[0];
@@ -805,6 +804,7 @@ namespace koutenII_V1
                         if ((FigSelectList[0] != figureOnMouse) && (figureOnMouse.T == 3) && figureOnMouse.B < 359.99999999 && FigSelectList[0].B < 359.99999999)
                         {
                             FigPreviewList.Clear();
+                            noShowFigureList.Clear();
 
                             Figure F1 = FigSelectList[0];
                             Figure P1 = PointSelectList[0];
@@ -845,6 +845,7 @@ namespace koutenII_V1
                         if (FigSelectList[0] != figureOnMouse && figureOnMouse.T == 2)
                         {
                             FigPreviewList.Clear();
+                            noShowFigureList.Clear();
 
                             Figure F1 = FigSelectList[0];
                             Figure P1 = PointSelectList[0];
@@ -863,6 +864,7 @@ namespace koutenII_V1
                         else if(FigSelectList[0] != figureOnMouse && figureOnMouse.T == 3 && figureOnMouse.B < 359.99999999)
                         {
                             FigPreviewList.Clear();
+                            noShowFigureList.Clear();
 
                             Figure F1 = FigSelectList[0];
                             Figure P1 = PointSelectList[0];
@@ -897,6 +899,7 @@ namespace koutenII_V1
                         if(FigSelectList[0] != figureOnMouse && figureOnMouse.T == 2 && FigSelectList[0].B < 359.99999999)
                         {
                             FigPreviewList.Clear();
+                            noShowFigureList.Clear();
 
                             Figure F1 = FigSelectList[0];
                             Figure P1 = PointSelectList[0];
@@ -921,6 +924,7 @@ namespace koutenII_V1
                         else if(FigSelectList[0] != figureOnMouse && figureOnMouse.T == 3 && figureOnMouse.B < 359.99999999 && figureOnMouse.B < 359.99999999)
                         {
                             FigPreviewList.Clear();
+                            noShowFigureList.Clear();
 
                             Figure F1 = FigSelectList[0];
                             Figure P1 = PointSelectList[0];
@@ -961,6 +965,7 @@ namespace koutenII_V1
                         if (FigSelectList[0] != figureOnMouse && figureOnMouse.T == 2)
                         {
                             FigPreviewList.Clear();
+                            noShowFigureList.Clear();
 
                             Figure F1 = FigSelectList[0];
                             Figure P1 = PointSelectList[0];
@@ -990,6 +995,7 @@ namespace koutenII_V1
                         else if (FigSelectList[0] != figureOnMouse && (figureOnMouse.T == 3) && figureOnMouse.B < 359.99999999)
                         {
                             FigPreviewList.Clear();
+                            noShowFigureList.Clear();
 
                             Figure F1 = FigSelectList[0];
                             Figure P1 = PointSelectList[0];
@@ -1023,6 +1029,7 @@ namespace koutenII_V1
                         if ((FigSelectList[0] != figureOnMouse) && (figureOnMouse.T == 2) && FigSelectList[0].B < 359.99999999)
                         {
                             FigPreviewList.Clear();
+                            noShowFigureList.Clear();
 
                             Figure F1 = FigSelectList[0];
                             Figure P1 = PointSelectList[0];
@@ -1046,6 +1053,7 @@ namespace koutenII_V1
                         if (FigSelectList[0] != figureOnMouse && (figureOnMouse.T == 3) && FigSelectList[0].B < 359.99999999 && figureOnMouse.B < 359.99999999)
                         {
                             FigPreviewList.Clear();
+                            noShowFigureList.Clear();
 
                             Figure F1 = FigSelectList[0];
                             Figure P1 = PointSelectList[0];
@@ -1209,10 +1217,6 @@ namespace koutenII_V1
             {
                 if (DrawStatus == PLC100)
                 {
-                    Figure fml = new Figure();
-                    fml.T = 2;
-                    fml.A = 0;
-
                     Figure f2 = GetLiPPA(D_1P, pMouse, 15, CrossLine);
                     if (f2.G == 7 | f2.G == 6 | f2.G == 9 | f2.G == 11 | f2.G == 10 | f2.G == 12)
                     {

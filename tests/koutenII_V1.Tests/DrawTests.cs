@@ -39,6 +39,13 @@ namespace koutenII_V1.Tests
                 app.Type("tLA", "30");
                 app.Mode("panelMeasure");
                 Assert.Equal("30.000", app.Ctl<TextBox>("tLA").Text);
+                app.Figs().Clear();
+                var options = (bool[])app.Get("chkBox");
+                options[1] = true;
+                Add(app, 40, 0, 20);
+                Clicks(app, "panelLine", 20, 0, 40, 0, 40, 20);
+                options[1] = false;
+                Assert.Equal(new[] { "2 20 0 40 0 0", "2 40 0 20 90 0" }, app.Descs());
             }
         }
 
@@ -142,6 +149,18 @@ namespace koutenII_V1.Tests
                 app.ClickAt(4, 0);
                 Assert.Equal(new[] { "3 0 0 10 0 90", "3 14 0 10 100 100" }, app.Descs());
             }
+            using (var app = New())
+            {
+                Clicks(app, "panelLine", 0, 0, 40, 0);
+                Clicks(app, "panelLine", 40, 0, 40, 30);
+                Clicks(app, "panelLine", 40, 0, 60, 20);
+                app.Mode("panelChamfer");
+                app.Type("tCC", "5");
+                app.ClickAt(20, 0);
+                app.MoveTo(50, 10);
+                app.ClickAt(40, 15);
+                Assert.Equal(new[] { "2 40 0 28.2843 45 0", "2 0 0 35 0 0", "2 40 5 25 90 0", "2 35 0 7.0711 45 0" }, app.Descs());
+            }
         }
 
         [Fact]
@@ -153,6 +172,11 @@ namespace koutenII_V1.Tests
                 Clicks(app, "panelLine", 30, -20, 30, 20);
                 Clicks(app, "panelTrim", 45, 0);
                 Assert.Equal(new[] { "2 30 -20 40 90 0", "2 0 0 30 0 0" }, app.Descs());
+                app.Call("ChkAndStoreFig", App.NewFig(3, 100, 0, 10, 0, 360));
+                app.Set("DataSaveOK", true);
+                app.ClickAt(110, 0);
+                Assert.Equal(new[] { "2 30 -20 40 90 0", "2 0 0 30 0 0" }, app.Descs());
+                Assert.False((bool)app.Get("DataSaveOK"));
             }
         }
 
@@ -205,7 +229,9 @@ namespace koutenII_V1.Tests
                 app.ClickAt(10, 0);
                 app.ClickAt(10, 20);
                 App.Answer(DialogResult.OK);
+                app.Set("DataSaveOK", true);
                 app.Mode("panelGroup");
+                Assert.False((bool)app.Get("DataSaveOK"));
                 var figs = app.Figs();
                 int g = (int)App.Get(figs[0], "G");
                 Assert.NotEqual(0, g);
@@ -213,13 +239,17 @@ namespace koutenII_V1.Tests
                 app.ClickAt(10, 0);
                 Assert.Equal(2, sel.Count);
                 App.Answer(DialogResult.OK);
+                app.Set("DataSaveOK", true);
                 app.Mode("panelGroup");
+                Assert.False((bool)app.Get("DataSaveOK"));
                 Assert.Equal(0, App.Get(figs[0], "G"));
                 Assert.Equal(0, App.Get(figs[1], "G"));
 
                 app.ClickAt(10, 20);
+                app.Set("DataSaveOK", true);
                 app.Call("Form1_KeyDown", app.F, new KeyEventArgs(Keys.Delete));
                 Assert.Equal(new[] { "2 0 0 50 0 0" }, app.Descs());
+                Assert.False((bool)app.Get("DataSaveOK"));
 
                 app.Call("ChkAndStoreFig", App.NewFig(2, 0, 50, 70.7107, 315));
                 app.ClickAt(20, 60);

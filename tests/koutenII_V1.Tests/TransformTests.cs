@@ -113,6 +113,22 @@ namespace koutenII_V1.Tests
                 var expected = from x in new[] { 0, 30, 60 } from y in new[] { 0, 40 } select "2 " + x + " " + y + " 20 0 0";
                 Assert.Equal(expected.OrderBy(s => s, StringComparer.Ordinal), app.Descs().OrderBy(s => s, StringComparer.Ordinal));
             }
+            using (var app = Drawing())
+            {
+                app.Call("p2_MouseClick", app.F, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                app.Call("ChkAndStoreFig", Line());
+                app.Set("DataSaveOK", true);
+                Select(app, 10, 0);
+                app.Mode("panelCopy");
+                app.Type("tXMulti", "2");
+                app.Type("tXPitch", "30");
+                app.Type("tYMulti", "1");
+                app.Type("tYPitch", "40");
+                app.ClickAt(100, 100);
+                Assert.Equal(new[] { "2 0 0 20 0 0", "2 30 0 20 0 0" }, app.Descs());
+                Assert.Equal(new object[] { 3, 3 }, app.Figs().Cast<object>().Select(f => App.Get(f, "Layer")));
+                Assert.False((bool)app.Get("DataSaveOK"));
+            }
         }
 
         [Fact]
@@ -138,6 +154,7 @@ namespace koutenII_V1.Tests
                 app.ClickAt(20, 0);
                 Assert.Equal(new[] { "2 -20 0 20 0 0", "3 20 20 10 0 360" }, app.Descs());
                 Assert.Equal(25, app.Get("Drawmode"));
+                Assert.False((bool)app.Get("DataSaveOK"));
             }
         }
 
@@ -159,6 +176,12 @@ namespace koutenII_V1.Tests
                 p = app.Get("DrawPara");
                 Assert.Equal(index - 1, App.Get(p, "MagIndex"));
                 Assert.Equal(at, app.Pixel(40, 20));
+                app.Call("Form1_MouseWheel", app.F, new MouseEventArgs(MouseButtons.None, 0, at.X, at.Y, 30));
+                Assert.Equal(index - 2, App.Get(app.Get("DrawPara"), "MagIndex"));
+                app.Set("Drawmode", 23);
+                app.Call("Form1_MouseWheel", app.F, new MouseEventArgs(MouseButtons.None, 0, 100, 100, 30));
+                app.Set("Drawmode", 25);
+                Assert.Equal(-1, app.Get("PrintLine"));
             }
         }
 
