@@ -1108,6 +1108,7 @@ namespace koutenII_V1
             foreach (Figure figure in FigSelectList)
             {
                 FigureList.Remove(figure);
+                DataSaveOK = false;
             }
             FigSelectList.Clear();
             PointSelectList.Clear();

@@ -72,8 +72,10 @@ namespace koutenII_V1.Tests
                 Menu(app, "選択取消");
                 Assert.Empty(app.Figs("FigSelectList"));
                 app.ClickAt(20, 0);
+                app.Set("DataSaveOK", true);
                 Menu(app, "選択削除");
                 Assert.Single(app.Figs());
+                Assert.False((bool)app.Get("DataSaveOK"));
 
                 Menu(app, "新規作成");
                 Assert.Empty(app.Figs());
