@@ -110,8 +110,11 @@ namespace koutenII_V1
             LoadDataFromFile(false);
             ScaleBarS = getScaleBar();
 
-            timer4.Interval = (int)(numSet[6] * 1000 * 60);
-            timer4.Enabled = true;
+            if (numSet[6] > 0)
+            {
+                timer4.Interval = (int)(numSet[6] * 1000 * 60);
+                timer4.Enabled = true;
+            }
         }
 
         private void Form1_Paint(object sender, PaintEventArgs e)

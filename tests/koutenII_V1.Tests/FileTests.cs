@@ -258,6 +258,20 @@ namespace koutenII_V1.Tests
                 Assert.Equal(3f, ((float[])app.Get("PenSize"))[1]);
                 Assert.Equal(120000, ((Timer)app.Get("timer4")).Interval);
             }
+            using (var app = new App())
+            {
+                ((double[])app.Get("numSet"))[6] = 0;
+                app.F.Close();
+            }
+            Exception thrown = null;
+            System.Threading.ThreadExceptionEventHandler h = (s, e) => thrown = e.Exception;
+            Application.ThreadException += h;
+            using (var app = new App())
+            {
+                Application.ThreadException -= h;
+                Assert.Null(thrown);
+                Assert.False(((Timer)app.Get("timer4")).Enabled);
+            }
         }
 
         [Fact]
