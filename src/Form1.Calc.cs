@@ -37,12 +37,12 @@ namespace koutenII_V1
                     if( i- (PrintPage - 1) *(43 * 2) < 43)
                     {
                         if( i < LineCount )
-                            g.DrawString(LineStr[i], new Font("ＭＳ　明朝", 11), Brushes.Black, 80, 90 + (i - (PrintPage - 1) * (43 * 2)) * dNcPGM);
+                            g.DrawString(LineStr[i], new Font("ＭＳ　明朝", 11), Brushes.Black, 80, 90 + (i - (PrintPage - 1) * (43 * 2)) * 23);
                     }
                     else 
                     {
                         if( i < LineCount )
-                            g.DrawString(LineStr[i], new Font("ＭＳ　明朝", 11), Brushes.Black, 450, 90 + (i - (PrintPage - 1) * (43 * 2) - 43) * dNcPGM);
+                            g.DrawString(LineStr[i], new Font("ＭＳ　明朝", 11), Brushes.Black, 450, 90 + (i - (PrintPage - 1) * (43 * 2) - 43) * 23);
                     }
                 }
             }
@@ -71,12 +71,12 @@ namespace koutenII_V1
                     if (i - (PrintPage - 1) * (43 * 2) < 43)
                     {
                         if (i < LineCount)
-                            g.DrawString(LineStr[i], new Font("ＭＳ　明朝", 11), Brushes.Black, 80, 90 + (i - (PrintPage - 1) * (43 * 2)) * dNcPGM);
+                            g.DrawString(LineStr[i], new Font("ＭＳ　明朝", 11), Brushes.Black, 80, 90 + (i - (PrintPage - 1) * (43 * 2)) * 23);
                     }
                     else
                     {
                         if (i < LineCount)
-                            g.DrawString(LineStr[i], new Font("ＭＳ　明朝", 11), Brushes.Black, 450, 90 + (i - (PrintPage - 1) * (43 * 2) - 43) * dNcPGM);
+                            g.DrawString(LineStr[i], new Font("ＭＳ　明朝", 11), Brushes.Black, 450, 90 + (i - (PrintPage - 1) * (43 * 2) - 43) * 23);
                     }
                 }
             }
