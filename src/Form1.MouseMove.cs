@@ -921,7 +921,7 @@ namespace koutenII_V1
                             }
                             
                         }
-                        else if(FigSelectList[0] != figureOnMouse && figureOnMouse.T == 3 && figureOnMouse.B < 359.99999999 && figureOnMouse.B < 359.99999999)
+                        else if(FigSelectList[0] != figureOnMouse && figureOnMouse.T == 3 && figureOnMouse.B < 359.99999999 && FigSelectList[0].B < 359.99999999)
                         {
                             FigPreviewList.Clear();
                             noShowFigureList.Clear();

@@ -161,6 +161,16 @@ namespace koutenII_V1.Tests
                 app.ClickAt(40, 15);
                 Assert.Equal(new[] { "2 40 0 28.2843 45 0", "2 0 0 35 0 0", "2 40 5 25 90 0", "2 35 0 7.0711 45 0" }, app.Descs());
             }
+            using (var app = New())
+            {
+                app.Call("ChkAndStoreFig", App.NewFig(3, 0, 0, 20, 0, 360));
+                app.Call("ChkAndStoreFig", App.NewFig(3, 25, 0, 20, 150, 150));
+                app.Mode("panelFillet");
+                app.Type("tRF", "3");
+                app.ClickAt(0, -20);
+                app.ClickAt(25, -20);
+                Assert.Equal(new[] { "3 0 0 20 0 360", "3 25 0 20 150 150" }, app.Descs());
+            }
         }
 
         [Fact]
