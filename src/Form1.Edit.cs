@@ -723,6 +723,7 @@ namespace koutenII_V1
             {
                 return FigAry;
             }
+            if (ffa.Count == 2 && GetDistPP(P2, ffa[0]) > GetDistPP(P2, ffa[1])) { ffa.Reverse(); }
             L1 = GetLiMod(L1, P1, ffa[0]);
             Figure O = GetOfsLi(L1, P2, fillet);
             Figure C = GetOfsCi(C2, P1, fillet);

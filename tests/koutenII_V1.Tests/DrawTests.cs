@@ -171,6 +171,16 @@ namespace koutenII_V1.Tests
                 app.ClickAt(25, -20);
                 Assert.Equal(new[] { "3 0 0 20 0 360", "3 25 0 20 150 150" }, app.Descs());
             }
+            using (var app = New())
+            {
+                Add(app, -30, 10, 60);
+                app.Call("ChkAndStoreFig", App.NewFig(3, 0, 0, 20, 0, 180));
+                app.Mode("panelFillet");
+                app.Type("tRF", "3");
+                app.ClickAt(10, 10);
+                app.ClickAt(19.3185, 5.1764);
+                Assert.Equal(new[] { "2 -30 10 45.4919 0 0", "3 0 0 20 0 24.3157", "3 15.4919 7 3 24.3157 65.6843" }, app.Descs());
+            }
         }
 
         [Fact]
