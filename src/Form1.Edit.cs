@@ -418,6 +418,7 @@ namespace koutenII_V1
                 if (lineL[i] != null)
                 {
                     double d = Math.Abs(lineI.A - lineL[i].A);
+                    if (d > 180) { d = 360 - d; }
                     if (d < mind)
                     {
                         mind = d;

@@ -47,6 +47,13 @@ namespace koutenII_V1.Tests
                 options[1] = false;
                 Assert.Equal(new[] { "2 20 0 40 0 0", "2 40 0 20 90 0" }, app.Descs());
             }
+            using (var app = New())
+            {
+                app.Call("ChkAndStoreFig", App.NewFig(3, 0, 0, 10, 0, 360));
+                app.Call("ChkAndStoreFig", App.NewFig(3, 40, 0, 10, 0, 360));
+                Clicks(app, "panelLine", 1.7365, -9.8481, 40, -10);
+                Assert.Equal("2 0 -10 40 0 0", App.Desc(app.Figs()[2]));
+            }
         }
 
         [Fact]
