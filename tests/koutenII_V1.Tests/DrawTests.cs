@@ -47,6 +47,13 @@ namespace koutenII_V1.Tests
                 options[1] = false;
                 Assert.Equal(new[] { "2 20 0 40 0 0", "2 40 0 20 90 0" }, app.Descs());
             }
+            using (var app = New())
+            {
+                app.Call("ChkAndStoreFig", App.NewFig(3, 0, 0, 10, 0, 360));
+                app.Call("ChkAndStoreFig", App.NewFig(3, 40, 0, 10, 0, 360));
+                Clicks(app, "panelLine", 1.7365, -9.8481, 40, -10);
+                Assert.Equal("2 0 -10 40 0 0", App.Desc(app.Figs()[2]));
+            }
         }
 
         [Fact]
@@ -160,6 +167,26 @@ namespace koutenII_V1.Tests
                 app.MoveTo(50, 10);
                 app.ClickAt(40, 15);
                 Assert.Equal(new[] { "2 40 0 28.2843 45 0", "2 0 0 35 0 0", "2 40 5 25 90 0", "2 35 0 7.0711 45 0" }, app.Descs());
+            }
+            using (var app = New())
+            {
+                app.Call("ChkAndStoreFig", App.NewFig(3, 0, 0, 20, 0, 360));
+                app.Call("ChkAndStoreFig", App.NewFig(3, 25, 0, 20, 150, 150));
+                app.Mode("panelFillet");
+                app.Type("tRF", "3");
+                app.ClickAt(0, -20);
+                app.ClickAt(25, -20);
+                Assert.Equal(new[] { "3 0 0 20 0 360", "3 25 0 20 150 150" }, app.Descs());
+            }
+            using (var app = New())
+            {
+                Add(app, -30, 10, 60);
+                app.Call("ChkAndStoreFig", App.NewFig(3, 0, 0, 20, 0, 180));
+                app.Mode("panelFillet");
+                app.Type("tRF", "3");
+                app.ClickAt(10, 10);
+                app.ClickAt(19.3185, 5.1764);
+                Assert.Equal(new[] { "2 -30 10 45.4919 0 0", "3 0 0 20 0 24.3157", "3 15.4919 7 3 24.3157 65.6843" }, app.Descs());
             }
         }
 
