@@ -345,6 +345,10 @@ namespace koutenII_V1
                         else
                         {
                             Figure circle = GetCiPP(D_1P, pMouse);
+                            if (FtCR.S)
+                            {
+                                circle.R = FtCR.V;
+                            }
                             ChkAndStoreFig(circle);
                             PushFigureList();
                             timer2.Enabled = true;

@@ -95,6 +95,11 @@ namespace koutenII_V1.Tests
                 app.Type("tCR", "5");
                 app.ClickAt(14.6, -1.6);
                 Assert.Equal("3 14.8782 -1.9077 5 0 360", App.Desc(app.Figs()[2]));
+                app.Figs().Clear();
+                app.ClickAt(-10, 10);
+                app.Type("tCR", "15");
+                app.ClickAt(0, 0);
+                Assert.Equal(new[] { "3 -10 10 15 0 360" }, app.Descs());
             }
         }
 
