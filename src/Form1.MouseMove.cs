@@ -402,11 +402,8 @@ namespace koutenII_V1
                     if (FtCR.S)
                     {
                         Figure figMaxCenRd = new Figure();
-                        figMaxCenRd.X = pMouse.X + FtCR.V;
-                        figMaxCenRd.Y = pMouse.Y;
 
 
-                        int Fcount = 0;
                         Figure fCircle1 = new Figure();
                         Figure fLine1 = new Figure();
                         Figure fLine2 = new Figure();
@@ -428,8 +425,6 @@ namespace koutenII_V1
 
                         foreach (Figure fig in FigureList)
                         {
-                            Fcount++;
-
                             if (fig.T == 2)
                             {
                                 Figure fpM1F = GetOfsLi(fig, pMouse, FtCR.V);
@@ -442,12 +437,12 @@ namespace koutenII_V1
                                     minD2m = minD2;
                                     minD2 = ln1;
                                     fLine2 = fLine1;
-                                    fLine1 = FigureList[Fcount - 1];
+                                    fLine1 = fig;
                                 }
                                 else if (ln1 < minD2m)
                                 {
                                     minD2m = ln1;
-                                    fLine2 = FigureList[Fcount - 1];
+                                    fLine2 = fig;
                                 }
                             }
                             else if (fig.T == 3)
@@ -463,12 +458,12 @@ namespace koutenII_V1
                                         minD1m = minD1;
                                         minD1 = Dc;
                                         fCircle2 = fCircle1;
-                                        fCircle1 = FigureList[Fcount - 1];
+                                        fCircle1 = fig;
                                     }
                                     else if (Dc < minD1m)
                                     {
                                         minD1m = Dc;
-                                        fCircle2 = FigureList[Fcount - 1];
+                                        fCircle2 = fig;
                                     }
 
                                 }
