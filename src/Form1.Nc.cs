@@ -663,7 +663,7 @@ namespace koutenII_V1
             if (F1.T == 2)
             {
                 Figure PL = GetPoOnLi(pMouse, F1);
-                int Ls = (int)(GetDistPP(GetPoLSt(F1), PL) * 100000);
+                int Ls = Math.Min(Math.Max((int)(GetDistPP(GetPoLSt(F1), PL) * 100000), 2), (int)(F1.R * 100000) - 2);
                 GetPoNearest(pMouse, F1, PoOnSelectedFig, false);
                 int Ln = 0;
                 foreach (Figure p in PoOnSelectedFig)
@@ -683,7 +683,7 @@ namespace koutenII_V1
                 if (A1 < 0) { A1 = A1 + 360; }
                 if (IsAngInCi(PCi.A, F1))
                 {
-                    int ALi = (int)(A1 * 100000);
+                    int ALi = Math.Min(Math.Max((int)(A1 * 100000), 2), (int)(F1.B * 100000) - 2);
                     GetPoNearest(pMouse, F1, PoOnSelectedFig, false);
                     int LPo = 0;
                     foreach (Figure p in PoOnSelectedFig)

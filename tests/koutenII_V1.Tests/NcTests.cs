@@ -80,6 +80,18 @@ namespace koutenII_V1.Tests
                 Assert.Equal(1, app.Get("cutOperation"));
                 Assert.Equal(Program(Contour), Clicks(app, -20, -20, 10, 0, 40, 10, 30, 30, 0, 20, -20, -20, -20, -20));
             }
+            // A corner rounded by an arc, the arc and the lines picked close to their ends.
+            using (var app = NcApp("bSingle_Click"))
+            {
+                app.Figs().Clear();
+                foreach (object f in new[] { App.NewFig(2, 0, 0, 40, 0), App.NewFig(2, 40, 0, 20, 90), App.NewFig(3, 30, 20, 10, 0, 90), App.NewFig(2, 30, 30, 30, 180), App.NewFig(2, 0, 30, 30, 270) })
+                {
+                    App.SetOn(f, "Layer", 1);
+                    app.Figs().Add(f);
+                }
+                string[] rounded = { "G41 G01 X40.0 Y0.0 D01 F100", "X0.0 Y0.0", "X0.0 Y30.0", "X30.0 Y30.0", "G02 X40.0 Y20.0 R10.0", "G01 X40.0 Y0.0", "G40 X-20.0 Y-20.0" };
+                Assert.Equal(Program(rounded), Clicks(app, -20, -20, 39.7, 0.1, 0, 20, 20, 30, 30.4, 30.1, 40, 10, -20, -20, -20, -20));
+            }
         }
 
         [Fact]
