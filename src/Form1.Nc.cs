@@ -157,7 +157,7 @@ namespace koutenII_V1
             S = S + s + Environment.NewLine;
 
             s = "allowance";
-            for (int i = 0; i < 10; i++) { s = s + ", " + numSet[i].ToString("0.0"); }
+            for (int i = 0; i < 10; i++) { s = s + ", " + numSet[i].ToString("0.0##"); }
             S = S + s + Environment.NewLine;
 
             s = "colors";

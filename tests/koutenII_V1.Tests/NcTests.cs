@@ -214,6 +214,25 @@ namespace koutenII_V1.Tests
                 app.ClickAt(8.8, 3.2);
                 Assert.Equal(new[] { "2 0 3 9 0 0" }, app.Descs());
             }
+            // The pitch is kept in the settings file as it was typed.
+            try
+            {
+                using (var app = new App())
+                {
+                    ((double[])app.Get("numSet"))[4] = 0.25;
+                    app.F.Close();
+                }
+                using (var app = new App())
+                {
+                    Assert.Equal(0.25, ((double[])app.Get("numSet"))[4]);
+                }
+            }
+            finally
+            {
+                File.Delete(App.Home("NcPRM.dat"));
+                File.Delete(App.Home("PrmSave.dat"));
+                File.Delete(App.Home("Autosave.txt"));
+            }
         }
 
         [Fact]
