@@ -240,7 +240,7 @@ namespace koutenII_V1
                                 for (int i = 1; i < cos.Length; i++) {; }
                                 break;
                             case ("Extention"):
-                                for (int i = 1; i < cos.Length; i++) { NcProgramEXT = cos[1].Trim(); }
+                                NcProgramEXT = cos[1].Trim();
                                 break;
                             case ("FormPos"):
                                 Top = Int32.Parse(cos[1]);
@@ -569,10 +569,8 @@ namespace koutenII_V1
                 }
                 else
                 {
-                    Figure FStart = new Figure();
+                    Figure FStart = TPMem.LastPo;
                     Figure FLast = new Figure();
-                    if (TPMem.CutPath) { FStart = TPMem.LastPo; }  //‘O‰ñpN‚É‚ ‚è
-                    else { FStart = TPMem.LastPo; }
                     if (NcData.Count > Ln)  //“Á”ÉŠ|‚©‚­‚È‚è•s—v‚ÈG00ˆÚ“®–hŽ~
                     {
                         if (NcData[Ln].CutPath == true)

@@ -220,9 +220,6 @@ namespace koutenII_V1
                         NcDataTmp.Add(tmpNCdata_1);
 
                         tmpLastNCdatapoint = StP;
-
-                        //Create connection path.
-                        ArrFigList = GetArrowFigure(tmpNCdata_1.SelFig, "G01", false);
                     }
 
                     //Create editing path.
@@ -441,7 +438,6 @@ namespace koutenII_V1
 
                     tmpNCdataA.sG01 = "G00";
                     tmpNCdataA.sG41 = "G41";
-                    tmpNCdataA.CutPath = false;
                     tmpNCdataA.toolDia = fNC.cToolD;
 
                     NcDataAuto.Add(tmpNCdataA);
