@@ -360,17 +360,17 @@ namespace koutenII_V1
             string sG1 = "";         //‰ñ“]•ûŒü
             bool b_F = false;       //ƒtƒB[ƒhƒŒ[ƒg
             bool b_D = false;
-            bool b_G42R = false;
+            bool b_G41 = false;
             foreach (ToolPath item in NcData)
             {
                 string sG11 = "";
                 if (item.sG01.Trim() != sG1) { sG11 = " " + item.sG01.Trim(); }           //ˆÙ‚È‚éƒO‰ñ“],ˆÙ‚È‚é‚µ
                 sG1 = item.sG01.Trim();
-                string sG42 = "";
-                if (b_G42R == false) { sG42 = P.sG41; }                                     //•â³£G42
+                string sG41 = "";
+                if (b_G41 == false) { sG41 = P.sG41; }                                     //•â³£G42
                 string sD01 = "";
                 if (b_D == false) { sD01 = P.sD01; }    //•â³”Ô†D01H01
-                if (sG42 == "") { sD01 = ""; }                     //•â³ŽQÆî•ñ
+                if (sG41 == "") { sD01 = ""; }                     //•â³ŽQÆî•ñ
                 string sF = "";                                            //‘¬“xF
                 if (b_F == false) { sF = P.sFCode; }
                 Ls++;
@@ -452,7 +452,7 @@ namespace koutenII_V1
                             C1.B = 360;
                             FigSelectList.Add(C1);
                             Ls = 0;
-                            b_G42R = false;
+                            b_G41 = false;
                             b_D = false;
                         }
                         else
@@ -471,7 +471,7 @@ namespace koutenII_V1
                             C1.B = 360;
                             FigSelectList.Add(C1);
                             Ls = 0;
-                            b_G42R = false;
+                            b_G41 = false;
                             b_D = false;
                         }
 
@@ -487,9 +487,9 @@ namespace koutenII_V1
                                 else if (item.SelFig.B > 179.99999999) { sR_ = " R" + NCString(-item.SelFig.R); }
                                 else { sR_ = " R" + NCString(item.SelFig.R); }
                             }
-                            S = S + (sG42 + sG11 + " X" + NCString(item.LastPo.X) + " Y" + NCString(item.LastPo.Y) + sR_ + sD01 + sF).Trim() + Environment.NewLine;
+                            S = S + (sG41 + sG11 + " X" + NCString(item.LastPo.X) + " Y" + NCString(item.LastPo.Y) + sR_ + sD01 + sF).Trim() + Environment.NewLine;
                             b_F = true;
-                            b_G42R = true;
+                            b_G41 = true;
                         }
                         else
                         {
@@ -497,9 +497,9 @@ namespace koutenII_V1
                             {
                                 if (NcData[Ls].CutPath)
                                 {
-                                    S = S + (sG42 + sG11 + " X" + NCString(item.LastPo.X) + " Y" + NCString(item.LastPo.Y) + sD01 + sF).Trim() + Environment.NewLine;
+                                    S = S + (sG41 + sG11 + " X" + NCString(item.LastPo.X) + " Y" + NCString(item.LastPo.Y) + sD01 + sF).Trim() + Environment.NewLine;
                                     b_F = true;
-                                    b_G42R = true;
+                                    b_G41 = true;
                                 }
                                 else
                                 {
@@ -507,7 +507,7 @@ namespace koutenII_V1
                                     {
                                         S = S + ("G40" + sG11 + " X" + NCString(item.LastPo.X) + " Y" + NCString(item.LastPo.Y) + sF).Trim() + Environment.NewLine;
                                         b_F = true;
-                                        b_G42R = false;
+                                        b_G41 = false;
                                     }
                                     else
                                     {
