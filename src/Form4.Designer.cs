@@ -43,7 +43,7 @@ namespace koutenII_V1
             this.comZpos2 = new System.Windows.Forms.ComboBox();
             this.label3 = new System.Windows.Forms.Label();
             this.buInitializePPRM = new System.Windows.Forms.Button();
-            this.button2 = new System.Windows.Forms.Button();
+            this.buNcDataClear = new System.Windows.Forms.Button();
             this.comQ20 = new System.Windows.Forms.ComboBox();
             this.comP200 = new System.Windows.Forms.ComboBox();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
@@ -670,17 +670,17 @@ namespace koutenII_V1
             this.buInitializePPRM.UseVisualStyleBackColor = true;
             this.buInitializePPRM.Click += new System.EventHandler(this.buInitializePPRM_Click);
             // 
-            // button2
+            // buNcDataClear
             // 
-            this.button2.Font = new System.Drawing.Font("MS UI Gothic", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.button2.Location = new System.Drawing.Point(391, 224);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(78, 30);
-            this.button2.TabIndex = 60;
-            this.button2.TabStop = false;
-            this.button2.Text = "変換取消";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.buNcDataClear.Font = new System.Drawing.Font("MS UI Gothic", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.buNcDataClear.Location = new System.Drawing.Point(391, 224);
+            this.buNcDataClear.Name = "buNcDataClear";
+            this.buNcDataClear.Size = new System.Drawing.Size(78, 30);
+            this.buNcDataClear.TabIndex = 60;
+            this.buNcDataClear.TabStop = false;
+            this.buNcDataClear.Text = "変換取消";
+            this.buNcDataClear.UseVisualStyleBackColor = true;
+            this.buNcDataClear.Click += new System.EventHandler(this.buNcDataClear_Click);
             // 
             // comQ20
             // 
@@ -883,7 +883,7 @@ namespace koutenII_V1
             this.Controls.Add(this.pictureBox1);
             this.Controls.Add(this.groupBox4);
             this.Controls.Add(this.groupBox3);
-            this.Controls.Add(this.button2);
+            this.Controls.Add(this.buNcDataClear);
             this.Controls.Add(this.buInitializePPRM);
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.comComment);
@@ -934,7 +934,7 @@ namespace koutenII_V1
         private System.Windows.Forms.ComboBox comZpos2;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Button buInitializePPRM;
-        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.Button buNcDataClear;
         private System.Windows.Forms.ComboBox comT01;
         private System.Windows.Forms.ComboBox comQ20;
         private System.Windows.Forms.ComboBox comP200;

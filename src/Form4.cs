@@ -1229,7 +1229,7 @@ namespace koutenII_V1
             return n;
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void buNcDataClear_Click(object sender, EventArgs e)
         {
             Form1.Form1Instance.NcDataClear();
         }
