@@ -851,6 +851,7 @@ namespace koutenII_V1
             comD01.Text = " D 01";
             comH01.Text = " H 01";
             comM03.Text = " M 03";
+            comM08.Text = " M 08";
             comO0001.Text = " O 0001";
             comComment.Text = "COMMENT";
             comR16.Text = " Φ10";

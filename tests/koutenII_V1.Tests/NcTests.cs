@@ -269,6 +269,15 @@ namespace koutenII_V1.Tests
                     Assert.Equal(3, app.Get("cutOperation"));
                     Assert.Equal("SUS304, t10", App.Get(f, "cComment"));
                 }
+                // The initial values button shows the coolant code it sets.
+                using (var app = NcApp("bConti_Click"))
+                {
+                    object f = app.Get("fNC");
+                    ((ComboBox)App.Get(f, "comM08")).SelectedItem = " M 09";
+                    App.CallOn(f, "buInitializePPRM_Click", f, EventArgs.Empty);
+                    Assert.Equal(8, App.Get(f, "cM08"));
+                    Assert.Equal(" M 08", ((ComboBox)App.Get(f, "comM08")).Text);
+                }
             }
             finally
             {
