@@ -157,7 +157,7 @@ namespace koutenII_V1
             S = S + s + Environment.NewLine;
 
             s = "allowance";
-            for (int i = 0; i < 10; i++) { s = s + ", " + numSet[i].ToString("0.0"); }
+            for (int i = 0; i < 10; i++) { s = s + ", " + numSet[i].ToString("0.0##"); }
             S = S + s + Environment.NewLine;
 
             s = "colors";
@@ -240,7 +240,7 @@ namespace koutenII_V1
                                 for (int i = 1; i < cos.Length; i++) {; }
                                 break;
                             case ("Extention"):
-                                for (int i = 1; i < cos.Length; i++) { NcProgramEXT = cos[1].Trim(); }
+                                NcProgramEXT = cos[1].Trim();
                                 break;
                             case ("FormPos"):
                                 Top = Int32.Parse(cos[1]);
@@ -360,17 +360,17 @@ namespace koutenII_V1
             string sG1 = "";         //‰ñ“]•ûŒü
             bool b_F = false;       //ƒtƒB[ƒhƒŒ[ƒg
             bool b_D = false;
-            bool b_G42R = false;
+            bool b_G41 = false;
             foreach (ToolPath item in NcData)
             {
                 string sG11 = "";
                 if (item.sG01.Trim() != sG1) { sG11 = " " + item.sG01.Trim(); }           //ˆÙ‚È‚éƒO‰ñ“],ˆÙ‚È‚é‚µ
                 sG1 = item.sG01.Trim();
-                string sG42 = "";
-                if (b_G42R == false) { sG42 = P.sG41; }                                     //•â³£G42
+                string sG41 = "";
+                if (b_G41 == false) { sG41 = P.sG41; }                                     //•â³£G42
                 string sD01 = "";
                 if (b_D == false) { sD01 = P.sD01; }    //•â³”Ô†D01H01
-                if (sG42 == "") { sD01 = ""; }                     //•â³ŽQÆî•ñ
+                if (sG41 == "") { sD01 = ""; }                     //•â³ŽQÆî•ñ
                 string sF = "";                                            //‘¬“xF
                 if (b_F == false) { sF = P.sFCode; }
                 Ls++;
@@ -452,7 +452,7 @@ namespace koutenII_V1
                             C1.B = 360;
                             FigSelectList.Add(C1);
                             Ls = 0;
-                            b_G42R = false;
+                            b_G41 = false;
                             b_D = false;
                         }
                         else
@@ -471,7 +471,7 @@ namespace koutenII_V1
                             C1.B = 360;
                             FigSelectList.Add(C1);
                             Ls = 0;
-                            b_G42R = false;
+                            b_G41 = false;
                             b_D = false;
                         }
 
@@ -487,9 +487,9 @@ namespace koutenII_V1
                                 else if (item.SelFig.B > 179.99999999) { sR_ = " R" + NCString(-item.SelFig.R); }
                                 else { sR_ = " R" + NCString(item.SelFig.R); }
                             }
-                            S = S + (sG42 + sG11 + " X" + NCString(item.LastPo.X) + " Y" + NCString(item.LastPo.Y) + sR_ + sD01 + sF).Trim() + Environment.NewLine;
+                            S = S + (sG41 + sG11 + " X" + NCString(item.LastPo.X) + " Y" + NCString(item.LastPo.Y) + sR_ + sD01 + sF).Trim() + Environment.NewLine;
                             b_F = true;
-                            b_G42R = true;
+                            b_G41 = true;
                         }
                         else
                         {
@@ -497,9 +497,9 @@ namespace koutenII_V1
                             {
                                 if (NcData[Ls].CutPath)
                                 {
-                                    S = S + (sG42 + sG11 + " X" + NCString(item.LastPo.X) + " Y" + NCString(item.LastPo.Y) + sD01 + sF).Trim() + Environment.NewLine;
+                                    S = S + (sG41 + sG11 + " X" + NCString(item.LastPo.X) + " Y" + NCString(item.LastPo.Y) + sD01 + sF).Trim() + Environment.NewLine;
                                     b_F = true;
-                                    b_G42R = true;
+                                    b_G41 = true;
                                 }
                                 else
                                 {
@@ -507,7 +507,7 @@ namespace koutenII_V1
                                     {
                                         S = S + ("G40" + sG11 + " X" + NCString(item.LastPo.X) + " Y" + NCString(item.LastPo.Y) + sF).Trim() + Environment.NewLine;
                                         b_F = true;
-                                        b_G42R = false;
+                                        b_G41 = false;
                                     }
                                     else
                                     {
@@ -569,10 +569,8 @@ namespace koutenII_V1
                 }
                 else
                 {
-                    Figure FStart = new Figure();
+                    Figure FStart = TPMem.LastPo;
                     Figure FLast = new Figure();
-                    if (TPMem.CutPath) { FStart = TPMem.LastPo; }  //‘O‰ñpN‚É‚ ‚è
-                    else { FStart = TPMem.LastPo; }
                     if (NcData.Count > Ln)  //“Á”ÉŠ|‚©‚­‚È‚è•s—v‚ÈG00ˆÚ“®–hŽ~
                     {
                         if (NcData[Ln].CutPath == true)
@@ -663,7 +661,7 @@ namespace koutenII_V1
             if (F1.T == 2)
             {
                 Figure PL = GetPoOnLi(pMouse, F1);
-                int Ls = (int)(GetDistPP(GetPoLSt(F1), PL) * 100000);
+                int Ls = Math.Min(Math.Max((int)(GetDistPP(GetPoLSt(F1), PL) * 100000), 2), (int)(F1.R * 100000) - 2);
                 GetPoNearest(pMouse, F1, PoOnSelectedFig, false);
                 int Ln = 0;
                 foreach (Figure p in PoOnSelectedFig)
@@ -683,7 +681,7 @@ namespace koutenII_V1
                 if (A1 < 0) { A1 = A1 + 360; }
                 if (IsAngInCi(PCi.A, F1))
                 {
-                    int ALi = (int)(A1 * 100000);
+                    int ALi = Math.Min(Math.Max((int)(A1 * 100000), 2), (int)(F1.B * 100000) - 2);
                     GetPoNearest(pMouse, F1, PoOnSelectedFig, false);
                     int LPo = 0;
                     foreach (Figure p in PoOnSelectedFig)
