@@ -1086,11 +1086,11 @@ namespace koutenII_V1
                         }
                     }
                     FigureList.Sort((Figure a, Figure b) => a.T - b.T);
-                    PushFigureList();
                 }
                 catch
                 {
                 }
+                PushFigureList();
             }
             ScaleBarS = getScaleBar();
         }

@@ -57,9 +57,13 @@ namespace koutenII_V1.Tests
         [Fact]
         public void UndoRedoDeselectNew()
         {
+            File.Delete(App.Home("Autosave.txt"));
             using (var app = new App())
             {
                 Line(app, 0, 0, 40, 0);
+                Menu(app, "編集戻る");
+                Assert.Empty(app.Figs());
+                Menu(app, "編集進む");
                 Line(app, 0, 10, 40, 10);
                 Menu(app, "編集戻る");
                 Assert.Single(app.Figs());
