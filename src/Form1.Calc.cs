@@ -336,7 +336,7 @@ namespace koutenII_V1
         }
 
 
-        private void setAPenLayer()
+        public void setAPenLayer()
         {
             APen[1].draw = layer[5];
             APen[1].active = layer[1];

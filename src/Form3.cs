@@ -772,6 +772,7 @@ namespace koutenII_V1
         private void button2_Click(object sender, EventArgs e)
         {
             Form1.Form1Instance.initialSetPRM();
+            Form1.Form1Instance.setAPenLayer();
             refrectDataChange();
         }
 

@@ -416,6 +416,17 @@ namespace koutenII_V1.Tests
                 app.Figs().Clear();
                 Line(app, 0, 0, 40, 0);
                 Assert.Equal(2, App.Get(app.Figs()[0], "Layer"));
+
+                app.Call("p2_MouseClick", app.F, click);
+                When("Form3", f =>
+                {
+                    ((Button)App.Get(f, "button2")).PerformClick();
+                    ((Button)App.Get(f, "button1")).PerformClick();
+                });
+                app.Mode("panelSetting");
+                app.Figs().Clear();
+                Line(app, 0, 0, 40, 0);
+                Assert.Equal(1, App.Get(app.Figs()[0], "Layer"));
             }
         }
 
