@@ -160,14 +160,14 @@ namespace koutenII_V1
             int[] c = new int[20];
             int[] e = new int[20];
             double[] f = new double[21];
-            const string Text1 = "p+-*/";
+            const string operators = "p+-*/";
             int p = 0;
 
             for (int r = 0; r < s.Length; r++)
             {
-                if (Text1.IndexOf(s[r]) > 0 && !(s[r] == '-' && r > 0 && Text1.IndexOf(s[r - 1]) > 0))
+                if (operators.IndexOf(s[r]) > 0 && !(s[r] == '-' && r > 0 && operators.IndexOf(s[r - 1]) > 0))
                 {
-                    c[p] = Text1.IndexOf(s[r]);
+                    c[p] = operators.IndexOf(s[r]);
                     e[p] = r;
                     if (p == 0)
                     {
