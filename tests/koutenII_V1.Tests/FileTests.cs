@@ -57,9 +57,13 @@ namespace koutenII_V1.Tests
         [Fact]
         public void UndoRedoDeselectNew()
         {
+            File.Delete(App.Home("Autosave.txt"));
             using (var app = new App())
             {
                 Line(app, 0, 0, 40, 0);
+                Menu(app, "編集戻る");
+                Assert.Empty(app.Figs());
+                Menu(app, "編集進む");
                 Line(app, 0, 10, 40, 10);
                 Menu(app, "編集戻る");
                 Assert.Single(app.Figs());
@@ -412,6 +416,17 @@ namespace koutenII_V1.Tests
                 app.Figs().Clear();
                 Line(app, 0, 0, 40, 0);
                 Assert.Equal(2, App.Get(app.Figs()[0], "Layer"));
+
+                app.Call("p2_MouseClick", app.F, click);
+                When("Form3", f =>
+                {
+                    ((Button)App.Get(f, "button2")).PerformClick();
+                    ((Button)App.Get(f, "button1")).PerformClick();
+                });
+                app.Mode("panelSetting");
+                app.Figs().Clear();
+                Line(app, 0, 0, 40, 0);
+                Assert.Equal(1, App.Get(app.Figs()[0], "Layer"));
             }
         }
 
