@@ -451,7 +451,7 @@ namespace koutenII_V1
             {
                 foreach (Figure f in fList)
                 {
-                    if (f.G == i)
+                    if (f.G == i && !nList.Contains(f))
                     {
                         f.G = nNum + j;
                         nList.Add(f);

@@ -69,6 +69,19 @@ namespace koutenII_V1.Tests
                 app.ClickAt(0, 0);
                 Assert.Equal(new[] { "2 0 0 20 90 0" }, app.Descs());
             }
+            object a = App.NewFig(2, 0, 0, 20), b = App.NewFig(2, 0, 10, 20), c = App.NewFig(2, 0, 20, 20);
+            App.SetOn(a, "G", 1); App.SetOn(b, "G", 2); App.SetOn(c, "G", 2);
+            using (var app = Drawing(a, b, c))
+            {
+                Select(app, 10, 10);
+                app.ClickAt(10, 0);
+                app.Mode("panelRotate");
+                app.Type("tRot", "90");
+                app.ClickAt(0, 0);
+                var groups = app.Figs().Cast<object>().ToLookup(f => (int)App.Get(f, "G"), f => App.Desc(f));
+                Assert.Equal(2, groups.Count);
+                Assert.Contains(groups, g => g.SequenceEqual(new[] { "2 0 0 20 90 0" }));
+            }
         }
 
         [Fact]
