@@ -288,10 +288,9 @@ namespace koutenII_V1
                         if (f.T == 3)
                         {
                             nFig.T = f.T;
-                            nFig.R = f.R; nFig.B = f.B; nFig.A = f.A;
+                            nFig.R = f.R; nFig.B = f.B;
                             nFig.G = f.G;
-                            Figure pFig = new Figure();
-                            pFig = GetPoCCtr(f);
+                            Figure pFig = GetPoCCtr(f);
                             Figure p1 = RotatePoint(pFig, PcopyCenter, i * FtRPitch.V);
                             nFig.X = p1.X;
                             nFig.Y = p1.Y;
@@ -324,8 +323,7 @@ namespace koutenII_V1
                     {
                         nFig.T = f.T;
                         nFig.R = f.R; nFig.B = f.B;
-                        Figure pFig = new Figure();
-                        pFig = GetPoCCtr(f);
+                        Figure pFig = GetPoCCtr(f);
                         Figure p1 = RotatePoint(pFig, PRotateCenter, FtRotate.V);
                         nFig.X = p1.X;
                         nFig.Y = p1.Y;

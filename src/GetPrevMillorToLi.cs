@@ -40,10 +40,9 @@ namespace koutenII_V1
 
         Figure GetPoMillorLi(Figure Ps, Figure MillorLine)
         {
-            Figure rtnVal = new Figure();
             Figure OfsLi = GetLiPP(Ps, GetPoOnLi(Ps, MillorLine));
             OfsLi.R = OfsLi.R * 2;
-            rtnVal = GetPoLEn(OfsLi);
+            Figure rtnVal = GetPoLEn(OfsLi);
             return rtnVal;
         }
     }
