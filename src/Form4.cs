@@ -889,7 +889,7 @@ namespace koutenII_V1
             cP200 = 200;
 
             //側面切削を側面連続切削に設定
-            Form1.Form1Instance.cutOperation = 0;
+            bConti_Click(bConti, EventArgs.Empty);
         }
         public void SaveNCPRM()
         {

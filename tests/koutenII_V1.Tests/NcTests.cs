@@ -274,9 +274,15 @@ namespace koutenII_V1.Tests
                 {
                     object f = app.Get("fNC");
                     ((ComboBox)App.Get(f, "comM08")).SelectedItem = " M 09";
+                    App.CallOn(f, "bHoleOpe_Click", f, EventArgs.Empty);
                     App.CallOn(f, "buInitializePPRM_Click", f, EventArgs.Empty);
                     Assert.Equal(8, App.Get(f, "cM08"));
                     Assert.Equal(" M 08", ((ComboBox)App.Get(f, "comM08")).Text);
+                    // and the cut operation it sets: side continuous, not the hole operation picked before
+                    Assert.Equal(0, app.Get("cutOperation"));
+                    Color[] colors = (Color[])app.Get("colors");
+                    Assert.Equal(colors[13], ((Button)App.Get(f, "bConti")).BackColor);
+                    Assert.Equal(colors[15], ((Button)App.Get(f, "bHoleOpe")).BackColor);
                 }
             }
             finally
