@@ -229,10 +229,10 @@ namespace koutenII_V1
                     comZfeed2.Text = " F " + cZfeed2.ToString("0");
                     break;
                 case R10:
-                    comR10.Text = " R " + cR10.ToString("0.0");
+                    comR10.Text = " R " + NCString(cR10);
                     break;
                 case Q20:
-                    comQ20.Text = " Q " + cQ20.ToString("0.0");
+                    comQ20.Text = " Q " + NCString(cQ20);
                     break;
                 case P200:
                     comP200.Text = " P " + cP200.ToString("0");
@@ -777,7 +777,7 @@ namespace koutenII_V1
                         cR10 = n;
                 }
 
-                comR10.Text = " R " + cR10.ToString("0.0");
+                comR10.Text = " R " + NCString(cR10);
                 comR10.SelectAll();
                 e.Handled = true;
             }
@@ -802,7 +802,7 @@ namespace koutenII_V1
                         cQ20 = n;
                 }
 
-                comQ20.Text = " Q " + cQ20.ToString("0.0");
+                comQ20.Text = " Q " + NCString(cQ20);
                 comQ20.SelectAll();
                 e.Handled = true;
             }

@@ -121,6 +121,14 @@ namespace koutenII_V1.Tests
                 ((ComboBox)App.Get(app.Get("fNC"), "comP200")).SelectedItem = " P 100";
                 p = Clicks(app, 0, 30);
                 Assert.Equal("G81 X10.0 Y10.0 Z-10.0 R2.0 Q1.0 P100 F100", p[5]);
+                // R and Q typed with two decimals are kept as typed.
+                object f = app.Get("fNC");
+                ((ComboBox)App.Get(f, "comR10")).Text = "1.45";
+                App.CallOn(f, "comR10_KeyPress", f, new KeyPressEventArgs('\r'));
+                ((ComboBox)App.Get(f, "comQ20")).Text = "1.45";
+                App.CallOn(f, "comQ20_KeyPress", f, new KeyPressEventArgs('\r'));
+                p = Clicks(app, 20, 30);
+                Assert.Equal("G81 X10.0 Y10.0 Z-10.0 R1.45 Q1.45 P100 F100", p[5]);
             }
         }
 
