@@ -525,6 +525,7 @@ namespace koutenII_V1
                 }
                 PaintMenu(Drawmode, colors[15]);
                 PaintMenu(DrawmodeCand, colors[13]);
+                int drawmodeBefore = DrawmodeMem;
                 DrawmodeMem = Drawmode;
                 Drawmode = DrawmodeCand;
                 switch (Drawmode)
@@ -536,6 +537,7 @@ namespace koutenII_V1
                     case 13:
                         FitFigArea();
                         Drawmode = DrawmodeMem;
+                        DrawmodeMem = drawmodeBefore;
                         PaintMenu(13, colors[15]);
                         PaintMenu(Drawmode, colors[13]);
                         FigSelectList.Clear();
@@ -548,6 +550,7 @@ namespace koutenII_V1
                     case 16:
                         GroupTreat();
                         Drawmode = DrawmodeMem;
+                        DrawmodeMem = drawmodeBefore;
                         PaintMenu(16, colors[15]);
                         PaintMenu(Drawmode, colors[13]);
                         FigSelectList.Clear();
@@ -563,6 +566,7 @@ namespace koutenII_V1
                     case 22:
                         PRMSettingShow();
                         Drawmode = DrawmodeMem;
+                        DrawmodeMem = drawmodeBefore;
                         PaintMenu(dSetting, colors[15]);
                         PaintMenu(Drawmode, colors[13]);
                         if (Drawmode == dNcPGM) { fNC.Show(); }

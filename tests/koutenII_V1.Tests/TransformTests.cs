@@ -168,6 +168,11 @@ namespace koutenII_V1.Tests
                 Assert.Equal(new[] { "2 -20 0 20 0 0", "3 20 20 10 0 360" }, app.Descs());
                 Assert.Equal(25, app.Get("Drawmode"));
                 Assert.False((bool)app.Get("DataSaveOK"));
+                app.Mode("panelOrigin");
+                app.Mode("panelFit");
+                app.ClickAt(-20, 0);
+                Assert.Equal(new[] { "2 0 0 20 0 0", "3 40 20 10 0 360" }, app.Descs());
+                Assert.Equal(25, app.Get("Drawmode"));
             }
         }
 
