@@ -519,7 +519,7 @@ namespace koutenII_V1
         {
             if (Drawmode != DrawmodeCand)
             {
-                if (Drawmode == dNcPGM)
+                if (Drawmode == dNcPGM && DrawmodeCand != dFit && DrawmodeCand != dGroup && DrawmodeCand != dSetting)
                 {
                     fNC.Hide(); NcText1 = "";
                 }
@@ -569,7 +569,6 @@ namespace koutenII_V1
                         DrawmodeMem = drawmodeBefore;
                         PaintMenu(dSetting, colors[15]);
                         PaintMenu(Drawmode, colors[13]);
-                        if (Drawmode == dNcPGM) { fNC.Show(); }
                         break;
                     case 23:
                         fNC.Show();

@@ -201,6 +201,23 @@ namespace koutenII_V1.Tests
                 app.Set("Drawmode", 25);
                 Assert.Equal(-1, app.Get("PrintLine"));
             }
+            using (var app = Drawing(App.NewFig(2, 0, 0, 40), App.NewFig(2, 40, 0, 30, 90), App.NewFig(2, 40, 30, 40, 180), App.NewFig(2, 0, 30, 30, 270)))
+            {
+                ((bool[])app.Get("chkBox"))[11] = true;
+                app.Call("PenSet");
+                app.Mode("panelNcPGM");
+                object nc = app.Get("fNC");
+                App.CallOn(nc, "bConti_Click", nc, EventArgs.Empty);
+                app.ClickAt(-20, -20);
+                app.ClickAt(20, 0);
+                app.ClickAt(-20, -20);
+                string text = (string)app.Get("NcText1");
+                Assert.Contains("X40.0 Y30.0", text);
+                app.Mode("panelFit");
+                Assert.Equal(23, app.Get("Drawmode"));
+                Assert.Equal(text, app.Get("NcText1"));
+                Assert.True(((Form)nc).Visible);
+            }
         }
 
         [Fact]
