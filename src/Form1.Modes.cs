@@ -943,7 +943,7 @@ namespace koutenII_V1
 
         private void Form1_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyData == Keys.Delete)
+            if (e.KeyData == Keys.Delete && !(ActiveControl is TextBox && ActiveControl.Visible))
             {
                 foreach (Figure figSelect in FigSelectList)
                 {

@@ -277,11 +277,19 @@ namespace koutenII_V1.Tests
                 Assert.Equal(0, App.Get(figs[0], "G"));
                 Assert.Equal(0, App.Get(figs[1], "G"));
 
+                app.Mode("panelLine");
+                app.Mode("panelSelect");
                 app.ClickAt(10, 20);
                 app.Set("DataSaveOK", true);
                 app.Call("Form1_KeyDown", app.F, new KeyEventArgs(Keys.Delete));
                 Assert.Equal(new[] { "2 0 0 50 0 0" }, app.Descs());
                 Assert.False((bool)app.Get("DataSaveOK"));
+                app.ClickAt(10, 0);
+                app.Mode("panelRotate");
+                app.Call("Form1_KeyDown", app.F, new KeyEventArgs(Keys.Delete));
+                Assert.Equal(new[] { "2 0 0 50 0 0" }, app.Descs());
+                Assert.Equal(1, sel.Count);
+                app.Mode("panelSelect");
 
                 app.Call("ChkAndStoreFig", App.NewFig(2, 0, 50, 70.7107, 315));
                 app.ClickAt(20, 60);
