@@ -522,6 +522,11 @@ namespace koutenII_V1
                 if (Drawmode == dNcPGM && DrawmodeCand != dFit && DrawmodeCand != dGroup && DrawmodeCand != dSetting)
                 {
                     fNC.Hide(); NcText1 = "";
+                    FigSelectList.Clear();
+                }
+                if (Drawmode == dArc || Drawmode == dCircle3P)
+                {
+                    FigSelectList.Clear();
                 }
                 PaintMenu(Drawmode, colors[15]);
                 PaintMenu(DrawmodeCand, colors[13]);

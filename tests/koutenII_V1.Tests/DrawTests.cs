@@ -113,6 +113,9 @@ namespace koutenII_V1.Tests
                 app.Figs().Clear();
                 Clicks(app, "panelCircle3P", 0, 0, 40, 0, 20, 20);
                 Assert.Equal(new[] { "3 20 0 20 0 360" }, app.Descs());
+                Clicks(app, "panelArc", 50, 50);
+                Clicks(app, "panelMove", 40, 0, 40, 0, 60, 0);
+                Assert.Equal(new[] { "3 40 0 20 0 360" }, app.Descs());
             }
         }
 

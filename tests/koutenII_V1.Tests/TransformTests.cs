@@ -21,6 +21,21 @@ namespace koutenII_V1.Tests
             return app;
         }
 
+        // The rectangle (0,0)-(40,30) cut as one contour in the NC mode.
+        static App NcContour()
+        {
+            var app = Drawing(App.NewFig(2, 0, 0, 40), App.NewFig(2, 40, 0, 30, 90), App.NewFig(2, 40, 30, 40, 180), App.NewFig(2, 0, 30, 30, 270));
+            ((bool[])app.Get("chkBox"))[11] = true;
+            app.Call("PenSet");
+            app.Mode("panelNcPGM");
+            object nc = app.Get("fNC");
+            App.CallOn(nc, "bConti_Click", nc, EventArgs.Empty);
+            app.ClickAt(-20, -20);
+            app.ClickAt(20, 0);
+            app.ClickAt(-20, -20);
+            return app;
+        }
+
         static object Line() { return App.NewFig(2, 0, 0, 20); }
         static object Circle() { return App.NewFig(3, 40, 20, 10, 0, 360); }
 
@@ -41,6 +56,14 @@ namespace koutenII_V1.Tests
                 app.ClickAt(0, 0);
                 app.ClickAt(30, 30);
                 Assert.Equal(new[] { "2 30 30 20 0 0" }, app.Descs());
+            }
+            using (var app = NcContour())
+            {
+                app.Mode("panelMove");
+                app.ClickAt(20, 0);
+                app.ClickAt(0, 0);
+                app.ClickAt(0, -10);
+                Assert.Equal(new[] { "2 0 -10 40 0 0", "2 0 30 30 270 0", "2 40 0 30 90 0", "2 40 30 40 180 0" }, app.Descs().OrderBy(d => d, StringComparer.Ordinal).ToArray());
             }
         }
 
@@ -201,22 +224,14 @@ namespace koutenII_V1.Tests
                 app.Set("Drawmode", 25);
                 Assert.Equal(-1, app.Get("PrintLine"));
             }
-            using (var app = Drawing(App.NewFig(2, 0, 0, 40), App.NewFig(2, 40, 0, 30, 90), App.NewFig(2, 40, 30, 40, 180), App.NewFig(2, 0, 30, 30, 270)))
+            using (var app = NcContour())
             {
-                ((bool[])app.Get("chkBox"))[11] = true;
-                app.Call("PenSet");
-                app.Mode("panelNcPGM");
-                object nc = app.Get("fNC");
-                App.CallOn(nc, "bConti_Click", nc, EventArgs.Empty);
-                app.ClickAt(-20, -20);
-                app.ClickAt(20, 0);
-                app.ClickAt(-20, -20);
                 string text = (string)app.Get("NcText1");
                 Assert.Contains("X40.0 Y30.0", text);
                 app.Mode("panelFit");
                 Assert.Equal(23, app.Get("Drawmode"));
                 Assert.Equal(text, app.Get("NcText1"));
-                Assert.True(((Form)nc).Visible);
+                Assert.True(((Form)app.Get("fNC")).Visible);
             }
         }
 
