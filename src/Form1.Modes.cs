@@ -101,21 +101,7 @@ namespace koutenII_V1
                     tLL.SelectAll();
                     return;
                 case 3:
-                    panelC.Location = point;
-                    panelC.Visible = true;
-                    tCR.Text = FtCR.V.ToString("0.000");
-                    tCR.BackColor = colors[0];
-                    tCR.Focus();
-                    tCR.SelectAll();
-                    return;
                 case 21:
-                    panelC.Location = point;
-                    panelC.Visible = true;
-                    tCR.Text = FtCR.V.ToString("0.000");
-                    tCR.BackColor = colors[0];
-                    tCR.Focus();
-                    tCR.SelectAll();
-                    return;
                 case 5:
                     panelC.Location = point;
                     panelC.Visible = true;
@@ -200,17 +186,6 @@ namespace koutenII_V1
                     return;
                 case 24:
                     break;
-                case 8:
-                case 9:
-                case 11:
-                case 12:
-                case 13:
-                case 15:
-                case 16:
-                case 20:
-                case 22:
-                case 23:
-                    return;
                 default:
                     return;
             }
