@@ -101,21 +101,7 @@ namespace koutenII_V1
                     tLL.SelectAll();
                     return;
                 case 3:
-                    panelC.Location = point;
-                    panelC.Visible = true;
-                    tCR.Text = FtCR.V.ToString("0.000");
-                    tCR.BackColor = colors[0];
-                    tCR.Focus();
-                    tCR.SelectAll();
-                    return;
                 case 21:
-                    panelC.Location = point;
-                    panelC.Visible = true;
-                    tCR.Text = FtCR.V.ToString("0.000");
-                    tCR.BackColor = colors[0];
-                    tCR.Focus();
-                    tCR.SelectAll();
-                    return;
                 case 5:
                     panelC.Location = point;
                     panelC.Visible = true;
@@ -200,17 +186,6 @@ namespace koutenII_V1
                     return;
                 case 24:
                     break;
-                case 8:
-                case 9:
-                case 11:
-                case 12:
-                case 13:
-                case 15:
-                case 16:
-                case 20:
-                case 22:
-                case 23:
-                    return;
                 default:
                     return;
             }
@@ -519,12 +494,18 @@ namespace koutenII_V1
         {
             if (Drawmode != DrawmodeCand)
             {
-                if (Drawmode == dNcPGM)
+                if (Drawmode == dNcPGM && DrawmodeCand != dFit && DrawmodeCand != dGroup && DrawmodeCand != dSetting)
                 {
                     fNC.Hide(); NcText1 = "";
+                    FigSelectList.Clear();
+                }
+                if (Drawmode == dArc || Drawmode == dCircle3P)
+                {
+                    FigSelectList.Clear();
                 }
                 PaintMenu(Drawmode, colors[15]);
                 PaintMenu(DrawmodeCand, colors[13]);
+                int drawmodeBefore = DrawmodeMem;
                 DrawmodeMem = Drawmode;
                 Drawmode = DrawmodeCand;
                 switch (Drawmode)
@@ -536,6 +517,7 @@ namespace koutenII_V1
                     case 13:
                         FitFigArea();
                         Drawmode = DrawmodeMem;
+                        DrawmodeMem = drawmodeBefore;
                         PaintMenu(13, colors[15]);
                         PaintMenu(Drawmode, colors[13]);
                         FigSelectList.Clear();
@@ -548,6 +530,7 @@ namespace koutenII_V1
                     case 16:
                         GroupTreat();
                         Drawmode = DrawmodeMem;
+                        DrawmodeMem = drawmodeBefore;
                         PaintMenu(16, colors[15]);
                         PaintMenu(Drawmode, colors[13]);
                         FigSelectList.Clear();
@@ -563,9 +546,9 @@ namespace koutenII_V1
                     case 22:
                         PRMSettingShow();
                         Drawmode = DrawmodeMem;
+                        DrawmodeMem = drawmodeBefore;
                         PaintMenu(dSetting, colors[15]);
                         PaintMenu(Drawmode, colors[13]);
-                        if (Drawmode == dNcPGM) { fNC.Show(); }
                         break;
                     case 23:
                         fNC.Show();
@@ -940,7 +923,7 @@ namespace koutenII_V1
 
         private void Form1_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyData == Keys.Delete)
+            if (e.KeyData == Keys.Delete && !(ActiveControl is TextBox && ActiveControl.Visible))
             {
                 foreach (Figure figSelect in FigSelectList)
                 {

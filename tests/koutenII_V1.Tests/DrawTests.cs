@@ -113,6 +113,9 @@ namespace koutenII_V1.Tests
                 app.Figs().Clear();
                 Clicks(app, "panelCircle3P", 0, 0, 40, 0, 20, 20);
                 Assert.Equal(new[] { "3 20 0 20 0 360" }, app.Descs());
+                Clicks(app, "panelArc", 50, 50);
+                Clicks(app, "panelMove", 40, 0, 40, 0, 60, 0);
+                Assert.Equal(new[] { "3 40 0 20 0 360" }, app.Descs());
             }
         }
 
@@ -277,11 +280,19 @@ namespace koutenII_V1.Tests
                 Assert.Equal(0, App.Get(figs[0], "G"));
                 Assert.Equal(0, App.Get(figs[1], "G"));
 
+                app.Mode("panelLine");
+                app.Mode("panelSelect");
                 app.ClickAt(10, 20);
                 app.Set("DataSaveOK", true);
                 app.Call("Form1_KeyDown", app.F, new KeyEventArgs(Keys.Delete));
                 Assert.Equal(new[] { "2 0 0 50 0 0" }, app.Descs());
                 Assert.False((bool)app.Get("DataSaveOK"));
+                app.ClickAt(10, 0);
+                app.Mode("panelRotate");
+                app.Call("Form1_KeyDown", app.F, new KeyEventArgs(Keys.Delete));
+                Assert.Equal(new[] { "2 0 0 50 0 0" }, app.Descs());
+                Assert.Equal(1, sel.Count);
+                app.Mode("panelSelect");
 
                 app.Call("ChkAndStoreFig", App.NewFig(2, 0, 50, 70.7107, 315));
                 app.ClickAt(20, 60);
