@@ -977,11 +977,8 @@ namespace koutenII_V1
                                 Figure l1 = GetLiMod(F1, P1, int1);
                                 Figure l2 = GetLiMod(F2, pMouse, int1);
 
-                                if (Drawmode == 8)
-                                {
-                                    FigPreviewList.Add(l1);
-                                    FigPreviewList.Add(l2);
-                                }
+                                FigPreviewList.Add(l1);
+                                FigPreviewList.Add(l2);
                                 noShowSelectFigs = true;
 
                             }
@@ -1030,9 +1027,6 @@ namespace koutenII_V1
                             Figure P1 = PointSelectList[0];
                             Figure F2 = figureOnMouse;
                             Figure P2 = pMouse;
-
-                            noShowFigureList.Add(F2);
-                            noShowFigureList.Add(F1);
 
                             List<Figure> listF = GetEdgeLC(F2, P2, F1, P1);
 
