@@ -298,7 +298,7 @@ namespace koutenII_V1
             if (fNC.cS100 != 0) { P.sSCode = " S" + i.ToString(); }
             P.sM03 = "";    //ˆÈ‰ºŒê——
             i = fNC.cM03;
-            if (i != 0) { P.sM03 = " M" + i.ToString("00"); } else { P.sM03 = ""; }
+            if (i != 0) { P.sM03 = " M" + i.ToString("00"); }
             if (fNC.cM03 == 13 || fNC.cM03 == 14) { P.sM05 = " M15"; }
             else if (P.sM03 != "") { P.sM05 = " M05"; }
 

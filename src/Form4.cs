@@ -934,11 +934,7 @@ namespace koutenII_V1
                 {
                     if (s1.IndexOf("Kouten Keisan II NcPRM File") > 0)
                     {
-                        if (retR == false)
-                        {
-                            retR = true;
-                            continue;
-                        }
+                        retR = true;
                     }
                 }
                 else
